@@ -1,3 +1,4 @@
+using System.Data.SqlClient;
 using System.Net;
 using System.Net.Sockets;
 using AccesDBWeldefen;
@@ -5,6 +6,7 @@ using Xunit;
 
 namespace AccesDB.Tests
 {
+    /// <summary>Job 0 : connexion et compte rendu des erreurs.</summary>
     public class ConnexionTests
     {
         [Fact]
@@ -21,6 +23,21 @@ namespace AccesDB.Tests
             Assert.True(Db.Erreur);
             Assert.Contains("SqlException", Db.TextErreur);
             Assert.NotNull(Db.DsGlobal);
+        }
+
+        [Fact]
+        public void TroisConstructeurs_SeConnectent()
+        {
+            string Srv = Base.Serveur();
+            string Chaine = "Data Source=" + Srv + ";Initial Catalog=AccesDB;User Id=sa;Password=x";
+
+            foreach (var Db in new[] { new ClAccesDB("AccesDB", Srv), new ClAccesDB(Chaine), new ClAccesDB(new SqlConnection(Chaine)) })
+            {
+                Assert.False(Db.Erreur, Db.TextErreur);
+                Assert.Equal("AccesDB", Db.DBName);
+                Assert.Equal(Srv, Db.SrvSQL);
+                Assert.Contains(Srv, Db.ConnectionString);
+            }
         }
     }
 }

@@ -1,0 +1,26 @@
+using System;
+using System.IO;
+using AccesDBWeldefen;
+using SqlServer;
+
+namespace AccesDB.Tests
+{
+    /// <summary>
+    /// Démarre le stand-in de SQL Server dans le processus, sur un port libre de 127.0.0.1 et
+    /// une base neuve, et rend un ClAccesDB connecté comme le programme le fait.
+    /// </summary>
+    public static class Base
+    {
+        public static string Serveur()
+        {
+            Serveur Srv = new Serveur(0, Path.Combine(Path.GetTempPath(), "AccesDB-" + Guid.NewGuid().ToString("N") + ".db"));
+            Srv.Demarrer();
+            return "127.0.0.1," + Srv.Port;
+        }
+
+        public static ClAccesDB Nouvelle()
+        {
+            return new ClAccesDB("AccesDB", Serveur());
+        }
+    }
+}
