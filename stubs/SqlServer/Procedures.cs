@@ -61,7 +61,7 @@ namespace SqlServer
                 }
                 using (SqliteDataReader Lecteur = Cmd.ExecuteReader())
                 {
-                    int Ecrites = 0;
+                    int Ecrites = -1;
                     do
                     {
                         Ecritures(Rep, Lecteur.RecordsAffected, ref Ecrites);
@@ -75,7 +75,8 @@ namespace SqlServer
 
         private static void Ecritures(TdsEcriture Rep, int Total, ref int Ecrites)
         {
-            if (Total > Ecrites) Rep.Done(0xFF, 0x0011, 0xC5, Total - Ecrites);
+            // SQLite compte -1 tant qu'aucune écriture n'a eu lieu, puis le cumul des lignes.
+            if (Total > Ecrites) Rep.Done(0xFF, 0x0011, 0xC5, Total - Math.Max(Ecrites, 0));
             if (Total > Ecrites) Ecrites = Total;
         }
 
