@@ -121,7 +121,7 @@ namespace AccesDBWeldefen
 
 		public bool GetTypeMarchandise()
 		{
-			return GetTypeMarchandise(DsGlobal.Tables["TypeMatiere"]);
+			return GetTypeMarchandise(DsGlobal.Tables["TypeMarchandise"]);
 		}
 
 		public bool GetTypeMarchandise(DataTable Dt)
@@ -173,7 +173,7 @@ namespace AccesDBWeldefen
 			// Without it, the document bytes would not be taken from the row. No size is given, so
 			// the whole value is sent.
 			DtATypeModeleDoc.InsertCommand.Parameters.Add("@ModeleDoc", SqlDbType.Image);
-			DtATypeModeleDoc.InsertCommand.Parameters["@ModeleDoc"].SourceColumn="ModeleDoc";
+			DtATypeModeleDoc.InsertCommand.Parameters["@ModeleDoc"].SourceColumn="TypeModeleDoc";
 
 			DtATypeModeleDoc.UpdateCommand=new SqlCommand();
 			DtATypeModeleDoc.UpdateCommand.Connection=new SqlConnection();
@@ -184,14 +184,14 @@ namespace AccesDBWeldefen
 			// The row's key column is sent so that the procedure can locate the record to change.
 			DtATypeModeleDoc.UpdateCommand.Parameters.Add("@IdTypeModeleDoc", SqlDbType.Int, 4, "IdTypeModeleDoc");
 			DtATypeModeleDoc.UpdateCommand.Parameters.Add("@ModeleDoc", SqlDbType.Image);
-			DtATypeModeleDoc.UpdateCommand.Parameters["@ModeleDoc"].SourceColumn="ModeleDoc";
+			DtATypeModeleDoc.UpdateCommand.Parameters["@ModeleDoc"].SourceColumn="TypeModeleDoc";
 
 			DtATypeModeleDoc.DeleteCommand=new SqlCommand();
 			DtATypeModeleDoc.DeleteCommand.Connection=new SqlConnection();
 			DtATypeModeleDoc.DeleteCommand.Connection=Connect;
 			DtATypeModeleDoc.DeleteCommand.CommandType=CommandType.StoredProcedure;
 			DtATypeModeleDoc.DeleteCommand.CommandText="Ps_SuppTypeModeleDoc";
-			DtATypeModeleDoc.DeleteCommand.Parameters.Add("@IdModeleDoc", SqlDbType.Int, 4, "IdModeleDoc");
+			DtATypeModeleDoc.DeleteCommand.Parameters.Add("@IdModeleDoc", SqlDbType.Int, 4, "IdTypeModeleDoc");
 		}
 
 		public bool GetTypeModeleDocument()

@@ -48,8 +48,7 @@ namespace AccesDBWeldefen
 		}
 
 		/// <summary>
-		/// Fills the shared "Reglement" table of DsGlobal. If that table does not exist, the null
-		/// reaching the worker makes it fail, and it returns false.
+		/// Fills the shared "Reglement" table of DsGlobal.
 		/// </summary>
 		public bool GetReglement(int IdReglement, bool ClearBeforeFill)
 		{
@@ -485,22 +484,22 @@ namespace AccesDBWeldefen
 			DtAServerMAJ.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAServerMAJ.InsertCommand.CommandText = "Ps_AddServerMAJ";
 			// Unlike payments, the caller supplies the server id on insert, so the row must hold
-			// its IdServerMAJ before MAJServerMAJ runs.
-			DtAServerMAJ.InsertCommand.Parameters.Add("@IdServerMAJ", SqlDbType.Int, 4, "IdServerMAJ");
-			DtAServerMAJ.InsertCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "Libelle");
+			// its IdSrvMAJ before MAJServerMAJ runs.
+			DtAServerMAJ.InsertCommand.Parameters.Add("@IdServerMAJ", SqlDbType.Int, 4, "IdSrvMAJ");
+			DtAServerMAJ.InsertCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "NomSrvMAJ");
 			DtAServerMAJ.UpdateCommand = new SqlCommand();
 			DtAServerMAJ.UpdateCommand.Connection = new SqlConnection();
 			DtAServerMAJ.UpdateCommand.Connection = Connect;
 			DtAServerMAJ.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAServerMAJ.UpdateCommand.CommandText = "Ps_ModifServerMAJ";
-			DtAServerMAJ.UpdateCommand.Parameters.Add("@IdServerMAJ", SqlDbType.Int, 4, "IdServerMAJ");
-			DtAServerMAJ.UpdateCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "Libelle");
+			DtAServerMAJ.UpdateCommand.Parameters.Add("@IdServerMAJ", SqlDbType.Int, 4, "IdSrvMAJ");
+			DtAServerMAJ.UpdateCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "NomSrvMAJ");
 			DtAServerMAJ.DeleteCommand = new SqlCommand();
 			DtAServerMAJ.DeleteCommand.Connection = new SqlConnection();
 			DtAServerMAJ.DeleteCommand.Connection = Connect;
 			DtAServerMAJ.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAServerMAJ.DeleteCommand.CommandText = "Ps_SuppServerMAJ";
-			DtAServerMAJ.DeleteCommand.Parameters.Add("@IdServerMAJ", SqlDbType.Int, 4, "IdServerMAJ");
+			DtAServerMAJ.DeleteCommand.Parameters.Add("@IdServerMAJ", SqlDbType.Int, 4, "IdSrvMAJ");
 		}
 
 		public bool GetServerMAJ()

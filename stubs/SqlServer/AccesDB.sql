@@ -63,13 +63,37 @@ CREATE TABLE Societe (
 GO
 
 CREATE PROCEDURE Ps_GetSociete AS
-SELECT s.IdSociete, p.Nom AS Societe, p.IdFormeJurid, p.Siren, p.Siret, p.NAF, p.SiteWeb, p.Photo,
-       s.IdPersonne, s.IdModeleDDest, s.IdArticleVHU, s.CodeJournalVente, s.NumAgrementVHU,
-       s.CondGenVente, s.NoteFacture, s.NoteBonPesee, s.BanqueFacture, s.TexteRelancePart1,
-       s.TexteRelancePart2, s.BCServeurSMTP, s.BCPortSMTP, s.BCCompteMail, s.BCPwdCompte,
-       s.BCMessageMail, s.ImprimantePDF, s.PBIP, s.PBPort, s.NumFacture, s.NumAvoir,
-       s.NumLettrage, s.LogoSup
-FROM Societe s LEFT JOIN Personne p ON p.IdPersonne = s.IdPersonne
+SELECT s.IdSociete, p.Nom AS Societe, p.IdFormeJurid, fj.Libelle AS FormeJuridique, p.Siren, p.Siret,
+       p.NAF, a.AdLg1, a.AdLg2, a.IdCodePostal, cp.CodePostal, cp.IdVille, v.NomVille AS Ville,
+       d.NomDep AS Departement, d.IdDepartement, pa.NomPays AS Pays, pa.IdPays,
+       (SELECT t.NumTel FROM Telephone t LEFT JOIN TypeTelephone tt ON tt.IdTypeTelephone = t.IdTypeTelephone
+        WHERE t.IdPersonne = s.IdPersonne AND COALESCE(t.Actif, 1) = 1
+          AND COALESCE(tt.Libelle, '') NOT LIKE '%fax%' AND COALESCE(tt.Libelle, '') NOT LIKE '%portable%'
+          AND COALESCE(tt.Libelle, '') NOT LIKE '%mobile%' AND COALESCE(tt.Libelle, '') NOT LIKE '%GSM%'
+        ORDER BY t.IdTelephone LIMIT 1) AS NumTel,
+       (SELECT t.NumTel FROM Telephone t JOIN TypeTelephone tt ON tt.IdTypeTelephone = t.IdTypeTelephone
+        WHERE t.IdPersonne = s.IdPersonne AND COALESCE(t.Actif, 1) = 1 AND tt.Libelle LIKE '%fax%'
+        ORDER BY t.IdTelephone LIMIT 1) AS NumFax,
+       (SELECT t.NumTel FROM Telephone t JOIN TypeTelephone tt ON tt.IdTypeTelephone = t.IdTypeTelephone
+        WHERE t.IdPersonne = s.IdPersonne AND COALESCE(t.Actif, 1) = 1
+          AND (tt.Libelle LIKE '%portable%' OR tt.Libelle LIKE '%mobile%' OR tt.Libelle LIKE '%GSM%')
+        ORDER BY t.IdTelephone LIMIT 1) AS NumGSM,
+       (SELECT e.Email FROM Email e WHERE e.IdPersonne = s.IdPersonne AND COALESCE(e.Actif, 1) = 1
+        ORDER BY e.IdEmail LIMIT 1) AS Email,
+       p.SiteWeb, p.Photo, s.IdPersonne, s.IdModeleDDest, s.IdArticleVHU, av.Libelle AS ArticleVHU,
+       s.CodeJournalVente, s.NumAgrementVHU, s.CondGenVente, s.NoteFacture, s.NoteBonPesee,
+       s.BanqueFacture, s.TexteRelancePart1, s.TexteRelancePart2, s.BCServeurSMTP, s.BCPortSMTP,
+       s.BCCompteMail, s.BCPwdCompte, s.BCMessageMail, s.ImprimantePDF, s.PBIP, s.PBPort,
+       s.NumFacture, s.NumAvoir, s.NumLettrage, s.LogoSup
+FROM Societe s
+LEFT JOIN Personne p ON p.IdPersonne = s.IdPersonne
+LEFT JOIN FormeJuridique fj ON fj.IdFormeJurid = p.IdFormeJurid
+LEFT JOIN Adresse a ON a.IdAdresse = (SELECT MIN(IdAdresse) FROM Adresse WHERE IdPersonne = s.IdPersonne)
+LEFT JOIN CodePostal cp ON cp.IdCodePostal = a.IdCodePostal
+LEFT JOIN Ville v ON v.IdVille = cp.IdVille
+LEFT JOIN Departement d ON d.IdDepartement = v.IdDepartement
+LEFT JOIN Pays pa ON pa.IdPays = d.IdPays
+LEFT JOIN Article av ON av.IdArticle = s.IdArticleVHU
 ORDER BY s.IdSociete;
 GO
 
