@@ -354,7 +354,7 @@ namespace AccesDBWeldefen
             this.DtAPays.InsertCommand.CommandText = "Ps_AddPays";
 
             // The VarChar size of 50 caps what the parameter sends for this column.
-            this.DtAPays.InsertCommand.Parameters.Add("@CodeIso", SqlDbType.VarChar, 50, "CodeIso");
+            this.DtAPays.InsertCommand.Parameters.Add("@CodeIso", SqlDbType.VarChar, 50, "CodePays");
             this.DtAPays.InsertCommand.Parameters.Add("@NomPays", SqlDbType.VarChar, 50, "NomPays");
 
             #endregion
@@ -372,7 +372,7 @@ namespace AccesDBWeldefen
             // values are not sent.
             this.DtAPays.UpdateCommand.Parameters.Add("@IdPays", SqlDbType.Int, 4, "IdPays");
             this.DtAPays.UpdateCommand.Parameters.Add("@NomPays", SqlDbType.VarChar, 50, "NomPays");
-            this.DtAPays.UpdateCommand.Parameters.Add("@CodeIso", SqlDbType.VarChar, 50, "CodeIso");
+            this.DtAPays.UpdateCommand.Parameters.Add("@CodeIso", SqlDbType.VarChar, 50, "CodePays");
             #endregion
 
             #region DeleteCommand

@@ -518,13 +518,14 @@ namespace AccesDBWeldefen
 				else
 					DtAClient.SelectCommand.Parameters["@IdSociete"].Value = DBNull.Value;
 					
-				// These three are reset to null because the adapter is shared with the filtered
-				// GetClient, whose last values would otherwise still be sent. @Actif,
-				// @IdTiersPayant and @IdRevendeur are not reset here, so they keep whatever the
-				// previous filtered call set.
+				// The other filters are reset to null because the adapter is shared with the
+				// filtered GetClient, whose last values would otherwise still be sent.
 				DtAClient.SelectCommand.Parameters["@IdClient"].Value = DBNull.Value;
+				DtAClient.SelectCommand.Parameters["@Actif"].Value = DBNull.Value;
 				DtAClient.SelectCommand.Parameters["@TiersPayant"].Value = DBNull.Value;
+				DtAClient.SelectCommand.Parameters["@IdTiersPayant"].Value = DBNull.Value;
 				DtAClient.SelectCommand.Parameters["@Revendeur"].Value = DBNull.Value;
+				DtAClient.SelectCommand.Parameters["@IdRevendeur"].Value = DBNull.Value;
 			
 				DtAClient.Fill(Dt);
 				return true;

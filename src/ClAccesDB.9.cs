@@ -24,7 +24,7 @@ namespace AccesDBWeldefen
 			DtAClientComposition.SelectCommand.Parameters.Add("@IdClient",SqlDbType.Int,4);
 			DtAClientComposition.SelectCommand.Parameters.Add("@IdComposition",SqlDbType.Int,4);
 			DtAClientComposition.SelectCommand.Parameters.Add("@IdTypePesee",SqlDbType.Int,4);
-			DtAClientComposition.SelectCommand.Parameters.Add("@IdSensPesee",SqlDbType.Bit,1);
+			DtAClientComposition.SelectCommand.Parameters.Add("@IdSensPesee",SqlDbType.Int,4);
 
 			DtAClientComposition.InsertCommand = new SqlCommand();
 			DtAClientComposition.InsertCommand.Connection = new SqlConnection();
@@ -405,10 +405,11 @@ namespace AccesDBWeldefen
 					DtAChauffeur.SelectCommand.Parameters["@Nom"].Value=Nom;
 				else
 					DtAChauffeur.SelectCommand.Parameters["@Nom"].Value=System.DBNull.Value;
-				// Driver and transporter ids are cleared for the same reason, so that values from
-				// an earlier id-based search do not narrow the name search.
+				// Driver and transporter ids and the active state are cleared for the same reason,
+				// so that values from an earlier id-based search do not narrow the name search.
 				DtAChauffeur.SelectCommand.Parameters["@IdChauffeur"].Value=System.DBNull.Value;
 				DtAChauffeur.SelectCommand.Parameters["@IdTransporteur"].Value=System.DBNull.Value;
+				DtAChauffeur.SelectCommand.Parameters["@Actif"].Value=System.DBNull.Value;
 				// A company id of zero or less sends NULL, so drivers of every company are
 				// searched.
 				if(IdSociete>0)
