@@ -388,6 +388,18 @@ namespace AccesDBWeldefen
             DsGlobal.Tables["CampagneBigBag"].Columns.Add("IdCampagne", typeof(System.Int32));
             DsGlobal.Tables["CampagneBigBag"].Columns.Add("IdBigBag", typeof(System.Int32));
 
+            // CampagneEnCours
+            DsGlobal.Tables.Add("CampagneEnCours");
+            DsGlobal.Tables["CampagneEnCours"].Columns.Add("IdCampagne", typeof(System.Int32));
+            DsGlobal.Tables["CampagneEnCours"].Columns.Add("DateDebut", typeof(System.DateTime));
+            DsGlobal.Tables["CampagneEnCours"].Columns.Add("DateFin", typeof(System.DateTime));
+            DsGlobal.Tables["CampagneEnCours"].Columns.Add("IdChaineProd", typeof(System.Int32));
+            DsGlobal.Tables["CampagneEnCours"].Columns.Add("ChaineProduction", typeof(System.String));
+            DsGlobal.Tables["CampagneEnCours"].Columns.Add("IdUtilisateur", typeof(System.Int32));
+            DsGlobal.Tables["CampagneEnCours"].Columns.Add("Utilisateur", typeof(System.String));
+            DsGlobal.Tables["CampagneEnCours"].Columns.Add("Commentaire", typeof(System.String));
+            DsGlobal.Tables["CampagneEnCours"].Columns.Add("Consigne", typeof(System.String));
+
             // Chauffeur
             DsGlobal.Tables.Add("Chauffeur");
             DsGlobal.Tables["Chauffeur"].Columns.Add("IdChauffeur", typeof(System.Int32));
@@ -459,6 +471,12 @@ namespace AccesDBWeldefen
             DsGlobal.Tables.Add("Circuit");
             DsGlobal.Tables["Circuit"].Columns.Add("IdCircuit", typeof(System.Int32));
             DsGlobal.Tables["Circuit"].Columns.Add("Libelle", typeof(System.String));
+
+            // CodeAction
+            DsGlobal.Tables.Add("CodeAction");
+            DsGlobal.Tables["CodeAction"].Columns.Add("IdCodeAction", typeof(System.Int32));
+            DsGlobal.Tables["CodeAction"].Columns.Add("Code", typeof(System.String));
+            DsGlobal.Tables["CodeAction"].Columns.Add("Libelle", typeof(System.String));
 
             // Client
             DsGlobal.Tables.Add("Client");
@@ -1054,6 +1072,18 @@ namespace AccesDBWeldefen
             // DateSaisie is DateTime and records the event time of the history row.
             DsGlobal.Tables["HistoriqueBigBag"].Columns.Add("DateSaisie", typeof(System.DateTime));
 
+            // HistoriqueOrdreTransport
+            DsGlobal.Tables.Add("HistoriqueOrdreTransport");
+            DsGlobal.Tables["HistoriqueOrdreTransport"].Columns.Add("IdHistOT", typeof(System.Int32));
+            DsGlobal.Tables["HistoriqueOrdreTransport"].Columns.Add("IdOT", typeof(System.Int32));
+            DsGlobal.Tables["HistoriqueOrdreTransport"].Columns.Add("IdCodeAction", typeof(System.Int32));
+            DsGlobal.Tables["HistoriqueOrdreTransport"].Columns.Add("CodeAction", typeof(System.String));
+            DsGlobal.Tables["HistoriqueOrdreTransport"].Columns.Add("IdUtilisateur", typeof(System.Int32));
+            DsGlobal.Tables["HistoriqueOrdreTransport"].Columns.Add("Utilisateur", typeof(System.String));
+            DsGlobal.Tables["HistoriqueOrdreTransport"].Columns.Add("DateSaisie", typeof(System.DateTime));
+            DsGlobal.Tables["HistoriqueOrdreTransport"].Columns.Add("Libelle", typeof(System.String));
+            DsGlobal.Tables["HistoriqueOrdreTransport"].Columns.Add("Commentaire", typeof(System.String));
+
             // Inventaire
             DsGlobal.Tables.Add("Inventaire");
             DsGlobal.Tables["Inventaire"].Columns.Add("IdInventaire", typeof(System.Int32));
@@ -1198,6 +1228,20 @@ namespace AccesDBWeldefen
             DsGlobal.Tables["LivraisonContenant"].Columns.Add("TypeContenant", typeof(System.String));
             DsGlobal.Tables["LivraisonContenant"].Columns.Add("Poids", typeof(System.Decimal));
 
+            // LivraisonEnSortie
+            DsGlobal.Tables.Add("LivraisonEnSortie");
+            DsGlobal.Tables["LivraisonEnSortie"].Columns.Add("IdLivraison", typeof(System.Int32));
+            DsGlobal.Tables["LivraisonEnSortie"].Columns.Add("NumLivraison", typeof(System.String));
+            DsGlobal.Tables["LivraisonEnSortie"].Columns.Add("DateLivraison", typeof(System.DateTime));
+            DsGlobal.Tables["LivraisonEnSortie"].Columns.Add("IdPeseeEntree", typeof(System.Int32));
+            DsGlobal.Tables["LivraisonEnSortie"].Columns.Add("IdClient", typeof(System.Int32));
+            DsGlobal.Tables["LivraisonEnSortie"].Columns.Add("Client", typeof(System.String));
+            DsGlobal.Tables["LivraisonEnSortie"].Columns.Add("IdTransporteur", typeof(System.Int32));
+            DsGlobal.Tables["LivraisonEnSortie"].Columns.Add("Transporteur", typeof(System.String));
+            DsGlobal.Tables["LivraisonEnSortie"].Columns.Add("IdVehicule", typeof(System.Int32));
+            DsGlobal.Tables["LivraisonEnSortie"].Columns.Add("Vehicule", typeof(System.String));
+            DsGlobal.Tables["LivraisonEnSortie"].Columns.Add("PoidsEntree", typeof(System.Decimal));
+
             // Machine
             DsGlobal.Tables.Add("Machine");
             DsGlobal.Tables["Machine"].Columns.Add("IdMachine", typeof(System.Int32));
@@ -1337,6 +1381,12 @@ namespace AccesDBWeldefen
             DsGlobal.Tables["MotifArret"].Columns.Add("IdMotifArret", typeof(System.Int32));
             DsGlobal.Tables["MotifArret"].Columns.Add("Libelle", typeof(System.String));
             DsGlobal.Tables["MotifArret"].Columns.Add("Actif", typeof(System.Boolean));
+
+            // Navire
+            DsGlobal.Tables.Add("Navire");
+            DsGlobal.Tables["Navire"].Columns.Add("IdNavire", typeof(System.Int32));
+            DsGlobal.Tables["Navire"].Columns.Add("Libelle", typeof(System.String));
+            DsGlobal.Tables["Navire"].Columns.Add("Actif", typeof(System.Boolean));
 
             // OrdreTransport
             DsGlobal.Tables.Add("OrdreTransport");
@@ -1820,6 +1870,41 @@ namespace AccesDBWeldefen
             DsGlobal.Tables["RegistreDechet"].Columns.Add("Societe_Siren", typeof(System.String));
             DsGlobal.Tables["RegistreDechet"].Columns.Add("Societe_Siret", typeof(System.String));
             DsGlobal.Tables["RegistreDechet"].Columns.Add("Societe_Email", typeof(System.String));
+
+            // Reglement
+            DsGlobal.Tables.Add("Reglement");
+            DsGlobal.Tables["Reglement"].Columns.Add("IdReglement", typeof(System.Int32));
+            DsGlobal.Tables["Reglement"].Columns.Add("IdOperation", typeof(System.Int32));
+            DsGlobal.Tables["Reglement"].Columns.Add("IdClient", typeof(System.Int32));
+            DsGlobal.Tables["Reglement"].Columns.Add("Client", typeof(System.String));
+            DsGlobal.Tables["Reglement"].Columns.Add("NumPiece", typeof(System.String));
+            DsGlobal.Tables["Reglement"].Columns.Add("DateOp", typeof(System.DateTime));
+            DsGlobal.Tables["Reglement"].Columns.Add("IdModeReglement", typeof(System.Int32));
+            DsGlobal.Tables["Reglement"].Columns.Add("ModeReglement", typeof(System.String));
+            DsGlobal.Tables["Reglement"].Columns.Add("Credit", typeof(System.Decimal));
+            DsGlobal.Tables["Reglement"].Columns.Add("MntHT", typeof(System.Decimal));
+
+            // ReglementDetail
+            DsGlobal.Tables.Add("ReglementDetail");
+            DsGlobal.Tables["ReglementDetail"].Columns.Add("IdReglDetail", typeof(System.Int32));
+            DsGlobal.Tables["ReglementDetail"].Columns.Add("IdReglement", typeof(System.Int32));
+            DsGlobal.Tables["ReglementDetail"].Columns.Add("IdOperation", typeof(System.Int32));
+            DsGlobal.Tables["ReglementDetail"].Columns.Add("IdFacture", typeof(System.Int32));
+            DsGlobal.Tables["ReglementDetail"].Columns.Add("NumFacture", typeof(System.String));
+            DsGlobal.Tables["ReglementDetail"].Columns.Add("DateOp", typeof(System.DateTime));
+            DsGlobal.Tables["ReglementDetail"].Columns.Add("DateEch", typeof(System.DateTime));
+            DsGlobal.Tables["ReglementDetail"].Columns.Add("MntTTC", typeof(System.Decimal));
+            DsGlobal.Tables["ReglementDetail"].Columns.Add("ResteARegler", typeof(System.Decimal));
+            DsGlobal.Tables["ReglementDetail"].Columns.Add("MontantRegle", typeof(System.Decimal));
+
+            // ReglementTVA
+            DsGlobal.Tables.Add("ReglementTVA");
+            DsGlobal.Tables["ReglementTVA"].Columns.Add("IdReglDetail", typeof(System.Int32));
+            DsGlobal.Tables["ReglementTVA"].Columns.Add("IdReglement", typeof(System.Int32));
+            DsGlobal.Tables["ReglementTVA"].Columns.Add("IdTVA", typeof(System.Int32));
+            DsGlobal.Tables["ReglementTVA"].Columns.Add("CodeTVA", typeof(System.String));
+            DsGlobal.Tables["ReglementTVA"].Columns.Add("TauxTVA", typeof(System.Decimal));
+            DsGlobal.Tables["ReglementTVA"].Columns.Add("MntTVA", typeof(System.Decimal));
 
             // RubriqueDechet
             DsGlobal.Tables.Add("RubriqueDechet");
@@ -2338,6 +2423,14 @@ namespace AccesDBWeldefen
             // PwdExtranet is a String column here as well.
             DsGlobal.Tables["Transporteur"].Columns.Add("PwdExtranet", typeof(System.String));
             DsGlobal.Tables["Transporteur"].Columns.Add("ActifExtranet", typeof(System.Boolean));
+
+            // TransporteurChauffeur
+            DsGlobal.Tables.Add("TransporteurChauffeur");
+            DsGlobal.Tables["TransporteurChauffeur"].Columns.Add("IdTransporteur", typeof(System.Int32));
+            DsGlobal.Tables["TransporteurChauffeur"].Columns.Add("Transporteur", typeof(System.String));
+            DsGlobal.Tables["TransporteurChauffeur"].Columns.Add("IdChauffeur", typeof(System.Int32));
+            DsGlobal.Tables["TransporteurChauffeur"].Columns.Add("Chauffeur", typeof(System.String));
+            DsGlobal.Tables["TransporteurChauffeur"].Columns.Add("IdSociete", typeof(System.Int32));
 
             // TransporteurContenant
             DsGlobal.Tables.Add("TransporteurContenant");

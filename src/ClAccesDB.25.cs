@@ -499,14 +499,13 @@ namespace AccesDBWeldefen
     }
 
     /// <summary>
-    /// This overload ignores its IdSociete argument and passes this.IdSociete, and it always sends
-    /// 0 for IdArticle, so callers cannot filter by article or by another company through it.
+    /// This overload always sends 0 for IdArticle, so callers cannot filter by article through it.
     /// </summary>
     public bool GetProduit( int IdChaineProd, int IdSociete, DataTable Dt )
     {
       // IdArticle is only reachable through the four-argument overload; every shorter overload
       // leaves it at 0, which is sent as DBNull.Value.
-      return GetProduit( 0 ,IdChaineProd, this.IdSociete, Dt );
+      return GetProduit( 0 ,IdChaineProd, IdSociete, Dt );
     }
 
     public bool GetProduit( int IdArticle, int IdChaineProd, int IdSociete, DataTable Dt )

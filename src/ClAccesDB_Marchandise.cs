@@ -51,9 +51,6 @@ namespace AccesDBWeldefen
             DtAMarchandise.DeleteCommand.CommandText = "Ps_SuppMarchandise";
             DtAMarchandise.DeleteCommand.Parameters.Add("@IdMarch", SqlDbType.Int, 4, "IdMarch");
         }
-        /// <summary>
-        /// Passes 0, which the id rule below still sends as a value, not as DBNull.
-        /// </summary>
         public bool GetMarchandise()
         {
             return GetMarchandise(0);
@@ -67,8 +64,7 @@ namespace AccesDBWeldefen
             return GetMarchandise(0, Dt);
         }
         /// <summary>
-        /// Fills Dt with goods. Any id of zero or more is sent as given, and only a negative one
-        /// becomes DBNull. This differs from the other lookups, where 0 also means no filter.
+        /// Fills Dt with goods. An id of zero or less becomes DBNull, which means no filter.
         /// </summary>
         public bool GetMarchandise(int IdMarch, DataTable Dt)
         {
@@ -84,7 +80,7 @@ namespace AccesDBWeldefen
                 // ------------
                 // Sélection
                 // ------------
-                if (IdMarch >= 0)
+                if (IdMarch > 0)
                     DtAMarchandise.SelectCommand.Parameters["@IdMarch"].Value = IdMarch;
                 else
                     DtAMarchandise.SelectCommand.Parameters["@IdMarch"].Value = DBNull.Value;
