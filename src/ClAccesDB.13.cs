@@ -358,7 +358,7 @@ namespace AccesDBWeldefen
         /// </summary>
         public bool GetDemandeTransTraitement(int IdOT)
         {
-            return GetDemandeTransTraitement(0, 0, IdOT, DateTime.MinValue, DateTime.MinValue, IdSociete, DsGlobal.Tables["DemandeTransfertTranstement"]);
+            return GetDemandeTransTraitement(0, 0, IdOT, DateTime.MinValue, DateTime.MinValue, IdSociete, DsGlobal.Tables["DemandeTransTraitement"]);
         }
         public bool GetDemandeTransTraitement(int IdOT, DataTable Dt)
         {
@@ -366,7 +366,7 @@ namespace AccesDBWeldefen
         }
         public bool GetDemandeTransTraitement(int IdDemTransTraitement, int IdArticle, DateTime DateDeb, DateTime DateFin)
         {
-            return GetDemandeTransTraitement(IdDemTransTraitement, IdArticle, DateDeb, DateFin, DsGlobal.Tables["DemandeTransfertTranstement"]);
+            return GetDemandeTransTraitement(IdDemTransTraitement, IdArticle, DateDeb, DateFin, DsGlobal.Tables["DemandeTransTraitement"]);
         }
         public bool GetDemandeTransTraitement(int IdDemTransTraitement, int IdArticle, DateTime DateDeb, DateTime DateFin, DataTable Dt)
         {
@@ -374,7 +374,7 @@ namespace AccesDBWeldefen
         }
         public bool GetDemandeTransTraitement(int IdDemTransTraitement, int IdArticle, DateTime DateDeb, DateTime DateFin, int IdSociete)
         {
-            return GetDemandeTransTraitement(IdDemTransTraitement, IdArticle, DateDeb, DateFin, IdSociete, DsGlobal.Tables["DemandeTransfertTranstement"]);
+            return GetDemandeTransTraitement(IdDemTransTraitement, IdArticle, DateDeb, DateFin, IdSociete, DsGlobal.Tables["DemandeTransTraitement"]);
         }
         public bool GetDemandeTransTraitement(int IdDemTransTraitement, int IdArticle, DateTime DateDeb, DateTime DateFin, int IdSociete, DataTable Dt)
         {
@@ -416,6 +416,16 @@ namespace AccesDBWeldefen
                     DtADemTransTr.SelectCommand.Parameters["@IdSociete"].Value = IdSociete;
                 else
                     DtADemTransTr.SelectCommand.Parameters["@IdSociete"].Value = System.DBNull.Value;
+
+                if (DateDeb != DateTime.MinValue)
+                    DtADemTransTr.SelectCommand.Parameters["@DateDeb"].Value = DateDeb;
+                else
+                    DtADemTransTr.SelectCommand.Parameters["@DateDeb"].Value = System.DBNull.Value;
+
+                if (DateFin != DateTime.MinValue)
+                    DtADemTransTr.SelectCommand.Parameters["@DateFin"].Value = DateFin;
+                else
+                    DtADemTransTr.SelectCommand.Parameters["@DateFin"].Value = System.DBNull.Value;
 
                 DtADemTransTr.Fill(Dt);
 

@@ -397,7 +397,7 @@ namespace AccesDBWeldefen
         /// <returns></returns>
         public Boolean GetOrdreTransportDemTransTraitemant(int IdOT, int IdDemTransTraitement)
         {
-            return GetTransporteurVehicule(IdOT, IdDemTransTraitement, DsGlobal.Tables["OrdreTransportDemTransTraitemant"]);
+            return GetOrdreTransportDemTransTraitemant(IdOT, IdDemTransTraitement, DsGlobal.Tables["OrdreTransportDemandeTransTraitement"]);
         }
         /// <summary>
         /// Get OrdreTransportDemTransTraitemant
@@ -445,9 +445,9 @@ namespace AccesDBWeldefen
         /// <returns>True si le plan de chargement à bien pu terminé son ajout ou sa mise a jour</returns>
         public Boolean MAJOrdreTransportDemTransTraitemant()
         {
-            // With no table given, the OrdreTransportDemTransTraitemant table of DsGlobal is used,
+            // With no table given, the OrdreTransportDemandeTransTraitement table of DsGlobal is used,
             // so that table must exist in the dataset.
-            return MAJOrdreTransportDemTransTraitemant(DsGlobal.Tables["OrdreTransportDemTransTraitemant"]);
+            return MAJOrdreTransportDemTransTraitemant(DsGlobal.Tables["OrdreTransportDemandeTransTraitement"]);
         }
         /// <summary>
         /// Ajouter les informations de commande dans la base de données.

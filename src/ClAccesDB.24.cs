@@ -470,14 +470,18 @@ namespace AccesDBWeldefen
 				bErreurEnCours = false;
 				Dt.Clear();
 				// The callers' SqlParameter values are copied as they are, with no 0 or MinValue
-				// to DBNull mapping. IdTiersPayant, IdRevendeur, IdTypePesee and IdSensPesee are
-				// not set here and keep whatever the last search left on the shared command.
+				// to DBNull mapping. IdTiersPayant, IdRevendeur, IdTypePesee and IdSensPesee have
+				// no argument here and are sent as NULL.
 				DtAPeseeRech.SelectCommand.Parameters["@DateDebut"].Value =  DateDebut.Value; 
 				DtAPeseeRech.SelectCommand.Parameters["@DateFin"].Value = DateFin.Value; 
 				DtAPeseeRech.SelectCommand.Parameters["@IdTransporteur"].Value = IdTransporteur.Value; 
 				DtAPeseeRech.SelectCommand.Parameters["@IdClient"].Value = IdClient.Value;
 				DtAPeseeRech.SelectCommand.Parameters["@IdUtilisateur"].Value = IdUtilisateur.Value; 
 				DtAPeseeRech.SelectCommand.Parameters["@IdComposition"].Value = IdComposition.Value; 
+				DtAPeseeRech.SelectCommand.Parameters["@IdTypePesee"].Value = DBNull.Value;
+				DtAPeseeRech.SelectCommand.Parameters["@IdRevendeur"].Value = DBNull.Value;
+				DtAPeseeRech.SelectCommand.Parameters["@IdTiersPayant"].Value = DBNull.Value;
+				DtAPeseeRech.SelectCommand.Parameters["@IdSensPesee"].Value = DBNull.Value;
 				DtAPeseeRech.Fill(Dt);
 				return true;
 			}

@@ -207,9 +207,10 @@ public bool GetCentreTraitement(string Nom,int IdSociete,System.Data.DataTable D
         Dt.Clear();
         if (Nom != null) DtACentreTrait.SelectCommand.Parameters["@Nom"].Value=Nom; else DtACentreTrait.SelectCommand.Parameters["@Nom"].Value=System.DBNull.Value;
         if (IdSociete > 0) DtACentreTrait.SelectCommand.Parameters["@IdSociete"].Value = IdSociete; else DtACentreTrait.SelectCommand.Parameters["@IdSociete"].Value = System.DBNull.Value;
-        // The id left by an earlier id-based read is cleared, so the name filter is the one that
-        // applies.
+        // The id and Actif left by an earlier id-based read are cleared, so the name filter is the
+        // one that applies.
         DtACentreTrait.SelectCommand.Parameters["@IdCentreTraitement"].Value=System.DBNull.Value;
+        DtACentreTrait.SelectCommand.Parameters["@Actif"].Value=System.DBNull.Value;
         DtACentreTrait.Fill(Dt);
 
         return true;

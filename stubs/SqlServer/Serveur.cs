@@ -187,7 +187,8 @@ namespace SqlServer
             TdsLecture Lec = new TdsLecture(Message);
             Lec.Position = (int)Lec.UInt32();
             int LongNom = Lec.UInt16();
-            string Nom = LongNom == 0xFFFF ? "#" + Lec.UInt16() : Lec.Unicode(LongNom);
+            // Un nom entre crochets ([Ps_X]) désigne la même procédure.
+            string Nom = LongNom == 0xFFFF ? "#" + Lec.UInt16() : Lec.Unicode(LongNom).Trim('[', ']');
             Lec.UInt16();
             Dictionary<string, object> Parametres = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             while (Lec.Position < Message.Length)
