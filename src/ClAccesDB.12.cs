@@ -150,7 +150,7 @@ namespace AccesDBWeldefen
 
         public bool GetConteneurBooking(int IdBooking)
         {
-            return(this.GetConteneur(IdBooking, DsGlobal.Tables["Conteneur"]));
+            return(this.GetConteneurBooking(IdBooking, DsGlobal.Tables["Conteneur"]));
         }
 
         /// <summary>
@@ -808,7 +808,7 @@ namespace AccesDBWeldefen
 
         /// <summary>
         /// Loads the running campaign of one production line into DsGlobal's "CampagneEnCours"
-        /// table. If that table is absent, Clear throws and the method returns false.
+        /// table.
         /// </summary>
         public bool GetCampagneEnCours(int IdChaineProd)
         {

@@ -447,7 +447,7 @@ namespace AccesDBWeldefen
         DtABookingTransporteur.DeleteCommand.Connection = new SqlConnection();
         DtABookingTransporteur.DeleteCommand.Connection = this.Connect;
         DtABookingTransporteur.DeleteCommand.CommandType = CommandType.StoredProcedure;
-        DtABookingTransporteur.DeleteCommand.CommandText = "Ps_SuppBookingTransporteurorteur";
+        DtABookingTransporteur.DeleteCommand.CommandText = "Ps_SuppBookingTransporteur";
         DtABookingTransporteur.DeleteCommand.Parameters.Add("@IdBookTransp", SqlDbType.Int, 4, "IdBookTransp");
     }
 
