@@ -373,11 +373,8 @@ namespace AccesDBWeldefen
 		public bool GetBL(int IdClient, int IdFacture)
 		{return GetFacture(IdFacture,IdClient,this.IdSociete,3,0);}
 
-		/// <summary>
-		/// This overload fills DsGlobal.Tables["Operation"], not the "Facture" table.
-		/// </summary>
 		public bool GetFacture(int IdFacture, int IdClient, int IdSociete, int IdTypeFacture, int IdOperation)
-		{ return GetFacture(IdFacture,IdClient, IdSociete, IdTypeFacture, IdOperation,this.DsGlobal.Tables["Operation"]);}
+		{ return GetFacture(IdFacture,IdClient, IdSociete, IdTypeFacture, IdOperation,this.DsGlobal.Tables["Facture"]);}
 		
 		public bool GetFacture(int IdClient,DataTable Dt)
 		{return GetFacture(0,IdClient,this.IdSociete,1,0,Dt);}

@@ -81,8 +81,7 @@ namespace AccesDBWeldefen
 		
 		public bool GetFactureNonReglee(int IdClient)
 		{
-			// Fills the "ReglementDetail" table of DsGlobal. That table must already exist in
-			// DsGlobal, or Dt is null and the call returns false.
+			// Fills the "ReglementDetail" table of DsGlobal.
 			return GetFactureNonReglee(IdClient,DsGlobal.Tables["ReglementDetail"]);
 		}
 		public bool GetFactureNonReglee(int IdClient, DataTable Dt)
@@ -93,7 +92,7 @@ namespace AccesDBWeldefen
 		}
 		public bool GetFactureNonReglee(int IdClient,int IdSociete, bool ClearBeforeFill)
 		{
-			return GetFactureNonReglee(IdClient,this.IdSociete,DsGlobal.Tables["ReglementDetail"],true);
+			return GetFactureNonReglee(IdClient,IdSociete,DsGlobal.Tables["ReglementDetail"],ClearBeforeFill);
 		}
 		/// <summary>
 		/// When ClearBeforeFill is false, the new rows are added to the rows already in Dt. This

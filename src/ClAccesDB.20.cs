@@ -191,7 +191,7 @@ namespace AccesDBWeldefen {
                 cmdSel = new SqlCommand();
                 cmdSel.Connection = this.Connect;
                 cmdSel.CommandType = CommandType.StoredProcedure;
-                cmdSel.CommandText = "Ps_GetNumFacture";
+                cmdSel.CommandText = "Ps_GetNumAvoir";
                 cmdSel.Parameters.Add("@IdSociete", SqlDbType.Int, 4);
                 cmdSel.Parameters["@IdSociete"].Value = IdSociete;
                 // Open throws if the shared connection is already open, and closing a closed

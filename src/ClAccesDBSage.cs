@@ -6,9 +6,9 @@ namespace AccesDBWeldefen {
 		#region Silo
 
 		/// <summary>
-		/// Loads the silos of one production line into DsGlobal's "Silo" table. Like every public
-		/// method here, it never throws. On any exception it returns false, sets bErreurEnCours and
-		/// keeps the full exception text in sTextErreurEnCours.
+		/// Loads the silo links of one production line into DsGlobal's "SiloChaineProduction"
+		/// table. Like every public method here, it never throws. On any exception it returns
+		/// false, sets bErreurEnCours and keeps the full exception text in sTextErreurEnCours.
 		/// </summary>
 		public bool GetSiloChaineProd(int IdSilo, int IdChaineProd) {
 			try {
@@ -29,11 +29,11 @@ namespace AccesDBWeldefen {
 				else this.DtASiloChProd.SelectCommand.Parameters["@IdChaineProd"].Value = System.DBNull.Value;
 				
 				// Fill adds rows to what the table already holds, so the clear keeps rows from an
-				// earlier filter out of the result. The "Silo" table must already exist in
-				// DsGlobal; if it does not, the lookup returns null, Clear throws, and the call
-				// returns false.
-				this.DsGlobal.Tables["Silo"].Clear();
-				DtASiloChProd.Fill(this.DsGlobal, "Silo");
+				// earlier filter out of the result. The "SiloChaineProduction" table must already
+				// exist in DsGlobal; if it does not, the lookup returns null, Clear throws, and the
+				// call returns false.
+				this.DsGlobal.Tables["SiloChaineProduction"].Clear();
+				DtASiloChProd.Fill(this.DsGlobal, "SiloChaineProduction");
 				
 				return true;
 			}
@@ -83,8 +83,8 @@ namespace AccesDBWeldefen {
 		}
 
 		/// <summary>
-		/// Saves the pending changes of DsGlobal's "Silo" table. Each row is sent according to its
-		/// RowState, using the adapter's insert, update or delete command.
+		/// Saves the pending changes of DsGlobal's "SiloChaineProduction" table. Each row is sent
+		/// according to its RowState, using the adapter's insert, update or delete command.
 		/// </summary>
 		public bool MAJSiloChaineProd() {
 			try {
@@ -93,7 +93,7 @@ namespace AccesDBWeldefen {
 
 				// Unchanged rows are skipped. If a command needed by a changed row is missing from
 				// the adapter, Update throws and the call returns false.
-				DtASiloChProd.Update(this.DsGlobal, "Silo");
+				DtASiloChProd.Update(this.DsGlobal, "SiloChaineProduction");
 				
 				return true;
 			}
@@ -186,7 +186,7 @@ namespace AccesDBWeldefen {
 			this.DtADBSage.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtADBSage.DeleteCommand.Connection = this.Connect;
 			this.DtADBSage.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
-			this.DtADBSage.DeleteCommand.CommandText = "Ps_SuppClient";
+			this.DtADBSage.DeleteCommand.CommandText = "Ps_SuppDBSage";
 			//DelCmd.Parameters
 			this.DtADBSage.DeleteCommand.Parameters.Add("@IdDBSage", System.Data.SqlDbType.Int, 4, "IdDBSage");
 
