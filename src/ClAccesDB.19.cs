@@ -710,9 +710,7 @@ namespace AccesDBWeldefen {
             this.DtAMesure.UpdateCommand.Connection = Connect;
 			this.DtAMesure.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMesure.UpdateCommand.CommandText = "Ps_ModifMesure";
-			// The update and delete commands take their key from a column named IdMachine, so the
-			// "Mesure" DataTable must contain that column.
-			this.DtAMesure.UpdateCommand.Parameters.Add("@IdMachine", System.Data.SqlDbType.Int, 4, "IdMachine");			
+			this.DtAMesure.UpdateCommand.Parameters.Add("@IdMesure", System.Data.SqlDbType.Int, 4, "IdMesure");			
 			this.DtAMesure.UpdateCommand.Parameters.Add("@IdTypeMesure", System.Data.SqlDbType.Int, 4, "IdTypeMesure");
 			this.DtAMesure.UpdateCommand.Parameters.Add("@IdUnite", System.Data.SqlDbType.Int, 4, "IdUnite");
 			this.DtAMesure.UpdateCommand.Parameters.Add("@Libelle", System.Data.SqlDbType.VarChar, 50, "Mesure");
@@ -726,7 +724,7 @@ namespace AccesDBWeldefen {
             this.DtAMesure.DeleteCommand.Connection = Connect;
 			this.DtAMesure.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMesure.DeleteCommand.CommandText = "Ps_SuppMesure";
-			this.DtAMesure.DeleteCommand.Parameters.Add("@IdMachine", System.Data.SqlDbType.Int, 4, "IdMachine");			
+			this.DtAMesure.DeleteCommand.Parameters.Add("@IdMesure", System.Data.SqlDbType.Int, 4, "IdMesure");			
 		}
 		
 		/// <summary>

@@ -270,9 +270,7 @@ namespace AccesDBWeldefen
 			this.DtAArretMachine.InsertCommand.Parameters.Add("@DateArret", SqlDbType.DateTime, 8, "DateArret");
 			this.DtAArretMachine.InsertCommand.Parameters.Add("@TpsArret", SqlDbType.Int, 4, "TpsArret");
 			this.DtAArretMachine.InsertCommand.Parameters.Add("@Frequence", SqlDbType.Int, 4, "Frequence");
-			// @Planifie is bound to the Frequence column, so the value it sends comes from
-			// Frequence.
-			this.DtAArretMachine.InsertCommand.Parameters.Add("@Planifie", SqlDbType.Bit, 1, "Frequence");
+			this.DtAArretMachine.InsertCommand.Parameters.Add("@Planifie", SqlDbType.Bit, 1, "Planifie");
 			// Commentaire is declared as VarChar with a size of 255.
 			this.DtAArretMachine.InsertCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 255, "Commentaire");
 
@@ -291,7 +289,7 @@ namespace AccesDBWeldefen
 			this.DtAArretMachine.UpdateCommand.Parameters.Add("@DateArret", SqlDbType.DateTime, 8, "DateArret");
 			this.DtAArretMachine.UpdateCommand.Parameters.Add("@TpsArret", SqlDbType.Int, 4, "TpsArret");
 			this.DtAArretMachine.UpdateCommand.Parameters.Add("@Frequence", SqlDbType.Int, 4, "Frequence");
-			this.DtAArretMachine.UpdateCommand.Parameters.Add("@Planifie", SqlDbType.Bit, 1, "Frequence");
+			this.DtAArretMachine.UpdateCommand.Parameters.Add("@Planifie", SqlDbType.Bit, 1, "Planifie");
 			this.DtAArretMachine.UpdateCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 255, "Commentaire");
 
 			this.DtAArretMachine.DeleteCommand = new SqlCommand();

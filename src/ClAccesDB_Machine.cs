@@ -6,8 +6,7 @@ namespace AccesDBWeldefen
     public partial class ClAccesDB
     {
         /// <summary>
-        /// Builds the machine commands. The label parameter reads from the "Machine" column, not
-        /// "Libelle", so tables passed to MAJMachine need that column name.
+        /// Builds the machine commands.
         /// </summary>
         private void InitMachine()
         {
@@ -37,7 +36,7 @@ namespace AccesDBWeldefen
             DtAMachine.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtAMachine.InsertCommand.CommandText = "Ps_AddMachine";
             DtAMachine.InsertCommand.Parameters.Add("@IdChaineProd", SqlDbType.Int, 4, "IdChaineProd");
-            DtAMachine.InsertCommand.Parameters.Add("@Libelle", SqlDbType.VarChar,50, "Machine");
+            DtAMachine.InsertCommand.Parameters.Add("@Libelle", SqlDbType.VarChar,50, "Libelle");
             // The comment is sized 50 characters on insert but 255 on update. A longer comment is
             // cut to 50 on insert only.
             DtAMachine.InsertCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 50, "Commentaire");
@@ -52,7 +51,7 @@ namespace AccesDBWeldefen
             DtAMachine.UpdateCommand.CommandText = "Ps_ModifMachine";
             DtAMachine.UpdateCommand.Parameters.Add("@IdMachine", SqlDbType.Int, 4, "IdMachine");
             DtAMachine.UpdateCommand.Parameters.Add("@IdChaineProd", SqlDbType.Int, 4, "IdChaineProd");
-            DtAMachine.UpdateCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "Machine");
+            DtAMachine.UpdateCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "Libelle");
             DtAMachine.UpdateCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 255, "Commentaire");
             DtAMachine.UpdateCommand.Parameters.Add("@SauvHeure", SqlDbType.Bit, 1, "SauvHeure");
             // ------------
@@ -180,7 +179,7 @@ namespace AccesDBWeldefen
         }
         /// <summary>
         /// Saves pending changes of DsGlobal's "Machine" table. New rows need IdChaineProd and the
-        /// "Machine" label column filled.
+        /// "Libelle" label column filled.
         /// </summary>
         public bool MAJMachine()
         {
