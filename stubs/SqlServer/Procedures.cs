@@ -24,15 +24,13 @@ namespace SqlServer
             bool Neuve = !File.Exists(FichierBase);
             Cnx = new SqliteConnection("Data Source=" + FichierBase);
             Cnx.Open();
-            foreach (string Script in Directory.GetFiles(AppContext.BaseDirectory, "*.sql").OrderBy(f => f, StringComparer.Ordinal))
+            // Le script se découpe en blocs séparés par des lignes GO.
+            string Script = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "AccesDB.sql"));
+            foreach (string Bloc in Regex.Split(Script, @"^\s*GO\s*$", RegexOptions.IgnoreCase | RegexOptions.Multiline))
             {
-                // Le script se découpe en blocs séparés par des lignes GO.
-                foreach (string Bloc in Regex.Split(File.ReadAllText(Script), @"^\s*GO\s*$", RegexOptions.IgnoreCase | RegexOptions.Multiline))
-                {
-                    Match m = Entete.Match(Bloc);
-                    if (m.Success) Corps[m.Groups[1].Value] = Bloc.Substring(m.Index + m.Length);
-                    else if (Neuve && Bloc.Trim().Length > 0) Executer(Bloc);
-                }
+                Match m = Entete.Match(Bloc);
+                if (m.Success) Corps[m.Groups[1].Value] = Bloc.Substring(m.Index + m.Length);
+                else if (Neuve && Bloc.Trim().Length > 0) Executer(Bloc);
             }
         }
 
