@@ -1373,7 +1373,9 @@ SELECT l.NumLivraison, l.DateSaisie, l.DateLivraison, l.IdLivraison, l.IdFacture
        pe.MultiClient, pe.IdTypePesee, tpe.Libelle AS TypePesee, pe.IdSensPesee,
        pe.IdConteneur, c.NumConteneur, c.IdArticle, a.Libelle AS Article,
        (SELECT SUM(ca.Tonnage) FROM ConteneurArticle ca WHERE ca.IdConteneur = c.IdConteneur) AS Tonnage,
-       pe.IdCircuit, ci.Libelle AS Circuit, l.ExportSage, l.DateExportSage
+       pe.IdCircuit, ci.Libelle AS Circuit, l.ExportSage, l.DateExportSage,
+       pe.CodeDSD AS CodeDSDEntree, ps.CodeDSD AS CodeDSDSortie,
+       (SELECT ot.NumOT FROM OrdreTransport ot WHERE ot.IdLivraison = l.IdLivraison ORDER BY ot.IdOT LIMIT 1) AS NumOT
 FROM Livraison l
 LEFT JOIN Pesee pe ON pe.IdPesee = l.IdPeseeEntree
 LEFT JOIN Pesee ps ON ps.IdPesee = l.IdPeseeSortie
@@ -4442,28 +4444,8 @@ GO
 -- Bons de la société qui attendent leur pesée : aucune pesée ne s'y rapporte encore.
 CREATE PROCEDURE Ps_GetBonCommandePesee AS
 SELECT b.*, tb.Libelle AS TypeBC, eb.Libelle AS EtatBonCommande,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
-       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur
-FROM BonCommande b
-LEFT JOIN TypeBonCommande tb ON tb.IdTypeBC = b.IdTypeBC
-LEFT JOIN EtatBonCommande eb ON eb.IdEtatBC = b.IdEtatBC
-LEFT JOIN Client c ON c.IdClient = b.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
-LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
-LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
-WHERE (@IdSociete IS NULL OR b.IdSociete = @IdSociete)
-  AND NOT EXISTS (SELECT 1 FROM Pesee p WHERE p.IdBonCommande = b.IdBonCommande)
-ORDER BY b.IdBonCommande;
-GO
-
-CREATE PROCEDURE Ps_GetBonCommandeRech AS
-SELECT b.*, tb.Libelle AS TypeBC, eb.Libelle AS EtatBonCommande, mt.Libelle AS ModeTransport,
+       d1.Libelle AS CodeDR1, d1.Commentaire AS NoteCodeDR1,
+       d2.Libelle AS CodeDR2, d2.Commentaire AS NoteCodeDR2, mt.Libelle AS ModeTransport,
        NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
        NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
        NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
@@ -4473,6 +4455,40 @@ SELECT b.*, tb.Libelle AS TypeBC, eb.Libelle AS EtatBonCommande, mt.Libelle AS M
 FROM BonCommande b
 LEFT JOIN TypeBonCommande tb ON tb.IdTypeBC = b.IdTypeBC
 LEFT JOIN EtatBonCommande eb ON eb.IdEtatBC = b.IdEtatBC
+LEFT JOIN CodeTraitementDEEE d1 ON d1.IdCodeTraitDEEE = b.IdCodeTraitDEEE1
+LEFT JOIN CodeTraitementDEEE d2 ON d2.IdCodeTraitDEEE = b.IdCodeTraitDEEE2
+LEFT JOIN ModeTransport mt ON mt.IdModeTransport = b.IdModeTransport
+LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
+LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
+LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
+LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
+LEFT JOIN Client c ON c.IdClient = b.IdClient
+LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
+LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
+LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
+LEFT JOIN Client ca ON ca.IdClient = b.IdPointArrive
+LEFT JOIN Personne pa ON pa.IdPersonne = ca.IdPersonne
+LEFT JOIN SourceInformation si ON si.IdSourceInfo = b.IdSourceInfo
+WHERE (@IdSociete IS NULL OR b.IdSociete = @IdSociete)
+  AND NOT EXISTS (SELECT 1 FROM Pesee p WHERE p.IdBonCommande = b.IdBonCommande)
+ORDER BY b.IdBonCommande;
+GO
+
+CREATE PROCEDURE Ps_GetBonCommandeRech AS
+SELECT b.*, tb.Libelle AS TypeBC, eb.Libelle AS EtatBonCommande,
+       d1.Libelle AS CodeDR1, d1.Commentaire AS NoteCodeDR1,
+       d2.Libelle AS CodeDR2, d2.Commentaire AS NoteCodeDR2, mt.Libelle AS ModeTransport,
+       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
+       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
+       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
+       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
+       NULLIF(TRIM(COALESCE(pa.Nom, '') || ' ' || COALESCE(pa.Prenom, '')), '') AS PointArrive,
+       si.Libelle AS SourceInfo
+FROM BonCommande b
+LEFT JOIN TypeBonCommande tb ON tb.IdTypeBC = b.IdTypeBC
+LEFT JOIN EtatBonCommande eb ON eb.IdEtatBC = b.IdEtatBC
+LEFT JOIN CodeTraitementDEEE d1 ON d1.IdCodeTraitDEEE = b.IdCodeTraitDEEE1
+LEFT JOIN CodeTraitementDEEE d2 ON d2.IdCodeTraitDEEE = b.IdCodeTraitDEEE2
 LEFT JOIN ModeTransport mt ON mt.IdModeTransport = b.IdModeTransport
 LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
 LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
@@ -4649,7 +4665,8 @@ SELECT o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTy
        l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
        NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
        l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
-       ps.PoidsBrut AS PoidsSortie, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
+       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
+       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
        NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
        pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
        f.NumFacture
@@ -4705,7 +4722,8 @@ SELECT o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTy
        l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
        NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
        l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
-       ps.PoidsBrut AS PoidsSortie, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
+       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
+       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
        NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
        pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
        f.NumFacture
@@ -4766,7 +4784,8 @@ SELECT o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTy
        l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
        NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
        l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
-       ps.PoidsBrut AS PoidsSortie, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
+       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
+       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
        NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
        pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
        f.NumFacture
@@ -4821,7 +4840,8 @@ SELECT o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTy
        l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
        NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
        l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
-       ps.PoidsBrut AS PoidsSortie, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
+       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
+       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
        NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
        pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
        f.NumFacture
@@ -4876,7 +4896,8 @@ SELECT o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTy
        l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
        NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
        l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
-       ps.PoidsBrut AS PoidsSortie, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
+       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
+       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
        NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
        pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
        f.NumFacture
@@ -4934,7 +4955,8 @@ SELECT o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTy
        l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
        NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
        l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
-       ps.PoidsBrut AS PoidsSortie, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
+       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
+       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
        NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
        pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
        f.NumFacture
@@ -5225,19 +5247,20 @@ DELETE FROM Booking WHERE IdBooking = @IdBooking;
 GO
 
 CREATE PROCEDURE Ps_GetBookingConteneur AS
-SELECT bc.IdBooking, bc.IdConteneur, c.IdTypeConteneur, tc.Libelle AS TypeConteneur,
-       c.IdTypeMarchandise, tm.Libelle AS TypeMarchandise,
-       c.IdGenreConteneur, gc.Libelle AS GenreConteneur,
-       c.IdArticle, a.Libelle AS Article, c.NumConteneur
+SELECT bc.IdBooking, v.IdConteneur, v.IdTypeConteneur, v.TypeConteneur,
+       v.IdTypeMarchandise, v.TypeMarchandise, v.IdGenreConteneur, v.GenreConteneur,
+       v.IdArticle, v.Article, v.NumConteneur, b.NumBooking, v.NumPlomb, v.NumScelle1, v.NumScelle2,
+       v.IdCodeDouanier, v.CodeDouanier, v.Commentaire, v.DateEmpotage, v.IdClient, v.Client,
+       v.IdTiersPayant, v.TiersPayant, v.IdRevendeur, v.Revendeur, v.IdChauffeur, v.Chauffeur,
+       v.IdTransporteur, v.Transporteur, v.IdVehicule, v.Immatriculation, v.IdUtilisateur,
+       v.Utilisateur, v.IdFacture, v.Facture, v.NumFacture, v.Cloture, v.Import, v.IdPesee,
+       v.IdLivraisonIn, v.IdLivraisonOut, v.Vente, v.MntVente
 FROM BookingConteneur bc
-JOIN Conteneur c ON c.IdConteneur = bc.IdConteneur
-LEFT JOIN TypeConteneur tc ON tc.IdTypeConteneur = c.IdTypeConteneur
-LEFT JOIN TypeMarchandise tm ON tm.IdTypeMarchandise = c.IdTypeMarchandise
-LEFT JOIN GenreConteneur gc ON gc.IdGenreConteneur = c.IdGenreConteneur
-LEFT JOIN Article a ON a.IdArticle = c.IdArticle
+JOIN Booking b ON b.IdBooking = bc.IdBooking
+JOIN VueConteneur v ON v.IdConteneur = bc.IdConteneur
 WHERE (@IdBooking IS NULL OR bc.IdBooking = @IdBooking)
   AND (@IdConteneur IS NULL OR bc.IdConteneur = @IdConteneur)
-ORDER BY bc.IdBooking, c.NumConteneur;
+ORDER BY bc.IdBooking, v.NumConteneur;
 GO
 
 CREATE PROCEDURE Ps_AddBookingConteneur AS
@@ -5416,9 +5439,53 @@ DELETE FROM ConteneurArticle WHERE IdConteneur = @IdConteneur AND IdArticle = @I
 GO
 
 CREATE PROCEDURE Ps_GetConteneurOrdreTransport AS
-SELECT cot.IdConteneur, ot.*
+SELECT cot.IdConteneur, o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTypeContenant,
+       tc.Libelle AS TypeContenant, o.NumOT, o.Poids, o.Quantite, o.DateEnlevement, o.IdArticle,
+       a.Libelle AS Matiere, o.IdVehicule, v.Immatriculation, v.NumSerie, v.Epave, v.CarteGrise,
+       o.IdLivraison, o.IdEtatChargement, ec.Code AS CodeEtatChargement,
+       ec.Libelle AS EtatChargement, o.Commentaire, b.IdClient,
+       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
+       b.IdTransporteur,
+       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
+       b.IdTiersPayant,
+       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
+       b.IdRevendeur,
+       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
+       o.IdUnite, un.Libelle AS Unite, o.NumVoyage,
+       l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
+       NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
+       l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
+       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
+       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
+       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
+       pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
+       f.NumFacture
 FROM ConteneurOrdreTransport cot
-JOIN OrdreTransport ot ON ot.IdOT = cot.IdOT
+JOIN OrdreTransport o ON o.IdOT = cot.IdOT
+LEFT JOIN EtatOrdreTransport eo ON eo.IdEtatOT = o.IdEtatOT
+LEFT JOIN BonCommande b ON b.IdBonCommande = (SELECT MIN(bo.IdBonCommande)
+    FROM BonCommandeOrdreTransport bo WHERE bo.IdOT = o.IdOT)
+LEFT JOIN TypeContenant tc ON tc.IdTypeContenant = o.IdTypeContenant
+LEFT JOIN Article a ON a.IdArticle = o.IdArticle
+LEFT JOIN Vehicule v ON v.IdVehicule = o.IdVehicule
+LEFT JOIN EtatChargement ec ON ec.IdEtatChargement = o.IdEtatChargement
+LEFT JOIN Client c ON c.IdClient = b.IdClient
+LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
+LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
+LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
+LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
+LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
+LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
+LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
+LEFT JOIN Unite un ON un.IdUnite = o.IdUnite
+LEFT JOIN Livraison l ON l.IdLivraison = o.IdLivraison
+LEFT JOIN Utilisateur ul ON ul.IdUtilisateur = l.IdUtilisateur
+LEFT JOIN Personne pul ON pul.IdPersonne = ul.IdPersonne
+LEFT JOIN Pesee pe ON pe.IdPesee = l.IdPeseeEntree
+LEFT JOIN Pesee ps ON ps.IdPesee = l.IdPeseeSortie
+LEFT JOIN Chauffeur ch ON ch.IdChauffeur = pe.IdChauffeur
+LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
+LEFT JOIN Facture f ON f.IdFacture = l.IdFacture
 WHERE (@IdConteneur IS NULL OR cot.IdConteneur = @IdConteneur)
   AND (@IdOT IS NULL OR cot.IdOT = @IdOT)
 ORDER BY cot.IdConteneur, cot.IdOT;
