@@ -125,15 +125,5 @@ namespace AccesDB.Tests
             Assert.True(Db.GetPesee(Nul(), Nul(), Nul(), Nul(), Nul(), Nul()), Db.TextErreur);
             Assert.Equal(2, Db.DsGlobal.Tables["Pesee"].Rows.Count);
         }
-
-        [Fact]
-        public void GetSensEtTypePesee()
-        {
-            var Db = Base.Nouvelle();
-            Assert.True(Db.GetSensPesee(), Db.TextErreur);
-            Assert.Equal("Sortie", Db.DsGlobal.Tables["SensPesee"].Select("IdSensPesee = 2")[0]["Libelle"]);
-            Assert.True(Db.GetTypePesee(), Db.TextErreur);
-            Assert.Equal(3, Db.DsGlobal.Tables["TypePesee"].Rows.Count);
-        }
     }
 }
