@@ -4116,11 +4116,13 @@ GO
 CREATE PROCEDURE Ps_VerifSaisieVehiculePesee AS
 SELECT CASE WHEN EXISTS (SELECT 1 FROM Pesee e WHERE e.IdVehicule = @IdVehicule
                            AND e.CodeEntreeSortie = 'E'
-                           AND NOT EXISTS (SELECT 1 FROM Pesee s WHERE s.IdPeseeRef = e.IdPesee))
+                           AND NOT EXISTS (SELECT 1 FROM Pesee s WHERE s.IdPeseeRef = e.IdPesee)
+                           AND NOT EXISTS (SELECT 1 FROM Livraison l WHERE l.IdPeseeEntree = e.IdPesee AND l.IdPeseeSortie IS NOT NULL))
             THEN 0 ELSE 1 END AS Reponse,
        CASE WHEN EXISTS (SELECT 1 FROM Pesee e WHERE e.IdVehicule = @IdVehicule
                            AND e.CodeEntreeSortie = 'E'
-                           AND NOT EXISTS (SELECT 1 FROM Pesee s WHERE s.IdPeseeRef = e.IdPesee))
+                           AND NOT EXISTS (SELECT 1 FROM Pesee s WHERE s.IdPeseeRef = e.IdPesee)
+                           AND NOT EXISTS (SELECT 1 FROM Livraison l WHERE l.IdPeseeEntree = e.IdPesee AND l.IdPeseeSortie IS NOT NULL))
             THEN 'Le véhicule attend déjà sa pesée de sortie' ELSE '' END AS Text;
 GO
 
@@ -4988,8 +4990,10 @@ LEFT JOIN Facture f ON f.IdFacture = l.IdFacture
 WHERE o.IdVehicule IS NOT NULL
   AND (@IdTransporteur IS NULL OR b.IdTransporteur = @IdTransporteur)
   AND (@IdClient IS NULL OR b.IdClient = @IdClient)
-  AND (@IdTiersPayant IS NULL OR b.IdTiersPayant = @IdTiersPayant)
-  AND (@IdRevendeur IS NULL OR b.IdRevendeur = @IdRevendeur)
+  AND (@IdTiersPayant IS NULL OR b.IdTiersPayant = @IdTiersPayant
+       OR (@IdTiersPayant < 0 AND b.IdTiersPayant IS NULL))
+  AND (@IdRevendeur IS NULL OR b.IdRevendeur = @IdRevendeur
+       OR (@IdRevendeur < 0 AND b.IdRevendeur IS NULL))
   AND (@IdOT IS NULL OR o.IdOT = @IdOT)
   AND (@IdArticle IS NULL OR o.IdArticle = @IdArticle)
   AND (@Immatriculation IS NULL OR v.Immatriculation LIKE '%' || @Immatriculation || '%')
@@ -5391,8 +5395,10 @@ SELECT * FROM VueConteneur
 WHERE (@IdTransporteur IS NULL OR IdTransporteur = @IdTransporteur)
   AND (@IdClient IS NULL OR IdClient = @IdClient)
   AND (@IdUtilisateur IS NULL OR IdUtilisateur = @IdUtilisateur)
-  AND (@IdTiersPayant IS NULL OR IdTiersPayant = @IdTiersPayant)
-  AND (@IdRevendeur IS NULL OR IdRevendeur = @IdRevendeur)
+  AND (@IdTiersPayant IS NULL OR IdTiersPayant = @IdTiersPayant
+       OR (@IdTiersPayant < 0 AND IdTiersPayant IS NULL))
+  AND (@IdRevendeur IS NULL OR IdRevendeur = @IdRevendeur
+       OR (@IdRevendeur < 0 AND IdRevendeur IS NULL))
   AND (@IdArticle IS NULL OR IdArticle = @IdArticle
        OR EXISTS (SELECT 1 FROM ConteneurArticle ca WHERE ca.IdConteneur = VueConteneur.IdConteneur AND ca.IdArticle = @IdArticle))
   AND (@IdConteneur IS NULL OR IdConteneur = @IdConteneur)
@@ -5439,7 +5445,7 @@ DELETE FROM ConteneurArticle WHERE IdConteneur = @IdConteneur AND IdArticle = @I
 GO
 
 CREATE PROCEDURE Ps_GetConteneurOrdreTransport AS
-SELECT cot.IdConteneur, o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTypeContenant,
+SELECT cot.IdConteneur, o.IdOT, NULL AS IdStock, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTypeContenant,
        tc.Libelle AS TypeContenant, o.NumOT, o.Poids, o.Quantite, o.DateEnlevement, o.IdArticle,
        a.Libelle AS Matiere, o.IdVehicule, v.Immatriculation, v.NumSerie, v.Epave, v.CarteGrise,
        o.IdLivraison, o.IdEtatChargement, ec.Code AS CodeEtatChargement,
@@ -5608,8 +5614,10 @@ SELECT * FROM VueLivraison
 WHERE (@IdTransporteur IS NULL OR IdTransporteur = @IdTransporteur)
   AND (@IdClient IS NULL OR IdClient = @IdClient)
   AND (@IdUtilisateur IS NULL OR IdUtilisateur = @IdUtilisateur)
-  AND (@IdTiersPayant IS NULL OR IdTiersPayant = @IdTiersPayant)
-  AND (@IdRevendeur IS NULL OR IdRevendeur = @IdRevendeur)
+  AND (@IdTiersPayant IS NULL OR IdTiersPayant = @IdTiersPayant
+       OR (@IdTiersPayant < 0 AND IdTiersPayant IS NULL))
+  AND (@IdRevendeur IS NULL OR IdRevendeur = @IdRevendeur
+       OR (@IdRevendeur < 0 AND IdRevendeur IS NULL))
   AND (@IdOT IS NULL OR EXISTS (SELECT 1 FROM OrdreTransport ot WHERE ot.IdOT = @IdOT AND ot.IdLivraison = VueLivraison.IdLivraison))
   AND (@IdArticle IS NULL OR IdArticle = @IdArticle
        OR EXISTS (SELECT 1 FROM OrdreTransport ot WHERE ot.IdLivraison = VueLivraison.IdLivraison AND ot.IdArticle = @IdArticle))
@@ -7106,7 +7114,7 @@ LEFT JOIN OrdreTransport ot ON ot.IdOT = q.IdOT
 LEFT JOIN Vehicule vo ON vo.IdVehicule = ot.IdVehicule
 LEFT JOIN Pesee pe ON pe.IdPesee = l.IdPeseeEntree
 LEFT JOIN Vehicule vp ON vp.IdVehicule = pe.IdVehicule
-WHERE l.IdPeseeSortie IS NULL
+WHERE l.IdPeseeEntree IS NOT NULL AND l.IdPeseeSortie IS NULL
   AND (@IdSociete IS NULL OR l.IdSociete = @IdSociete)
 ORDER BY q.IdLivraison, q.IdQualification;
 GO
