@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using AccesDBWeldefen;
 using SqlServer;
 
@@ -7,13 +5,13 @@ namespace AccesDB.Tests
 {
     /// <summary>
     /// Démarre le stand-in de SQL Server dans le processus, sur un port libre de 127.0.0.1 et
-    /// une base neuve, et rend un ClAccesDB connecté comme le programme le fait.
+    /// une base neuve en mémoire, et rend un ClAccesDB connecté comme le programme le fait.
     /// </summary>
     public static class Base
     {
         public static string Serveur()
         {
-            Serveur Srv = new Serveur(0, Path.Combine(Path.GetTempPath(), "AccesDB-" + Guid.NewGuid().ToString("N") + ".db"));
+            Serveur Srv = new Serveur(0, ":memory:");
             Srv.Demarrer();
             return "127.0.0.1," + Srv.Port;
         }
