@@ -12,11 +12,10 @@ namespace AccesDB.Tests
         [Fact]
         public void ServeurAbsent_ErreurSansException()
         {
-            // Un port libre de la boucle locale, où rien n'écoute.
-            var Ecoute = new TcpListener(IPAddress.Loopback, 0);
-            Ecoute.Start();
-            int Port = ((IPEndPoint)Ecoute.LocalEndpoint).Port;
-            Ecoute.Stop();
+            // Un port de la boucle locale, réservé sans écoute : rien n'y répond.
+            using var Reserve = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            Reserve.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+            int Port = ((IPEndPoint)Reserve.LocalEndPoint).Port;
 
             var Db = new ClAccesDB("Data Source=127.0.0.1," + Port + ";Initial Catalog=AccesDB;User Id=sa;Password=x;Connect Timeout=2");
 
