@@ -1400,6 +1400,56 @@ LEFT JOIN Article a ON a.IdArticle = c.IdArticle
 LEFT JOIN Circuit ci ON ci.IdCircuit = pe.IdCircuit;
 GO
 
+-- Un ordre de transport avec les libellés de son bon de commande, de sa livraison et de ses pesées.
+CREATE VIEW VueOrdreTransport AS
+SELECT o.IdOT, o.IdSociete, a.IdTypeMatiere, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTypeContenant,
+       tc.Libelle AS TypeContenant, o.NumOT, o.Poids, o.Quantite, o.DateEnlevement, o.IdArticle,
+       a.Libelle AS Matiere, o.IdVehicule, v.Immatriculation, v.NumSerie, v.Epave, v.CarteGrise,
+       o.IdLivraison, o.IdEtatChargement, ec.Code AS CodeEtatChargement,
+       ec.Libelle AS EtatChargement, o.Commentaire, b.IdClient,
+       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
+       b.IdTransporteur,
+       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
+       b.IdTiersPayant,
+       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
+       b.IdRevendeur,
+       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
+       o.IdUnite, un.Libelle AS Unite, o.NumVoyage,
+       l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
+       NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
+       l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
+       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
+       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
+       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
+       pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
+       f.NumFacture
+FROM OrdreTransport o
+LEFT JOIN EtatOrdreTransport eo ON eo.IdEtatOT = o.IdEtatOT
+LEFT JOIN BonCommande b ON b.IdBonCommande = (SELECT MIN(bo.IdBonCommande)
+    FROM BonCommandeOrdreTransport bo WHERE bo.IdOT = o.IdOT)
+LEFT JOIN TypeContenant tc ON tc.IdTypeContenant = o.IdTypeContenant
+LEFT JOIN Article a ON a.IdArticle = o.IdArticle
+LEFT JOIN Vehicule v ON v.IdVehicule = o.IdVehicule
+LEFT JOIN EtatChargement ec ON ec.IdEtatChargement = o.IdEtatChargement
+LEFT JOIN Client c ON c.IdClient = b.IdClient
+LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
+LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
+LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
+LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
+LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
+LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
+LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
+LEFT JOIN Unite un ON un.IdUnite = o.IdUnite
+LEFT JOIN Livraison l ON l.IdLivraison = o.IdLivraison
+LEFT JOIN Utilisateur ul ON ul.IdUtilisateur = l.IdUtilisateur
+LEFT JOIN Personne pul ON pul.IdPersonne = ul.IdPersonne
+LEFT JOIN Pesee pe ON pe.IdPesee = l.IdPeseeEntree
+LEFT JOIN Pesee ps ON ps.IdPesee = l.IdPeseeSortie
+LEFT JOIN Chauffeur ch ON ch.IdChauffeur = pe.IdChauffeur
+LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
+LEFT JOIN Facture f ON f.IdFacture = l.IdFacture;
+GO
+
 -- Factures et règlements (job 9), comptes, lettrage et export comptable (job 10).
 -- Une facture (ou un devis, un bon de livraison, un avoir : IdTypeFacture 1, 2, 3, 4) porte son
 -- écriture dans Operation (IdOperation) ; la société d'une facture ou d'une écriture est celle
@@ -4651,118 +4701,28 @@ DELETE FROM BonCommandeOrdreTransport WHERE IdBonCommande = @IdBonCommande AND I
 GO
 
 CREATE PROCEDURE Ps_GetOrdreTransport AS
-SELECT o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTypeContenant,
-       tc.Libelle AS TypeContenant, o.NumOT, o.Poids, o.Quantite, o.DateEnlevement, o.IdArticle,
-       a.Libelle AS Matiere, o.IdVehicule, v.Immatriculation, v.NumSerie, v.Epave, v.CarteGrise,
-       o.IdLivraison, o.IdEtatChargement, ec.Code AS CodeEtatChargement,
-       ec.Libelle AS EtatChargement, o.Commentaire, b.IdClient,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       b.IdTransporteur,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       b.IdTiersPayant,
-       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
-       b.IdRevendeur,
-       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
-       o.IdUnite, un.Libelle AS Unite, o.NumVoyage,
-       l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
-       NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
-       l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
-       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
-       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
-       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
-       pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
-       f.NumFacture
-FROM OrdreTransport o
-LEFT JOIN EtatOrdreTransport eo ON eo.IdEtatOT = o.IdEtatOT
-LEFT JOIN BonCommande b ON b.IdBonCommande = (SELECT MIN(bo.IdBonCommande)
-    FROM BonCommandeOrdreTransport bo WHERE bo.IdOT = o.IdOT)
-LEFT JOIN TypeContenant tc ON tc.IdTypeContenant = o.IdTypeContenant
-LEFT JOIN Article a ON a.IdArticle = o.IdArticle
-LEFT JOIN Vehicule v ON v.IdVehicule = o.IdVehicule
-LEFT JOIN EtatChargement ec ON ec.IdEtatChargement = o.IdEtatChargement
-LEFT JOIN Client c ON c.IdClient = b.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
-LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
-LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
-LEFT JOIN Unite un ON un.IdUnite = o.IdUnite
-LEFT JOIN Livraison l ON l.IdLivraison = o.IdLivraison
-LEFT JOIN Utilisateur ul ON ul.IdUtilisateur = l.IdUtilisateur
-LEFT JOIN Personne pul ON pul.IdPersonne = ul.IdPersonne
-LEFT JOIN Pesee pe ON pe.IdPesee = l.IdPeseeEntree
-LEFT JOIN Pesee ps ON ps.IdPesee = l.IdPeseeSortie
-LEFT JOIN Chauffeur ch ON ch.IdChauffeur = pe.IdChauffeur
-LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
-LEFT JOIN Facture f ON f.IdFacture = l.IdFacture
+SELECT * FROM VueOrdreTransport o
 WHERE (@IdOT IS NULL OR o.IdOT = @IdOT)
   AND (@IdBonCommande IS NULL OR EXISTS (SELECT 1 FROM BonCommandeOrdreTransport bo
          WHERE bo.IdOT = o.IdOT AND bo.IdBonCommande = @IdBonCommande))
   AND (@NumVoyage IS NULL OR o.NumVoyage LIKE '%' || @NumVoyage || '%')
   AND (@IdPesee IS NULL OR EXISTS (SELECT 1 FROM PeseeOrdreTransport po
          WHERE po.IdOT = o.IdOT AND po.IdPesee = @IdPesee))
-  AND (@IdTypeMatiere IS NULL OR a.IdTypeMatiere = @IdTypeMatiere)
+  AND (@IdTypeMatiere IS NULL OR o.IdTypeMatiere = @IdTypeMatiere)
 ORDER BY o.IdOT;
 GO
 
 CREATE PROCEDURE Ps_GetOrdreTransportRech AS
-SELECT o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTypeContenant,
-       tc.Libelle AS TypeContenant, o.NumOT, o.Poids, o.Quantite, o.DateEnlevement, o.IdArticle,
-       a.Libelle AS Matiere, o.IdVehicule, v.Immatriculation, v.NumSerie, v.Epave, v.CarteGrise,
-       o.IdLivraison, o.IdEtatChargement, ec.Code AS CodeEtatChargement,
-       ec.Libelle AS EtatChargement, o.Commentaire, b.IdClient,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       b.IdTransporteur,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       b.IdTiersPayant,
-       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
-       b.IdRevendeur,
-       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
-       o.IdUnite, un.Libelle AS Unite, o.NumVoyage,
-       l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
-       NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
-       l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
-       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
-       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
-       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
-       pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
-       f.NumFacture
-FROM OrdreTransport o
-LEFT JOIN EtatOrdreTransport eo ON eo.IdEtatOT = o.IdEtatOT
-LEFT JOIN BonCommande b ON b.IdBonCommande = (SELECT MIN(bo.IdBonCommande)
-    FROM BonCommandeOrdreTransport bo WHERE bo.IdOT = o.IdOT)
-LEFT JOIN TypeContenant tc ON tc.IdTypeContenant = o.IdTypeContenant
-LEFT JOIN Article a ON a.IdArticle = o.IdArticle
-LEFT JOIN Vehicule v ON v.IdVehicule = o.IdVehicule
-LEFT JOIN EtatChargement ec ON ec.IdEtatChargement = o.IdEtatChargement
-LEFT JOIN Client c ON c.IdClient = b.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
-LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
-LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
-LEFT JOIN Unite un ON un.IdUnite = o.IdUnite
-LEFT JOIN Livraison l ON l.IdLivraison = o.IdLivraison
-LEFT JOIN Utilisateur ul ON ul.IdUtilisateur = l.IdUtilisateur
-LEFT JOIN Personne pul ON pul.IdPersonne = ul.IdPersonne
-LEFT JOIN Pesee pe ON pe.IdPesee = l.IdPeseeEntree
-LEFT JOIN Pesee ps ON ps.IdPesee = l.IdPeseeSortie
-LEFT JOIN Chauffeur ch ON ch.IdChauffeur = pe.IdChauffeur
-LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
-LEFT JOIN Facture f ON f.IdFacture = l.IdFacture
+SELECT * FROM VueOrdreTransport o
 WHERE (@IdOT IS NULL OR o.IdOT = @IdOT)
   AND (@IdSociete IS NULL OR o.IdSociete = @IdSociete)
   AND (@NumOT IS NULL OR o.NumOT LIKE '%' || @NumOT || '%')
   AND (@IdEtatOT IS NULL OR o.IdEtatOT = @IdEtatOT)
   AND (@IdLivraison IS NULL OR o.IdLivraison = @IdLivraison)
-  AND (@IdTypeMatiere IS NULL OR a.IdTypeMatiere = @IdTypeMatiere)
+  AND (@IdTypeMatiere IS NULL OR o.IdTypeMatiere = @IdTypeMatiere)
   AND (@IdTypeContenant IS NULL OR o.IdTypeContenant = @IdTypeContenant)
   AND (@IdArticle IS NULL OR o.IdArticle = @IdArticle)
-  AND (@IdTiersPayant IS NULL OR b.IdTiersPayant = @IdTiersPayant)
+  AND (@IdTiersPayant IS NULL OR o.IdTiersPayant = @IdTiersPayant)
   AND (@DateDebut IS NULL OR o.DateEnlevement >= @DateDebut)
   AND (@DateFin IS NULL OR o.DateEnlevement <= @DateFin)
 ORDER BY o.DateEnlevement, o.IdOT;
@@ -4770,52 +4730,7 @@ GO
 
 -- Ordres de transport qui ne sont encore dans aucune demande de transfert.
 CREATE PROCEDURE Ps_GetOrdreTransportPrDem AS
-SELECT o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTypeContenant,
-       tc.Libelle AS TypeContenant, o.NumOT, o.Poids, o.Quantite, o.DateEnlevement, o.IdArticle,
-       a.Libelle AS Matiere, o.IdVehicule, v.Immatriculation, v.NumSerie, v.Epave, v.CarteGrise,
-       o.IdLivraison, o.IdEtatChargement, ec.Code AS CodeEtatChargement,
-       ec.Libelle AS EtatChargement, o.Commentaire, b.IdClient,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       b.IdTransporteur,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       b.IdTiersPayant,
-       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
-       b.IdRevendeur,
-       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
-       o.IdUnite, un.Libelle AS Unite, o.NumVoyage,
-       l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
-       NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
-       l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
-       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
-       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
-       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
-       pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
-       f.NumFacture
-FROM OrdreTransport o
-LEFT JOIN EtatOrdreTransport eo ON eo.IdEtatOT = o.IdEtatOT
-LEFT JOIN BonCommande b ON b.IdBonCommande = (SELECT MIN(bo.IdBonCommande)
-    FROM BonCommandeOrdreTransport bo WHERE bo.IdOT = o.IdOT)
-LEFT JOIN TypeContenant tc ON tc.IdTypeContenant = o.IdTypeContenant
-LEFT JOIN Article a ON a.IdArticle = o.IdArticle
-LEFT JOIN Vehicule v ON v.IdVehicule = o.IdVehicule
-LEFT JOIN EtatChargement ec ON ec.IdEtatChargement = o.IdEtatChargement
-LEFT JOIN Client c ON c.IdClient = b.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
-LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
-LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
-LEFT JOIN Unite un ON un.IdUnite = o.IdUnite
-LEFT JOIN Livraison l ON l.IdLivraison = o.IdLivraison
-LEFT JOIN Utilisateur ul ON ul.IdUtilisateur = l.IdUtilisateur
-LEFT JOIN Personne pul ON pul.IdPersonne = ul.IdPersonne
-LEFT JOIN Pesee pe ON pe.IdPesee = l.IdPeseeEntree
-LEFT JOIN Pesee ps ON ps.IdPesee = l.IdPeseeSortie
-LEFT JOIN Chauffeur ch ON ch.IdChauffeur = pe.IdChauffeur
-LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
-LEFT JOIN Facture f ON f.IdFacture = l.IdFacture
+SELECT * FROM VueOrdreTransport o
 WHERE (@IdArticle IS NULL OR o.IdArticle = @IdArticle)
   AND (@IdSociete IS NULL OR o.IdSociete = @IdSociete)
   AND (@DateDeb IS NULL OR o.DateEnlevement >= @DateDeb)
@@ -4826,52 +4741,7 @@ GO
 
 -- Ordres de transport en transfert : ils sont dans une demande de transfert.
 CREATE PROCEDURE Ps_GetOrdreTransportPrTrans AS
-SELECT o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTypeContenant,
-       tc.Libelle AS TypeContenant, o.NumOT, o.Poids, o.Quantite, o.DateEnlevement, o.IdArticle,
-       a.Libelle AS Matiere, o.IdVehicule, v.Immatriculation, v.NumSerie, v.Epave, v.CarteGrise,
-       o.IdLivraison, o.IdEtatChargement, ec.Code AS CodeEtatChargement,
-       ec.Libelle AS EtatChargement, o.Commentaire, b.IdClient,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       b.IdTransporteur,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       b.IdTiersPayant,
-       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
-       b.IdRevendeur,
-       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
-       o.IdUnite, un.Libelle AS Unite, o.NumVoyage,
-       l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
-       NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
-       l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
-       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
-       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
-       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
-       pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
-       f.NumFacture
-FROM OrdreTransport o
-LEFT JOIN EtatOrdreTransport eo ON eo.IdEtatOT = o.IdEtatOT
-LEFT JOIN BonCommande b ON b.IdBonCommande = (SELECT MIN(bo.IdBonCommande)
-    FROM BonCommandeOrdreTransport bo WHERE bo.IdOT = o.IdOT)
-LEFT JOIN TypeContenant tc ON tc.IdTypeContenant = o.IdTypeContenant
-LEFT JOIN Article a ON a.IdArticle = o.IdArticle
-LEFT JOIN Vehicule v ON v.IdVehicule = o.IdVehicule
-LEFT JOIN EtatChargement ec ON ec.IdEtatChargement = o.IdEtatChargement
-LEFT JOIN Client c ON c.IdClient = b.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
-LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
-LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
-LEFT JOIN Unite un ON un.IdUnite = o.IdUnite
-LEFT JOIN Livraison l ON l.IdLivraison = o.IdLivraison
-LEFT JOIN Utilisateur ul ON ul.IdUtilisateur = l.IdUtilisateur
-LEFT JOIN Personne pul ON pul.IdPersonne = ul.IdPersonne
-LEFT JOIN Pesee pe ON pe.IdPesee = l.IdPeseeEntree
-LEFT JOIN Pesee ps ON ps.IdPesee = l.IdPeseeSortie
-LEFT JOIN Chauffeur ch ON ch.IdChauffeur = pe.IdChauffeur
-LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
-LEFT JOIN Facture f ON f.IdFacture = l.IdFacture
+SELECT * FROM VueOrdreTransport o
 WHERE (@IdArticle IS NULL OR o.IdArticle = @IdArticle)
   AND (@IdSociete IS NULL OR o.IdSociete = @IdSociete)
   AND (@DateDeb IS NULL OR o.DateEnlevement >= @DateDeb)
@@ -4882,52 +4752,7 @@ GO
 
 -- Ordres de transport à traiter : leur demande de transfert arrive dans un centre interne.
 CREATE PROCEDURE Ps_GetOrdreTransportPrTrait AS
-SELECT o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTypeContenant,
-       tc.Libelle AS TypeContenant, o.NumOT, o.Poids, o.Quantite, o.DateEnlevement, o.IdArticle,
-       a.Libelle AS Matiere, o.IdVehicule, v.Immatriculation, v.NumSerie, v.Epave, v.CarteGrise,
-       o.IdLivraison, o.IdEtatChargement, ec.Code AS CodeEtatChargement,
-       ec.Libelle AS EtatChargement, o.Commentaire, b.IdClient,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       b.IdTransporteur,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       b.IdTiersPayant,
-       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
-       b.IdRevendeur,
-       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
-       o.IdUnite, un.Libelle AS Unite, o.NumVoyage,
-       l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
-       NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
-       l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
-       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
-       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
-       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
-       pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
-       f.NumFacture
-FROM OrdreTransport o
-LEFT JOIN EtatOrdreTransport eo ON eo.IdEtatOT = o.IdEtatOT
-LEFT JOIN BonCommande b ON b.IdBonCommande = (SELECT MIN(bo.IdBonCommande)
-    FROM BonCommandeOrdreTransport bo WHERE bo.IdOT = o.IdOT)
-LEFT JOIN TypeContenant tc ON tc.IdTypeContenant = o.IdTypeContenant
-LEFT JOIN Article a ON a.IdArticle = o.IdArticle
-LEFT JOIN Vehicule v ON v.IdVehicule = o.IdVehicule
-LEFT JOIN EtatChargement ec ON ec.IdEtatChargement = o.IdEtatChargement
-LEFT JOIN Client c ON c.IdClient = b.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
-LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
-LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
-LEFT JOIN Unite un ON un.IdUnite = o.IdUnite
-LEFT JOIN Livraison l ON l.IdLivraison = o.IdLivraison
-LEFT JOIN Utilisateur ul ON ul.IdUtilisateur = l.IdUtilisateur
-LEFT JOIN Personne pul ON pul.IdPersonne = ul.IdPersonne
-LEFT JOIN Pesee pe ON pe.IdPesee = l.IdPeseeEntree
-LEFT JOIN Pesee ps ON ps.IdPesee = l.IdPeseeSortie
-LEFT JOIN Chauffeur ch ON ch.IdChauffeur = pe.IdChauffeur
-LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
-LEFT JOIN Facture f ON f.IdFacture = l.IdFacture
+SELECT * FROM VueOrdreTransport o
 WHERE (@IdArticle IS NULL OR o.IdArticle = @IdArticle)
   AND (@IdSociete IS NULL OR o.IdSociete = @IdSociete)
   AND (@DateDeb IS NULL OR o.DateEnlevement >= @DateDeb)
@@ -4941,63 +4766,18 @@ GO
 
 -- Véhicules hors d'usage : les ordres de transport qui portent un véhicule.
 CREATE PROCEDURE Ps_GetVHURech AS
-SELECT o.IdOT, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTypeContenant,
-       tc.Libelle AS TypeContenant, o.NumOT, o.Poids, o.Quantite, o.DateEnlevement, o.IdArticle,
-       a.Libelle AS Matiere, o.IdVehicule, v.Immatriculation, v.NumSerie, v.Epave, v.CarteGrise,
-       o.IdLivraison, o.IdEtatChargement, ec.Code AS CodeEtatChargement,
-       ec.Libelle AS EtatChargement, o.Commentaire, b.IdClient,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       b.IdTransporteur,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       b.IdTiersPayant,
-       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
-       b.IdRevendeur,
-       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
-       o.IdUnite, un.Libelle AS Unite, o.NumVoyage,
-       l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
-       NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
-       l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
-       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
-       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
-       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
-       pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
-       f.NumFacture
-FROM OrdreTransport o
-LEFT JOIN EtatOrdreTransport eo ON eo.IdEtatOT = o.IdEtatOT
-LEFT JOIN BonCommande b ON b.IdBonCommande = (SELECT MIN(bo.IdBonCommande)
-    FROM BonCommandeOrdreTransport bo WHERE bo.IdOT = o.IdOT)
-LEFT JOIN TypeContenant tc ON tc.IdTypeContenant = o.IdTypeContenant
-LEFT JOIN Article a ON a.IdArticle = o.IdArticle
-LEFT JOIN Vehicule v ON v.IdVehicule = o.IdVehicule
-LEFT JOIN EtatChargement ec ON ec.IdEtatChargement = o.IdEtatChargement
-LEFT JOIN Client c ON c.IdClient = b.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
-LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
-LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
-LEFT JOIN Unite un ON un.IdUnite = o.IdUnite
-LEFT JOIN Livraison l ON l.IdLivraison = o.IdLivraison
-LEFT JOIN Utilisateur ul ON ul.IdUtilisateur = l.IdUtilisateur
-LEFT JOIN Personne pul ON pul.IdPersonne = ul.IdPersonne
-LEFT JOIN Pesee pe ON pe.IdPesee = l.IdPeseeEntree
-LEFT JOIN Pesee ps ON ps.IdPesee = l.IdPeseeSortie
-LEFT JOIN Chauffeur ch ON ch.IdChauffeur = pe.IdChauffeur
-LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
-LEFT JOIN Facture f ON f.IdFacture = l.IdFacture
+SELECT * FROM VueOrdreTransport o
 WHERE o.IdVehicule IS NOT NULL
-  AND (@IdTransporteur IS NULL OR b.IdTransporteur = @IdTransporteur)
-  AND (@IdClient IS NULL OR b.IdClient = @IdClient)
-  AND (@IdTiersPayant IS NULL OR b.IdTiersPayant = @IdTiersPayant
-       OR (@IdTiersPayant < 0 AND b.IdTiersPayant IS NULL))
-  AND (@IdRevendeur IS NULL OR b.IdRevendeur = @IdRevendeur
-       OR (@IdRevendeur < 0 AND b.IdRevendeur IS NULL))
+  AND (@IdTransporteur IS NULL OR o.IdTransporteur = @IdTransporteur)
+  AND (@IdClient IS NULL OR o.IdClient = @IdClient)
+  AND (@IdTiersPayant IS NULL OR o.IdTiersPayant = @IdTiersPayant
+       OR (@IdTiersPayant < 0 AND o.IdTiersPayant IS NULL))
+  AND (@IdRevendeur IS NULL OR o.IdRevendeur = @IdRevendeur
+       OR (@IdRevendeur < 0 AND o.IdRevendeur IS NULL))
   AND (@IdOT IS NULL OR o.IdOT = @IdOT)
   AND (@IdArticle IS NULL OR o.IdArticle = @IdArticle)
-  AND (@Immatriculation IS NULL OR v.Immatriculation LIKE '%' || @Immatriculation || '%')
-  AND (@NumSerie IS NULL OR v.NumSerie LIKE '%' || @NumSerie || '%')
+  AND (@Immatriculation IS NULL OR o.Immatriculation LIKE '%' || @Immatriculation || '%')
+  AND (@NumSerie IS NULL OR o.NumSerie LIKE '%' || @NumSerie || '%')
   AND (@DateDebut IS NULL OR o.DateEnlevement >= @DateDebut)
   AND (@DateFin IS NULL OR o.DateEnlevement <= @DateFin)
 ORDER BY o.DateEnlevement, o.IdOT;
@@ -5445,53 +5225,9 @@ DELETE FROM ConteneurArticle WHERE IdConteneur = @IdConteneur AND IdArticle = @I
 GO
 
 CREATE PROCEDURE Ps_GetConteneurOrdreTransport AS
-SELECT cot.IdConteneur, o.IdOT, NULL AS IdStock, o.IdSociete, o.IdEtatOT, eo.Libelle AS EtatOT, b.IdTypeBC, o.IdTypeContenant,
-       tc.Libelle AS TypeContenant, o.NumOT, o.Poids, o.Quantite, o.DateEnlevement, o.IdArticle,
-       a.Libelle AS Matiere, o.IdVehicule, v.Immatriculation, v.NumSerie, v.Epave, v.CarteGrise,
-       o.IdLivraison, o.IdEtatChargement, ec.Code AS CodeEtatChargement,
-       ec.Libelle AS EtatChargement, o.Commentaire, b.IdClient,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       b.IdTransporteur,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       b.IdTiersPayant,
-       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
-       b.IdRevendeur,
-       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
-       o.IdUnite, un.Libelle AS Unite, o.NumVoyage,
-       l.DateLivraison, l.IdFacture, l.Valide, l.Recalifie, l.IdUtilisateur,
-       NULLIF(TRIM(COALESCE(pul.Nom, '') || ' ' || COALESCE(pul.Prenom, '')), '') AS Utilisateur,
-       l.IdPeseeEntree, l.IdPeseeSortie, pe.PoidsBrut AS PoidsEntree,
-       ps.PoidsBrut AS PoidsSortie, pe.PoidsBrut,
-       ABS(pe.PoidsBrut - COALESCE(ps.PoidsBrut, 0)) AS PoidsNet, l.SaisiePourcentage, l.Complete, pe.IdChauffeur,
-       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
-       pe.NumBonPeseeClient, CASE WHEN l.IdFacture IS NULL THEN 0 ELSE 1 END AS Facture,
-       f.NumFacture
+SELECT cot.IdConteneur, NULL AS IdStock, o.*
 FROM ConteneurOrdreTransport cot
-JOIN OrdreTransport o ON o.IdOT = cot.IdOT
-LEFT JOIN EtatOrdreTransport eo ON eo.IdEtatOT = o.IdEtatOT
-LEFT JOIN BonCommande b ON b.IdBonCommande = (SELECT MIN(bo.IdBonCommande)
-    FROM BonCommandeOrdreTransport bo WHERE bo.IdOT = o.IdOT)
-LEFT JOIN TypeContenant tc ON tc.IdTypeContenant = o.IdTypeContenant
-LEFT JOIN Article a ON a.IdArticle = o.IdArticle
-LEFT JOIN Vehicule v ON v.IdVehicule = o.IdVehicule
-LEFT JOIN EtatChargement ec ON ec.IdEtatChargement = o.IdEtatChargement
-LEFT JOIN Client c ON c.IdClient = b.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
-LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
-LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
-LEFT JOIN Unite un ON un.IdUnite = o.IdUnite
-LEFT JOIN Livraison l ON l.IdLivraison = o.IdLivraison
-LEFT JOIN Utilisateur ul ON ul.IdUtilisateur = l.IdUtilisateur
-LEFT JOIN Personne pul ON pul.IdPersonne = ul.IdPersonne
-LEFT JOIN Pesee pe ON pe.IdPesee = l.IdPeseeEntree
-LEFT JOIN Pesee ps ON ps.IdPesee = l.IdPeseeSortie
-LEFT JOIN Chauffeur ch ON ch.IdChauffeur = pe.IdChauffeur
-LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
-LEFT JOIN Facture f ON f.IdFacture = l.IdFacture
+JOIN VueOrdreTransport o ON o.IdOT = cot.IdOT
 WHERE (@IdConteneur IS NULL OR cot.IdConteneur = @IdConteneur)
   AND (@IdOT IS NULL OR cot.IdOT = @IdOT)
 ORDER BY cot.IdConteneur, cot.IdOT;

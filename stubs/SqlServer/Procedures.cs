@@ -114,7 +114,7 @@ namespace SqlServer
 
         /// <summary>
         /// Le type déclaré de la colonne SQLite d'origine, ou, pour une expression (que SQLite
-        /// décrit par INTEGER, REAL, TEXT ou BLOB), le type de sa première valeur.
+        /// décrit par INTEGER, REAL, TEXT ou BLOB), le type de sa première valeur non NULL.
         /// </summary>
         private static TypeColonne TypeDe(string Declare, object Valeur)
         {
@@ -124,6 +124,8 @@ namespace SqlServer
                 if (Valeur is long) return TypeColonne.Entier;
                 if (Valeur is double) return TypeColonne.Reel;
                 if (Valeur is byte[]) return TypeColonne.Binaire;
+                // Sans valeur, une clé INTEGER reste un entier.
+                if (Valeur == null && t == "INTEGER") return TypeColonne.Entier;
                 return TypeColonne.Texte;
             }
             if (t.Contains("BIT") || t.Contains("BOOL")) return TypeColonne.Bit;
