@@ -1450,6 +1450,60 @@ LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
 LEFT JOIN Facture f ON f.IdFacture = l.IdFacture;
 GO
 
+-- Un bon de commande avec ses libellés.
+CREATE VIEW VueBonCommande AS
+SELECT b.*, tb.Libelle AS TypeBC, eb.Libelle AS EtatBonCommande,
+       d1.Libelle AS CodeDR1, d1.Commentaire AS NoteCodeDR1,
+       d2.Libelle AS CodeDR2, d2.Commentaire AS NoteCodeDR2, mt.Libelle AS ModeTransport,
+       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
+       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
+       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
+       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
+       NULLIF(TRIM(COALESCE(pa.Nom, '') || ' ' || COALESCE(pa.Prenom, '')), '') AS PointArrive,
+       si.Libelle AS SourceInfo
+FROM BonCommande b
+LEFT JOIN TypeBonCommande tb ON tb.IdTypeBC = b.IdTypeBC
+LEFT JOIN EtatBonCommande eb ON eb.IdEtatBC = b.IdEtatBC
+LEFT JOIN CodeTraitementDEEE d1 ON d1.IdCodeTraitDEEE = b.IdCodeTraitDEEE1
+LEFT JOIN CodeTraitementDEEE d2 ON d2.IdCodeTraitDEEE = b.IdCodeTraitDEEE2
+LEFT JOIN ModeTransport mt ON mt.IdModeTransport = b.IdModeTransport
+LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
+LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
+LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
+LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
+LEFT JOIN Client c ON c.IdClient = b.IdClient
+LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
+LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
+LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
+LEFT JOIN Client ca ON ca.IdClient = b.IdPointArrive
+LEFT JOIN Personne pa ON pa.IdPersonne = ca.IdPersonne
+LEFT JOIN SourceInformation si ON si.IdSourceInfo = b.IdSourceInfo;
+GO
+
+-- Un client avec le nom de sa personne et ses libellés.
+CREATE VIEW VueClient AS
+SELECT c.IdClient, c.IdPersonne, c.IdSociete, p.IdTitre, p.IdFormeJurid, p.PersPhysique,
+       p.Nom, p.Prenom, TRIM(COALESCE(p.Nom, '') || ' ' || COALESCE(p.Prenom, '')) AS Client,
+       p.Siren, p.Siret, p.NAF, p.RCS, p.Photo, p.SiteWeb, p.Capital, c.NumCptTier,
+       c.IdCompteComptable, cc.NumComptable, c.IdModeReglement, c.NbJour, c.FinDeMois, c.Le,
+       c.Actif, c.IdSage, c.IdGIP, c.TiersPayant, c.IdTiersPayant,
+       TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')) AS NomTiersPayant,
+       c.Revendeur, c.IdRevendeur,
+       TRIM(COALESCE(prv.Nom, '') || ' ' || COALESCE(prv.Prenom, '')) AS NomRevendeur,
+       c.ClientComptant, c.CodeID, c.LoginExtranet, c.PwdExtranet, c.ActifExtranet,
+       c.IdModeleBSD, md.Libelle AS ModeleBSD, c.IdTypeBSD, tb.Libelle, c.EcoOrganisme,
+       c.Transitaire, c.IdComposition
+FROM Client c
+LEFT JOIN Personne p ON p.IdPersonne = c.IdPersonne
+LEFT JOIN CompteComptable cc ON cc.IdCompteComptable = c.IdCompteComptable
+LEFT JOIN Client tp ON tp.IdClient = c.IdTiersPayant
+LEFT JOIN Personne ptp ON ptp.IdPersonne = tp.IdPersonne
+LEFT JOIN Client rv ON rv.IdClient = c.IdRevendeur
+LEFT JOIN Personne prv ON prv.IdPersonne = rv.IdPersonne
+LEFT JOIN ModeleDocument md ON md.IdModeleDoc = c.IdModeleBSD
+LEFT JOIN TypeBSD tb ON tb.IdTypeBSD = c.IdTypeBSD;
+GO
+
 -- Factures et règlements (job 9), comptes, lettrage et export comptable (job 10).
 -- Une facture (ou un devis, un bon de livraison, un avoir : IdTypeFacture 1, 2, 3, 4) porte son
 -- écriture dans Operation (IdOperation) ; la société d'une facture ou d'une écriture est celle
@@ -2772,61 +2826,23 @@ GO
 -- l'un d'eux prend les clients qui n'en ont pas.
 
 CREATE PROCEDURE Ps_GetClient AS
-SELECT c.IdClient, c.IdPersonne, c.IdSociete, p.IdTitre, p.IdFormeJurid, p.PersPhysique,
-       p.Nom, p.Prenom, TRIM(COALESCE(p.Nom, '') || ' ' || COALESCE(p.Prenom, '')) AS Client,
-       p.Siren, p.Siret, p.NAF, p.RCS, p.Photo, p.SiteWeb, p.Capital, c.NumCptTier,
-       c.IdCompteComptable, cc.NumComptable, c.IdModeReglement, c.NbJour, c.FinDeMois, c.Le,
-       c.Actif, c.IdSage, c.IdGIP, c.TiersPayant, c.IdTiersPayant,
-       TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')) AS NomTiersPayant,
-       c.Revendeur, c.IdRevendeur,
-       TRIM(COALESCE(prv.Nom, '') || ' ' || COALESCE(prv.Prenom, '')) AS NomRevendeur,
-       c.ClientComptant, c.CodeID, c.LoginExtranet, c.PwdExtranet, c.ActifExtranet,
-       c.IdModeleBSD, md.Libelle AS ModeleBSD, c.IdTypeBSD, tb.Libelle, c.EcoOrganisme,
-       c.Transitaire, c.IdComposition
-FROM Client c
-LEFT JOIN Personne p ON p.IdPersonne = c.IdPersonne
-LEFT JOIN CompteComptable cc ON cc.IdCompteComptable = c.IdCompteComptable
-LEFT JOIN Client tp ON tp.IdClient = c.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = tp.IdPersonne
-LEFT JOIN Client rv ON rv.IdClient = c.IdRevendeur
-LEFT JOIN Personne prv ON prv.IdPersonne = rv.IdPersonne
-LEFT JOIN ModeleDocument md ON md.IdModeleDoc = c.IdModeleBSD
-LEFT JOIN TypeBSD tb ON tb.IdTypeBSD = c.IdTypeBSD
+SELECT * FROM VueClient c
 WHERE (@IdClient IS NULL OR c.IdClient = @IdClient)
   AND (@IdSociete IS NULL OR c.IdSociete = @IdSociete)
   AND (@Actif IS NULL OR COALESCE(c.Actif, 0) = @Actif)
-  AND (@Nom IS NULL OR TRIM(COALESCE(p.Nom, '') || ' ' || COALESCE(p.Prenom, '')) LIKE '%' || @Nom || '%')
+  AND (@Nom IS NULL OR TRIM(COALESCE(c.Nom, '') || ' ' || COALESCE(c.Prenom, '')) LIKE '%' || @Nom || '%')
   AND (@TiersPayant IS NULL OR COALESCE(c.TiersPayant, 0) = @TiersPayant)
   AND (@Revendeur IS NULL OR COALESCE(c.Revendeur, 0) = @Revendeur)
   AND (@IdTiersPayant IS NULL OR c.IdTiersPayant = @IdTiersPayant
        OR (@IdTiersPayant < 0 AND c.IdTiersPayant IS NULL))
   AND (@IdRevendeur IS NULL OR c.IdRevendeur = @IdRevendeur
        OR (@IdRevendeur < 0 AND c.IdRevendeur IS NULL))
-ORDER BY p.Nom, p.Prenom;
+ORDER BY c.Nom, c.Prenom;
 GO
 
 -- Les clients qui ont un tarif pour l'article @IdArticle.
 CREATE PROCEDURE Ps_GetClientRechArt AS
-SELECT c.IdClient, c.IdPersonne, c.IdSociete, p.IdTitre, p.IdFormeJurid, p.PersPhysique,
-       p.Nom, p.Prenom, TRIM(COALESCE(p.Nom, '') || ' ' || COALESCE(p.Prenom, '')) AS Client,
-       p.Siren, p.Siret, p.NAF, p.RCS, p.Photo, p.SiteWeb, p.Capital, c.NumCptTier,
-       c.IdCompteComptable, cc.NumComptable, c.IdModeReglement, c.NbJour, c.FinDeMois, c.Le,
-       c.Actif, c.IdSage, c.IdGIP, c.TiersPayant, c.IdTiersPayant,
-       TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')) AS NomTiersPayant,
-       c.Revendeur, c.IdRevendeur,
-       TRIM(COALESCE(prv.Nom, '') || ' ' || COALESCE(prv.Prenom, '')) AS NomRevendeur,
-       c.ClientComptant, c.CodeID, c.LoginExtranet, c.PwdExtranet, c.ActifExtranet,
-       c.IdModeleBSD, md.Libelle AS ModeleBSD, c.IdTypeBSD, tb.Libelle, c.EcoOrganisme,
-       c.Transitaire, c.IdComposition
-FROM Client c
-LEFT JOIN Personne p ON p.IdPersonne = c.IdPersonne
-LEFT JOIN CompteComptable cc ON cc.IdCompteComptable = c.IdCompteComptable
-LEFT JOIN Client tp ON tp.IdClient = c.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = tp.IdPersonne
-LEFT JOIN Client rv ON rv.IdClient = c.IdRevendeur
-LEFT JOIN Personne prv ON prv.IdPersonne = rv.IdPersonne
-LEFT JOIN ModeleDocument md ON md.IdModeleDoc = c.IdModeleBSD
-LEFT JOIN TypeBSD tb ON tb.IdTypeBSD = c.IdTypeBSD
+SELECT * FROM VueClient c
 WHERE (@IdClient IS NULL OR c.IdClient = @IdClient)
   AND (@IdSociete IS NULL OR c.IdSociete = @IdSociete)
   AND (@IdTiersPayant IS NULL OR c.IdTiersPayant = @IdTiersPayant
@@ -2835,33 +2851,14 @@ WHERE (@IdClient IS NULL OR c.IdClient = @IdClient)
        OR (@IdRevendeur < 0 AND c.IdRevendeur IS NULL))
   AND (@IdArticle IS NULL OR EXISTS (SELECT 1 FROM Tarif t
                                      WHERE t.IdClient = c.IdClient AND t.IdArticle = @IdArticle))
-ORDER BY p.Nom, p.Prenom;
+ORDER BY c.Nom, c.Prenom;
 GO
 
 -- Les clients qui ont une écriture à relancer (comme Ps_GetOperationARelancer) : au débit, non
 -- lettrée, pas entièrement réglée, échue depuis au moins @NBJourMin jours et au plus @NBJourMax
 -- jours (@NBJourMax à 0 : sans borne haute).
 CREATE PROCEDURE Ps_GetClientARelancer AS
-SELECT c.IdClient, c.IdPersonne, c.IdSociete, p.IdTitre, p.IdFormeJurid, p.PersPhysique,
-       p.Nom, p.Prenom, TRIM(COALESCE(p.Nom, '') || ' ' || COALESCE(p.Prenom, '')) AS Client,
-       p.Siren, p.Siret, p.NAF, p.RCS, p.Photo, p.SiteWeb, p.Capital, c.NumCptTier,
-       c.IdCompteComptable, cc.NumComptable, c.IdModeReglement, c.NbJour, c.FinDeMois, c.Le,
-       c.Actif, c.IdSage, c.IdGIP, c.TiersPayant, c.IdTiersPayant,
-       TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')) AS NomTiersPayant,
-       c.Revendeur, c.IdRevendeur,
-       TRIM(COALESCE(prv.Nom, '') || ' ' || COALESCE(prv.Prenom, '')) AS NomRevendeur,
-       c.ClientComptant, c.CodeID, c.LoginExtranet, c.PwdExtranet, c.ActifExtranet,
-       c.IdModeleBSD, md.Libelle AS ModeleBSD, c.IdTypeBSD, tb.Libelle, c.EcoOrganisme,
-       c.Transitaire, c.IdComposition
-FROM Client c
-LEFT JOIN Personne p ON p.IdPersonne = c.IdPersonne
-LEFT JOIN CompteComptable cc ON cc.IdCompteComptable = c.IdCompteComptable
-LEFT JOIN Client tp ON tp.IdClient = c.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = tp.IdPersonne
-LEFT JOIN Client rv ON rv.IdClient = c.IdRevendeur
-LEFT JOIN Personne prv ON prv.IdPersonne = rv.IdPersonne
-LEFT JOIN ModeleDocument md ON md.IdModeleDoc = c.IdModeleBSD
-LEFT JOIN TypeBSD tb ON tb.IdTypeBSD = c.IdTypeBSD
+SELECT * FROM VueClient c
 WHERE (@IdSociete IS NULL OR c.IdSociete = @IdSociete)
   AND EXISTS (SELECT 1 FROM Operation o
               WHERE o.IdClient = c.IdClient AND COALESCE(o.Debit, 0) > 0 AND o.CLettrage IS NULL
@@ -2871,7 +2868,7 @@ WHERE (@IdSociete IS NULL OR c.IdSociete = @IdSociete)
                      OR julianday(date('now', 'localtime')) - julianday(date(o.DateEch)) <= @NBJourMax)
                 AND o.Debit > COALESCE((SELECT SUM(rd.MontantRegle) FROM ReglementDetail rd
                                         WHERE rd.IdOperation = o.IdOperation), 0))
-ORDER BY p.Nom, p.Prenom;
+ORDER BY c.Nom, c.Prenom;
 GO
 
 CREATE PROCEDURE Ps_AddClient AS
@@ -4463,96 +4460,21 @@ SELECT CASE WHEN EXISTS (SELECT 1 FROM DemandeTransTraitement
 GO
 
 CREATE PROCEDURE Ps_GetBonCommande AS
-SELECT b.*, tb.Libelle AS TypeBC, eb.Libelle AS EtatBonCommande,
-       d1.Libelle AS CodeDR1, d1.Commentaire AS NoteCodeDR1,
-       d2.Libelle AS CodeDR2, d2.Commentaire AS NoteCodeDR2, mt.Libelle AS ModeTransport,
-       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
-       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       NULLIF(TRIM(COALESCE(pa.Nom, '') || ' ' || COALESCE(pa.Prenom, '')), '') AS PointArrive,
-       si.Libelle AS SourceInfo
-FROM BonCommande b
-LEFT JOIN TypeBonCommande tb ON tb.IdTypeBC = b.IdTypeBC
-LEFT JOIN EtatBonCommande eb ON eb.IdEtatBC = b.IdEtatBC
-LEFT JOIN CodeTraitementDEEE d1 ON d1.IdCodeTraitDEEE = b.IdCodeTraitDEEE1
-LEFT JOIN CodeTraitementDEEE d2 ON d2.IdCodeTraitDEEE = b.IdCodeTraitDEEE2
-LEFT JOIN ModeTransport mt ON mt.IdModeTransport = b.IdModeTransport
-LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
-LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
-LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
-LEFT JOIN Client c ON c.IdClient = b.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client ca ON ca.IdClient = b.IdPointArrive
-LEFT JOIN Personne pa ON pa.IdPersonne = ca.IdPersonne
-LEFT JOIN SourceInformation si ON si.IdSourceInfo = b.IdSourceInfo
+SELECT * FROM VueBonCommande b
 WHERE (@IdBonCommande IS NULL OR b.IdBonCommande = @IdBonCommande)
 ORDER BY b.IdBonCommande;
 GO
 
 -- Bons de la société qui attendent leur pesée : aucune pesée ne s'y rapporte encore.
 CREATE PROCEDURE Ps_GetBonCommandePesee AS
-SELECT b.*, tb.Libelle AS TypeBC, eb.Libelle AS EtatBonCommande,
-       d1.Libelle AS CodeDR1, d1.Commentaire AS NoteCodeDR1,
-       d2.Libelle AS CodeDR2, d2.Commentaire AS NoteCodeDR2, mt.Libelle AS ModeTransport,
-       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
-       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       NULLIF(TRIM(COALESCE(pa.Nom, '') || ' ' || COALESCE(pa.Prenom, '')), '') AS PointArrive,
-       si.Libelle AS SourceInfo
-FROM BonCommande b
-LEFT JOIN TypeBonCommande tb ON tb.IdTypeBC = b.IdTypeBC
-LEFT JOIN EtatBonCommande eb ON eb.IdEtatBC = b.IdEtatBC
-LEFT JOIN CodeTraitementDEEE d1 ON d1.IdCodeTraitDEEE = b.IdCodeTraitDEEE1
-LEFT JOIN CodeTraitementDEEE d2 ON d2.IdCodeTraitDEEE = b.IdCodeTraitDEEE2
-LEFT JOIN ModeTransport mt ON mt.IdModeTransport = b.IdModeTransport
-LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
-LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
-LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
-LEFT JOIN Client c ON c.IdClient = b.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client ca ON ca.IdClient = b.IdPointArrive
-LEFT JOIN Personne pa ON pa.IdPersonne = ca.IdPersonne
-LEFT JOIN SourceInformation si ON si.IdSourceInfo = b.IdSourceInfo
+SELECT * FROM VueBonCommande b
 WHERE (@IdSociete IS NULL OR b.IdSociete = @IdSociete)
   AND NOT EXISTS (SELECT 1 FROM Pesee p WHERE p.IdBonCommande = b.IdBonCommande)
 ORDER BY b.IdBonCommande;
 GO
 
 CREATE PROCEDURE Ps_GetBonCommandeRech AS
-SELECT b.*, tb.Libelle AS TypeBC, eb.Libelle AS EtatBonCommande,
-       d1.Libelle AS CodeDR1, d1.Commentaire AS NoteCodeDR1,
-       d2.Libelle AS CodeDR2, d2.Commentaire AS NoteCodeDR2, mt.Libelle AS ModeTransport,
-       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
-       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       NULLIF(TRIM(COALESCE(pa.Nom, '') || ' ' || COALESCE(pa.Prenom, '')), '') AS PointArrive,
-       si.Libelle AS SourceInfo
-FROM BonCommande b
-LEFT JOIN TypeBonCommande tb ON tb.IdTypeBC = b.IdTypeBC
-LEFT JOIN EtatBonCommande eb ON eb.IdEtatBC = b.IdEtatBC
-LEFT JOIN CodeTraitementDEEE d1 ON d1.IdCodeTraitDEEE = b.IdCodeTraitDEEE1
-LEFT JOIN CodeTraitementDEEE d2 ON d2.IdCodeTraitDEEE = b.IdCodeTraitDEEE2
-LEFT JOIN ModeTransport mt ON mt.IdModeTransport = b.IdModeTransport
-LEFT JOIN Client ctp ON ctp.IdClient = b.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
-LEFT JOIN Client cr ON cr.IdClient = b.IdRevendeur
-LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
-LEFT JOIN Client c ON c.IdClient = b.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Transporteur t ON t.IdTransporteur = b.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client ca ON ca.IdClient = b.IdPointArrive
-LEFT JOIN Personne pa ON pa.IdPersonne = ca.IdPersonne
-LEFT JOIN SourceInformation si ON si.IdSourceInfo = b.IdSourceInfo
+SELECT * FROM VueBonCommande b
 WHERE (@IdBonCommande IS NULL OR b.IdBonCommande = @IdBonCommande)
   AND (@IdSociete IS NULL OR b.IdSociete = @IdSociete)
   AND (@IdTypeBC IS NULL OR b.IdTypeBC = @IdTypeBC)
