@@ -1,3 +1,4 @@
+using System.Data;
 using AccesDBWeldefen;
 using SqlServer;
 
@@ -19,6 +20,15 @@ namespace AccesDB.Tests
         public static ClAccesDB Nouvelle()
         {
             return new ClAccesDB("AccesDB", Serveur());
+        }
+
+        /// <summary>Ajoute à Dt une ligne neuve des valeurs données (nom, valeur, nom, valeur…).</summary>
+        public static DataRow Ligne(DataTable Dt, params object[] Valeurs)
+        {
+            DataRow Dr = Dt.NewRow();
+            for (int i = 0; i < Valeurs.Length; i += 2) Dr[(string)Valeurs[i]] = Valeurs[i + 1];
+            Dt.Rows.Add(Dr);
+            return Dr;
         }
     }
 }

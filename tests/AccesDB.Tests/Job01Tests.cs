@@ -10,22 +10,13 @@ namespace AccesDB.Tests
     /// </summary>
     public class Job01Tests
     {
-        // Ajoute à Dt une ligne neuve des valeurs données (nom, valeur, nom, valeur…).
-        static DataRow Ajouter(DataTable Dt, params object[] Valeurs)
-        {
-            DataRow Dr = Dt.NewRow();
-            for (int i = 0; i < Valeurs.Length; i += 2) Dr[(string)Valeurs[i]] = Valeurs[i + 1];
-            Dt.Rows.Add(Dr);
-            return Dr;
-        }
-
         // Une personne puis son utilisateur ; le Get ajoute d'abord IdPersonne et SecuAD, que lit le MAJ.
         static int NouvelUtilisateur(ClAccesDB Db, string Nom, string Login, string Pwd, bool SecuAD)
         {
-            DataRow Pers = Ajouter(Db.DsGlobal.Tables["Personne"], "Nom", Nom, "Prenom", "Jean", "PersPhysique", 1);
+            DataRow Pers = Base.Ligne(Db.DsGlobal.Tables["Personne"], "Nom", Nom, "Prenom", "Jean", "PersPhysique", 1);
             Assert.True(Db.MAJPersonne(), Db.TextErreur);
             Assert.True(Db.GetUtilisateur(), Db.TextErreur);
-            DataRow Dr = Ajouter(Db.DsGlobal.Tables["Utilisateur"], "IdSociete", 1, "IdPersonne", Pers["IdPersonne"],
+            DataRow Dr = Base.Ligne(Db.DsGlobal.Tables["Utilisateur"], "IdSociete", 1, "IdPersonne", Pers["IdPersonne"],
                 "Login", Login, "Pwd", Pwd, "SecuAD", SecuAD);
             Assert.True(Db.MAJUtilisateur(), Db.TextErreur);
             return (int)Dr["IdUtilisateur"];
@@ -38,9 +29,9 @@ namespace AccesDB.Tests
             int IdUtil = NouvelUtilisateur(Db, "Martin", "jmartin", "secret", false);
             Assert.True(IdUtil > 0);
 
-            Ajouter(Db.DsGlobal.Tables["UtilisateurFonction"], "IdUtilisateur", IdUtil, "IdFonction", 2);
+            Base.Ligne(Db.DsGlobal.Tables["UtilisateurFonction"], "IdUtilisateur", IdUtil, "IdFonction", 2);
             Assert.True(Db.MAJUtilisateurFonction(), Db.TextErreur);
-            Ajouter(Db.DsGlobal.Tables["UtilisateurChaineProduction"], "IdUtilisateur", IdUtil, "IdChaineProd", 7);
+            Base.Ligne(Db.DsGlobal.Tables["UtilisateurChaineProduction"], "IdUtilisateur", IdUtil, "IdChaineProd", 7);
             Assert.True(Db.MAJUtilisateurChaineProduction(), Db.TextErreur);
 
             Assert.True(Db.GetUtilisateurFonction(IdUtil, 0), Db.TextErreur);
@@ -97,21 +88,21 @@ namespace AccesDB.Tests
         public void MAJSociete_LibellesEtDrSociete()
         {
             var Db = Base.Nouvelle();
-            DataRow Pers = Ajouter(Db.DsGlobal.Tables["Personne"], "Nom", "Recyclage du Port", "PersPhysique", 0,
+            DataRow Pers = Base.Ligne(Db.DsGlobal.Tables["Personne"], "Nom", "Recyclage du Port", "PersPhysique", 0,
                 "Photo", new byte[] { 9, 8 });
             Assert.True(Db.MAJPersonne(), Db.TextErreur);
             int IdPers = (int)Pers["IdPersonne"];
-            Ajouter(Db.DsGlobal.Tables["Email"], "IdPersonne", IdPers, "Email", "contact@port.test");
+            Base.Ligne(Db.DsGlobal.Tables["Email"], "IdPersonne", IdPers, "Email", "contact@port.test");
             Assert.True(Db.MAJEmail(), Db.TextErreur);
-            DataRow Ville = Ajouter(Db.DsGlobal.Tables["Ville"], "NomVille", "Brest");
+            DataRow Ville = Base.Ligne(Db.DsGlobal.Tables["Ville"], "NomVille", "Brest");
             Assert.True(Db.MAJVille(), Db.TextErreur);
-            DataRow Cp = Ajouter(Db.DsGlobal.Tables["CodePostal"], "CodePostal", "29200", "IdVille", Ville["IdVille"]);
+            DataRow Cp = Base.Ligne(Db.DsGlobal.Tables["CodePostal"], "CodePostal", "29200", "IdVille", Ville["IdVille"]);
             Assert.True(Db.MAJCodePostal(), Db.TextErreur);
-            Ajouter(Db.DsGlobal.Tables["Adresse"], "IdPersonne", IdPers, "IdCodePostal", Cp["IdCodePostal"], "AdLg1", "1 quai Ouest");
+            Base.Ligne(Db.DsGlobal.Tables["Adresse"], "IdPersonne", IdPers, "IdCodePostal", Cp["IdCodePostal"], "AdLg1", "1 quai Ouest");
             Assert.True(Db.MAJAdresse(), Db.TextErreur);
             // Le Get ajoute la colonne IdPersonne que lit l'ajout.
             Assert.True(Db.GetSociete(), Db.TextErreur);
-            Ajouter(Db.DsGlobal.Tables["Societe"], "IdPersonne", IdPers, "ImprimantePDF", "PDF");
+            Base.Ligne(Db.DsGlobal.Tables["Societe"], "IdPersonne", IdPers, "ImprimantePDF", "PDF");
             Assert.True(Db.MAJSociete(), Db.TextErreur);
 
             Assert.True(Db.GetSociete(), Db.TextErreur);
@@ -131,7 +122,7 @@ namespace AccesDB.Tests
         {
             var Db = Base.Nouvelle();
             DataTable Dt = Db.DsGlobal.Tables["ServerMAJ"];
-            Ajouter(Dt, "IdSrvMAJ", "3", "NomSrvMAJ", "Serveur A");
+            Base.Ligne(Dt, "IdSrvMAJ", "3", "NomSrvMAJ", "Serveur A");
             Assert.True(Db.MAJServerMAJ(), Db.TextErreur);
             Assert.True(Db.GetServerMAJ(), Db.TextErreur);
             Assert.Equal("3", Dt.Rows[0]["IdSrvMAJ"]);
@@ -154,7 +145,7 @@ namespace AccesDB.Tests
             var Db = Base.Nouvelle();
             DataTable Dt = Db.DsGlobal.Tables["TypeModeleDocument"];
             // Le document d'un type de modèle est dans sa colonne TypeModeleDoc.
-            DataRow Dr = Ajouter(Dt, "Libelle", "Facture", "TypeModeleDoc", new byte[] { 1, 2 });
+            DataRow Dr = Base.Ligne(Dt, "Libelle", "Facture", "TypeModeleDoc", new byte[] { 1, 2 });
             Assert.True(Db.MAJTypeModeleDocument(), Db.TextErreur);
             Assert.True((int)Dr["IdTypeModeleDoc"] > 0);
 
@@ -173,12 +164,12 @@ namespace AccesDB.Tests
         public void MAJModeleDocument_FiltresTypeSocieteActif()
         {
             var Db = Base.Nouvelle();
-            DataRow Type = Ajouter(Db.DsGlobal.Tables["TypeModeleDocument"], "Libelle", "Bon de pesée");
+            DataRow Type = Base.Ligne(Db.DsGlobal.Tables["TypeModeleDocument"], "Libelle", "Bon de pesée");
             Assert.True(Db.MAJTypeModeleDocument(), Db.TextErreur);
             int IdType = (int)Type["IdTypeModeleDoc"];
             DataTable Dt = Db.DsGlobal.Tables["ModeleDocument"];
-            DataRow M1 = Ajouter(Dt, "IdSociete", 1, "IdTypeModeleDoc", IdType, "Libelle", "Modèle A", "ModeleDoc", new byte[] { 5 });
-            Ajouter(Dt, "IdSociete", 2, "IdTypeModeleDoc", IdType, "Libelle", "Modèle B");
+            DataRow M1 = Base.Ligne(Dt, "IdSociete", 1, "IdTypeModeleDoc", IdType, "Libelle", "Modèle A", "ModeleDoc", new byte[] { 5 });
+            Base.Ligne(Dt, "IdSociete", 2, "IdTypeModeleDoc", IdType, "Libelle", "Modèle B");
             Assert.True(Db.MAJModeleDocument(), Db.TextErreur);
             int IdM1 = (int)M1["IdModeleDoc"];
             Assert.True(IdM1 > 0);
@@ -205,8 +196,8 @@ namespace AccesDB.Tests
             var Db = Base.Nouvelle();
             Guid S1 = Guid.NewGuid(), S2 = Guid.NewGuid();
             DataTable Bsd = Db.DsGlobal.Tables["TmpModeleBSD"];
-            DataRow A = Ajouter(Bsd, "IdModeleWord", 4, "NumConnexion", S1, "BSD_NumBSD", "BSD-1");
-            DataRow B = Ajouter(Bsd, "IdModeleWord", 4, "NumConnexion", S2, "BSD_NumBSD", "BSD-2");
+            DataRow A = Base.Ligne(Bsd, "IdModeleWord", 4, "NumConnexion", S1, "BSD_NumBSD", "BSD-1");
+            DataRow B = Base.Ligne(Bsd, "IdModeleWord", 4, "NumConnexion", S2, "BSD_NumBSD", "BSD-2");
             Assert.True(Db.MAJTmpModeleBSD(), Db.TextErreur);
 
             // La suppression vide le modèle de la session ; une seconde n'a plus de ligne.
@@ -219,7 +210,7 @@ namespace AccesDB.Tests
             Assert.Contains("Concurrency", Db.TextErreur);
 
             DataTable Dd = Db.DsGlobal.Tables["TmpDeclarationDestruction"];
-            DataRow C = Ajouter(Dd, "IdModeleWord", 5, "NumConnexion", S2, "Immatriculation", "AB-123-CD");
+            DataRow C = Base.Ligne(Dd, "IdModeleWord", 5, "NumConnexion", S2, "Immatriculation", "AB-123-CD");
             Assert.True(Db.MAJTmpModeleDeclarationDestruction(), Db.TextErreur);
             C.Delete();
             Assert.True(Db.MAJTmpModeleDeclarationDestruction(), Db.TextErreur);
@@ -229,8 +220,8 @@ namespace AccesDB.Tests
         public void MAJUtilisateurFonction_EnDouble_Erreur()
         {
             var Db = Base.Nouvelle();
-            Ajouter(Db.DsGlobal.Tables["UtilisateurFonction"], "IdUtilisateur", 1, "IdFonction", 1);
-            Ajouter(Db.DsGlobal.Tables["UtilisateurFonction"], "IdUtilisateur", 1, "IdFonction", 1);
+            Base.Ligne(Db.DsGlobal.Tables["UtilisateurFonction"], "IdUtilisateur", 1, "IdFonction", 1);
+            Base.Ligne(Db.DsGlobal.Tables["UtilisateurFonction"], "IdUtilisateur", 1, "IdFonction", 1);
             Assert.False(Db.MAJUtilisateurFonction());
             Assert.True(Db.Erreur);
             Assert.Contains("UNIQUE", Db.TextErreur);

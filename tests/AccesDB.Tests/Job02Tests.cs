@@ -10,19 +10,10 @@ namespace AccesDB.Tests
     /// </summary>
     public class Job02Tests
     {
-        /// <summary>Ajoute une ligne à une table de DsGlobal, colonnes et valeurs deux à deux.</summary>
-        internal static DataRow Ligne(DataTable Dt, params object[] Valeurs)
-        {
-            DataRow Dr = Dt.NewRow();
-            for (int i = 0; i < Valeurs.Length; i += 2) Dr[(string)Valeurs[i]] = Valeurs[i + 1];
-            Dt.Rows.Add(Dr);
-            return Dr;
-        }
-
         /// <summary>Enregistre une personne par MAJPersonne et rend son IdPersonne.</summary>
         internal static int Personne(ClAccesDB Db, string Nom, string Prenom)
         {
-            DataRow Dr = Ligne(Db.DsGlobal.Tables["Personne"], "Nom", Nom, "Prenom", (object)Prenom ?? System.DBNull.Value,
+            DataRow Dr = Base.Ligne(Db.DsGlobal.Tables["Personne"], "Nom", Nom, "Prenom", (object)Prenom ?? System.DBNull.Value,
                 "PersPhysique", Prenom == null ? 0 : 1, "IdTitre", 1);
             Assert.True(Db.MAJPersonne(), Db.TextErreur);
             return (int)Dr["IdPersonne"];
@@ -33,24 +24,24 @@ namespace AccesDB.Tests
         {
             var Db = Base.Nouvelle();
             // Pays saisi dans DsGlobal : son code part sous la colonne CodePays.
-            DataRow Pays = Ligne(Db.DsGlobal.Tables["Pays"], "CodePays", "FR", "NomPays", "France");
+            DataRow Pays = Base.Ligne(Db.DsGlobal.Tables["Pays"], "CodePays", "FR", "NomPays", "France");
             Assert.True(Db.MAJPays(), Db.TextErreur);
             int IdPays = (int)Pays["IdPays"];
             Assert.True(IdPays > 0);
-            DataRow Dep = Ligne(Db.DsGlobal.Tables["Departement"], "IdPays", IdPays, "CodeDep", "69", "NomDep", "Rhône");
+            DataRow Dep = Base.Ligne(Db.DsGlobal.Tables["Departement"], "IdPays", IdPays, "CodeDep", "69", "NomDep", "Rhône");
             Assert.True(Db.MAJDepartement(), Db.TextErreur);
-            DataRow Ville = Ligne(Db.DsGlobal.Tables["Ville"], "IdDepartement", Dep["IdDepartement"], "NomVille", "Lyon");
+            DataRow Ville = Base.Ligne(Db.DsGlobal.Tables["Ville"], "IdDepartement", Dep["IdDepartement"], "NomVille", "Lyon");
             Assert.True(Db.MAJVille(), Db.TextErreur);
-            DataRow Cp = Ligne(Db.DsGlobal.Tables["CodePostal"], "IdVille", Ville["IdVille"], "CodePostal", "69001", "Cedex", false);
+            DataRow Cp = Base.Ligne(Db.DsGlobal.Tables["CodePostal"], "IdVille", Ville["IdVille"], "CodePostal", "69001", "Cedex", false);
             Assert.True(Db.MAJCodePostal(), Db.TextErreur);
 
             int IdPersonne = Personne(Db, "Durand", "Paul");
-            Ligne(Db.DsGlobal.Tables["Adresse"], "IdPersonne", IdPersonne, "IdTypeAdresse", 1, "IdEtatAdresse", 1,
+            Base.Ligne(Db.DsGlobal.Tables["Adresse"], "IdPersonne", IdPersonne, "IdTypeAdresse", 1, "IdEtatAdresse", 1,
                 "IdCodePostal", Cp["IdCodePostal"], "AdLg1", "1 rue de la Gare");
             Assert.True(Db.MAJAdresse(), Db.TextErreur);
-            Ligne(Db.DsGlobal.Tables["Telephone"], "IdPersonne", IdPersonne, "IdTypeTelephone", 2, "NumTel", "0600000000");
+            Base.Ligne(Db.DsGlobal.Tables["Telephone"], "IdPersonne", IdPersonne, "IdTypeTelephone", 2, "NumTel", "0600000000");
             Assert.True(Db.MAJTelephone(), Db.TextErreur);
-            Ligne(Db.DsGlobal.Tables["Email"], "IdPersonne", IdPersonne, "Email", "paul@exemple.fr");
+            Base.Ligne(Db.DsGlobal.Tables["Email"], "IdPersonne", IdPersonne, "Email", "paul@exemple.fr");
             Assert.True(Db.MAJEmail(), Db.TextErreur);
 
             Assert.True(Db.GetPays(), Db.TextErreur);
@@ -124,8 +115,8 @@ namespace AccesDB.Tests
         public void GetPortEtContact_FiltresDEtat()
         {
             var Db = Base.Nouvelle();
-            Ligne(Db.DsGlobal.Tables["Port"], "Libelle", "Le Havre", "Embarquement", 1, "Debarquement", 0);
-            DataRow Fos = Ligne(Db.DsGlobal.Tables["Port"], "Libelle", "Fos", "Embarquement", 0, "Debarquement", 1);
+            Base.Ligne(Db.DsGlobal.Tables["Port"], "Libelle", "Le Havre", "Embarquement", 1, "Debarquement", 0);
+            DataRow Fos = Base.Ligne(Db.DsGlobal.Tables["Port"], "Libelle", "Fos", "Embarquement", 0, "Debarquement", 1);
             Assert.True(Db.MAJPort(), Db.TextErreur);
             Fos["Actif"] = false;
             Assert.True(Db.MAJPort(), Db.TextErreur);
@@ -139,8 +130,8 @@ namespace AccesDB.Tests
             int IdSte = Personne(Db, "Négoce", null);
             int IdPaul = Personne(Db, "Durand", "Paul");
             int IdAnne = Personne(Db, "Martin", "Anne");
-            Ligne(Db.DsGlobal.Tables["Contact"], "IdPersonne", IdSte, "IdPersContact", IdPaul, "SendBC", true);
-            Ligne(Db.DsGlobal.Tables["Contact"], "IdPersonne", IdSte, "IdPersContact", IdAnne, "SendBC", false);
+            Base.Ligne(Db.DsGlobal.Tables["Contact"], "IdPersonne", IdSte, "IdPersContact", IdPaul, "SendBC", true);
+            Base.Ligne(Db.DsGlobal.Tables["Contact"], "IdPersonne", IdSte, "IdPersContact", IdAnne, "SendBC", false);
             Assert.True(Db.MAJContact(), Db.TextErreur);
             Assert.True(Db.GetContact(IdSte, 0, 1), Db.TextErreur);
             Assert.Single(Db.DsGlobal.Tables["Contact"].Rows);
@@ -154,7 +145,7 @@ namespace AccesDB.Tests
         public void SuppTelephoneDejaSupprime_Erreur()
         {
             var Db = Base.Nouvelle();
-            DataRow Tel = Ligne(Db.DsGlobal.Tables["Telephone"], "IdPersonne", 1, "IdTypeTelephone", 1, "NumTel", "0400000000");
+            DataRow Tel = Base.Ligne(Db.DsGlobal.Tables["Telephone"], "IdPersonne", 1, "IdTypeTelephone", 1, "NumTel", "0400000000");
             Assert.True(Db.MAJTelephone(), Db.TextErreur);
             DataTable Copie = Db.DsGlobal.Tables["Telephone"].Copy();
             Tel.Delete();

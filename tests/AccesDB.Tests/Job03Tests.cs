@@ -16,7 +16,7 @@ namespace AccesDB.Tests
         internal static int Client(ClAccesDB Db, string Nom, params object[] Valeurs)
         {
             int IdPersonne = Job02Tests.Personne(Db, Nom, "Jean");
-            DataRow Dr = Job02Tests.Ligne(Db.DsGlobal.Tables["Client"], "IdPersonne", IdPersonne, "IdSociete", 1, "Actif", true);
+            DataRow Dr = Base.Ligne(Db.DsGlobal.Tables["Client"], "IdPersonne", IdPersonne, "IdSociete", 1, "Actif", true);
             for (int i = 0; i < Valeurs.Length; i += 2) Dr[(string)Valeurs[i]] = Valeurs[i + 1];
             Assert.True(Db.MAJClient(), Db.TextErreur);
             return (int)Dr["IdClient"];
@@ -45,10 +45,10 @@ namespace AccesDB.Tests
             Assert.Equal("Bernard Jean", Db.DsGlobal.Tables["Client"].Rows[0]["NomTiersPayant"]);
 
             // Pièce civile du client.
-            DataRow Piece = Job02Tests.Ligne(Db.DsGlobal.Tables["PieceCivile"], "IdTypePieceCiv", 2, "Numero", "12AB34567",
+            DataRow Piece = Base.Ligne(Db.DsGlobal.Tables["PieceCivile"], "IdTypePieceCiv", 2, "Numero", "12AB34567",
                 "DateDelivrance", new DateTime(2020, 5, 4));
             Assert.True(Db.MAJPieceCivile(), Db.TextErreur);
-            Job02Tests.Ligne(Db.DsGlobal.Tables["ClientPieceCivile"], "IdClient", IdClient, "IdPieceCiv", Piece["IdPieceCiv"]);
+            Base.Ligne(Db.DsGlobal.Tables["ClientPieceCivile"], "IdClient", IdClient, "IdPieceCiv", Piece["IdPieceCiv"]);
             Assert.True(Db.MAJClientPieceCivile(), Db.TextErreur);
             Assert.True(Db.GetClientPieceCivile(IdClient), Db.TextErreur);
             DataRow Pc = Db.DsGlobal.Tables["ClientPieceCivile"].Rows[0];
@@ -102,9 +102,9 @@ namespace AccesDB.Tests
             int IdRecent = Client(Db, "Recent");
             int IdLettre = Client(Db, "Lettre");
             DataTable Op = Db.DsGlobal.Tables["Operation"];
-            Job02Tests.Ligne(Op, "IdClient", IdAncien, "Debit", 100m, "DateEch", DateTime.Today.AddDays(-40));
-            Job02Tests.Ligne(Op, "IdClient", IdRecent, "Debit", 100m, "DateEch", DateTime.Today.AddDays(-10));
-            Job02Tests.Ligne(Op, "IdClient", IdLettre, "Debit", 100m, "DateEch", DateTime.Today.AddDays(-40), "CLettrage", "A");
+            Base.Ligne(Op, "IdClient", IdAncien, "Debit", 100m, "DateEch", DateTime.Today.AddDays(-40));
+            Base.Ligne(Op, "IdClient", IdRecent, "Debit", 100m, "DateEch", DateTime.Today.AddDays(-10));
+            Base.Ligne(Op, "IdClient", IdLettre, "Debit", 100m, "DateEch", DateTime.Today.AddDays(-40), "CLettrage", "A");
             Assert.True(Db.MAJOperation(), Db.TextErreur);
 
             Assert.True(Db.GetClientARelancer(30, 60, 1), Db.TextErreur);
@@ -138,8 +138,8 @@ namespace AccesDB.Tests
         {
             var Db = Base.Nouvelle();
             int IdClient = Client(Db, "Dupont");
-            Job02Tests.Ligne(Db.DsGlobal.Tables["ClientComposition"], "IdClient", IdClient, "IdTypePesee", 1, "IdSensPesee", 1, "IdComposition", 7);
-            Job02Tests.Ligne(Db.DsGlobal.Tables["ClientComposition"], "IdClient", IdClient, "IdTypePesee", 1, "IdSensPesee", 2, "IdComposition", 8);
+            Base.Ligne(Db.DsGlobal.Tables["ClientComposition"], "IdClient", IdClient, "IdTypePesee", 1, "IdSensPesee", 1, "IdComposition", 7);
+            Base.Ligne(Db.DsGlobal.Tables["ClientComposition"], "IdClient", IdClient, "IdTypePesee", 1, "IdSensPesee", 2, "IdComposition", 8);
             Assert.True(Db.MAJClientComposition(), Db.TextErreur);
 
             // Le sens de pesée 2 (sortie) est un id, pas un booléen.

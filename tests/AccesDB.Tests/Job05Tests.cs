@@ -9,14 +9,6 @@ namespace AccesDB.Tests
     /// </summary>
     public class Job05Tests
     {
-        static DataRow Ajout(DataTable Dt, params object[] NomsValeurs)
-        {
-            DataRow Dr = Dt.NewRow();
-            for (int i = 0; i < NomsValeurs.Length; i += 2) Dr[(string)NomsValeurs[i]] = NomsValeurs[i + 1];
-            Dt.Rows.Add(Dr);
-            return Dr;
-        }
-
         static DataRow Seule(DataTable Dt)
         {
             Assert.Equal(1, Dt.Rows.Count);
@@ -26,7 +18,7 @@ namespace AccesDB.Tests
         // Une TVA enregistrée par MAJTVA ; rend sa clé.
         static int TVA(ClAccesDB Db, string Code, decimal Taux)
         {
-            DataRow Dr = Ajout(Db.DsGlobal.Tables["TVA"], "IdSociete", 1, "CodeTVA", Code, "TauxTVA", Taux);
+            DataRow Dr = Base.Ligne(Db.DsGlobal.Tables["TVA"], "IdSociete", 1, "CodeTVA", Code, "TauxTVA", Taux);
             Assert.True(Db.MAJTVA(), Db.TextErreur);
             return (int)Dr["IdTVA"];
         }
@@ -34,7 +26,7 @@ namespace AccesDB.Tests
         // Un article enregistré par MAJArticle ; rend sa clé.
         static int Article(ClAccesDB Db, string Libelle, decimal Prix, int IdTVA, params object[] Autres)
         {
-            DataRow Dr = Ajout(Db.DsGlobal.Tables["Article"], "IdSociete", 1, "Reference", "R-" + Libelle,
+            DataRow Dr = Base.Ligne(Db.DsGlobal.Tables["Article"], "IdSociete", 1, "Reference", "R-" + Libelle,
                 "Libelle", Libelle, "Prix", Prix, "IdTVA", IdTVA, "IdTypeArticle", 1, "Actif", true, "HideInFac", 0);
             for (int i = 0; i < Autres.Length; i += 2) Dr[(string)Autres[i]] = Autres[i + 1];
             Assert.True(Db.MAJArticle(), Db.TextErreur);
@@ -46,12 +38,12 @@ namespace AccesDB.Tests
         {
             var Db = Base.Nouvelle();
             int IdTVA = TVA(Db, "T1", 20m);
-            DataRow Tc = Ajout(Db.DsGlobal.Tables["TypeContenant"], "IdSociete", 1, "IdTypeConditionnement", 3,
+            DataRow Tc = Base.Ligne(Db.DsGlobal.Tables["TypeContenant"], "IdSociete", 1, "IdTypeConditionnement", 3,
                 "Code", "B30", "Libelle", "Benne 30 m3", "Poids", 3200m);
             Assert.True(Db.MAJTypeContenant(), Db.TextErreur);
             int IdTypeContenant = (int)Tc["IdTypeContenant"];
             int IdArticle = Article(Db, "Cuivre", 5.5m, IdTVA, "IdTypeContenant", IdTypeContenant, "IdUnite", 2);
-            Ajout(Db.DsGlobal.Tables["ArticleTypeContenant"], "IdArticle", IdArticle, "IdTypeContenant", IdTypeContenant,
+            Base.Ligne(Db.DsGlobal.Tables["ArticleTypeContenant"], "IdArticle", IdArticle, "IdTypeContenant", IdTypeContenant,
                 "IdUnite", 2, "Poids", 850m);
             Assert.True(Db.MAJArticleTypeContenant(), Db.TextErreur);
 
@@ -118,7 +110,7 @@ namespace AccesDB.Tests
             int IdTVA = TVA(Db, "T1", 20m);
             int IdTVAReduite = TVA(Db, "T2", 5.5m);
             int IdArticle = Article(Db, "Cuivre", 5m, IdTVA, "IdTypePrix", 1);
-            Ajout(Db.DsGlobal.Tables["Tarif"], "IdClient", 7, "IdArticle", IdArticle, "IdTVA", IdTVAReduite,
+            Base.Ligne(Db.DsGlobal.Tables["Tarif"], "IdClient", 7, "IdArticle", IdArticle, "IdTVA", IdTVAReduite,
                 "IdTypePrix", 3, "Prix", 4.2m, "Remise", 10m, "Commentaire", "Contrat");
             Assert.True(Db.MAJTarif(), Db.TextErreur);
 
@@ -142,7 +134,7 @@ namespace AccesDB.Tests
             Assert.False(Db.Erreur, Db.TextErreur);
 
             // Un second tarif pour le même client et le même article est refusé par la base.
-            Ajout(Db.DsGlobal.Tables["Tarif"], "IdClient", 7, "IdArticle", IdArticle, "Prix", 1m);
+            Base.Ligne(Db.DsGlobal.Tables["Tarif"], "IdClient", 7, "IdArticle", IdArticle, "Prix", 1m);
             Assert.False(Db.MAJTarif());
             Assert.True(Db.Erreur);
             Assert.Contains("UNIQUE", Db.TextErreur);
@@ -158,9 +150,9 @@ namespace AccesDB.Tests
             int IdMatiere = Article(Db, "Cuivre", 5m, IdTVA, "IdTypeMatiere", 2, "IdChaineProd", 1);
             Article(Db, "Granulé", 9m, IdTVA, "IdTypeArticle", 2, "IdChaineProd", 1);
             Article(Db, "Granulé B", 9m, IdTVA, "IdTypeArticle", 2, "IdChaineProd", 1, "IdSociete", 2);
-            DataRow Co = Ajout(Db.DsGlobal.Tables["Composition"], "IdSociete", 1, "Code", "CU", "Nom", "Cuivre nu");
+            DataRow Co = Base.Ligne(Db.DsGlobal.Tables["Composition"], "IdSociete", 1, "Code", "CU", "Nom", "Cuivre nu");
             Assert.True(Db.MAJComposition(), Db.TextErreur);
-            Ajout(Db.DsGlobal.Tables["MatiereComposition"], "IdArticle", IdMatiere,
+            Base.Ligne(Db.DsGlobal.Tables["MatiereComposition"], "IdArticle", IdMatiere,
                 "IdComposition", (int)Co["IdComposition"], "Pourcentage", 33.3m);
             Assert.True(Db.MAJMatiereComposition(), Db.TextErreur);
 
@@ -186,8 +178,8 @@ namespace AccesDB.Tests
         public void Marchandise_GetSansIdRendTout_TypeMarchandiseDansSaTable()
         {
             var Db = Base.Nouvelle();
-            Ajout(Db.DsGlobal.Tables["Marchandise"], "Libelle", "Ferraille");
-            Ajout(Db.DsGlobal.Tables["Marchandise"], "Libelle", "Câble");
+            Base.Ligne(Db.DsGlobal.Tables["Marchandise"], "Libelle", "Ferraille");
+            Base.Ligne(Db.DsGlobal.Tables["Marchandise"], "Libelle", "Câble");
             Assert.True(Db.MAJMarchandise(), Db.TextErreur);
 
             // 0 veut dire « toutes », comme pour les autres entités.

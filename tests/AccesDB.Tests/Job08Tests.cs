@@ -11,17 +11,9 @@ namespace AccesDB.Tests
     /// </summary>
     public class Job08Tests
     {
-        private static DataRow Ajouter(DataTable Dt, params object[] NomsValeurs)
-        {
-            DataRow Dr = Dt.NewRow();
-            for (int i = 0; i < NomsValeurs.Length; i += 2) Dr[(string)NomsValeurs[i]] = NomsValeurs[i + 1];
-            Dt.Rows.Add(Dr);
-            return Dr;
-        }
-
         private static int Conteneur(ClAccesDB Db, string Num, bool Cloture, bool Import, DateTime DateEmpotage)
         {
-            DataRow Dr = Ajouter(Db.DsGlobal.Tables["Conteneur"], "NumConteneur", Num, "Cloture", Cloture,
+            DataRow Dr = Base.Ligne(Db.DsGlobal.Tables["Conteneur"], "NumConteneur", Num, "Cloture", Cloture,
                 "Import", Import, "DateEmpotage", DateEmpotage, "IdTypeMarchandise", 3);
             Assert.True(Db.MAJConteneur(), Db.TextErreur);
             return (int)Dr["IdConteneur"];
@@ -36,16 +28,16 @@ namespace AccesDB.Tests
             int IdCont = Conteneur(Db, "MSCU0002", true, false, Jour);
             Assert.True(IdCont > IdLibre);
 
-            Ajouter(Db.DsGlobal.Tables["ConteneurArticle"], "IdConteneur", IdCont, "IdArticle", 7,
+            Base.Ligne(Db.DsGlobal.Tables["ConteneurArticle"], "IdConteneur", IdCont, "IdArticle", 7,
                 "Tonnage", 12.5m, "Pourcentage", 100m);
             Assert.True(Db.MAJConteneurArticle(), Db.TextErreur);
 
-            DataRow Bk = Ajouter(Db.DsGlobal.Tables["Booking"], "NumBooking", "BK-2024-01", "DateBooking", Jour,
+            DataRow Bk = Base.Ligne(Db.DsGlobal.Tables["Booking"], "NumBooking", "BK-2024-01", "DateBooking", Jour,
                 "TranspMultimodal", true, "Commentaire", "Départ semaine 10");
             Assert.True(Db.MAJBooking(), Db.TextErreur);
             int IdBooking = (int)Bk["IdBooking"];
             Assert.Equal(IdLibre, IdBooking);
-            Ajouter(Db.DsGlobal.Tables["BookingConteneur"], "IdBooking", IdBooking, "IdConteneur", IdCont);
+            Base.Ligne(Db.DsGlobal.Tables["BookingConteneur"], "IdBooking", IdBooking, "IdConteneur", IdCont);
             Assert.True(Db.MAJBookingConteneur(), Db.TextErreur);
 
             // Les conteneurs du booking, pas le conteneur dont l'id vaut celui du booking.
@@ -73,11 +65,11 @@ namespace AccesDB.Tests
             Assert.Contains("booking", Rep.Text);
             Assert.True(Db.VerifSuppConteneur(IdLibre).Reponse);
 
-            DataRow Lv = Ajouter(Db.DsGlobal.Tables["Livraison"], "NumLivraison", "LV-001", "DateLivraison", Jour,
+            DataRow Lv = Base.Ligne(Db.DsGlobal.Tables["Livraison"], "NumLivraison", "LV-001", "DateLivraison", Jour,
                 "IdSociete", 1, "Valide", 1, "Commentaire", "Quai 2");
             Assert.True(Db.MAJLivraison(), Db.TextErreur);
             int IdLiv = (int)Lv["IdLivraison"];
-            Ajouter(Db.DsGlobal.Tables["LivraisonContenant"], "IdLivraison", IdLiv, "IdContenant", 5, "Poids", 80m);
+            Base.Ligne(Db.DsGlobal.Tables["LivraisonContenant"], "IdLivraison", IdLiv, "IdContenant", 5, "Poids", 80m);
             Assert.True(Db.MAJLivraisonContenant(), Db.TextErreur);
             Assert.True(Db.GetLivraison(IdLiv), Db.TextErreur);
             Lu = Db.DsGlobal.Tables["Livraison"].Rows[0];
@@ -100,8 +92,8 @@ namespace AccesDB.Tests
         {
             var Db = Base.Nouvelle();
             DataTable Dt = Db.DsGlobal.Tables["BookingTransporteur"];
-            DataRow Dr = Ajouter(Dt, "IdBooking", 4, "NumLigne", 1, "IdModeTransport", 2);
-            Ajouter(Dt, "IdBooking", 4, "NumLigne", 2, "IdModeTransport", 1);
+            DataRow Dr = Base.Ligne(Dt, "IdBooking", 4, "NumLigne", 1, "IdModeTransport", 2);
+            Base.Ligne(Dt, "IdBooking", 4, "NumLigne", 2, "IdModeTransport", 1);
             Assert.True(Db.MAJBookingTransporteur(), Db.TextErreur);
             int IdLigne = (int)Dr["IdBookTransp"];
             Assert.True(IdLigne > 0);
@@ -124,8 +116,8 @@ namespace AccesDB.Tests
         {
             var Db = Base.Nouvelle();
             DataTable Dt = Db.DsGlobal.Tables["Navire"];
-            Ajouter(Dt, "Libelle", "Atlantique", "Actif", true);
-            DataRow Dr = Ajouter(Dt, "Libelle", "Baltique", "Actif", false);
+            Base.Ligne(Dt, "Libelle", "Atlantique", "Actif", true);
+            DataRow Dr = Base.Ligne(Dt, "Libelle", "Baltique", "Actif", false);
             Assert.True(Db.MAJNavire(), Db.TextErreur);
             Assert.True((int)Dr["IdNavire"] > 0);
 
@@ -149,9 +141,9 @@ namespace AccesDB.Tests
         {
             var Db = Base.Nouvelle();
             DataTable Dt = Db.DsGlobal.Tables["Booking"];
-            Ajouter(Dt, "NumBooking", "BK-100", "DateBooking", new DateTime(2024, 1, 10), "IdClient", 1);
-            Ajouter(Dt, "NumBooking", "BK-200", "DateBooking", new DateTime(2024, 2, 10), "IdClient", 2);
-            Ajouter(Dt, "NumBooking", "XX-300", "DateBooking", new DateTime(2024, 3, 10), "IdClient", 2);
+            Base.Ligne(Dt, "NumBooking", "BK-100", "DateBooking", new DateTime(2024, 1, 10), "IdClient", 1);
+            Base.Ligne(Dt, "NumBooking", "BK-200", "DateBooking", new DateTime(2024, 2, 10), "IdClient", 2);
+            Base.Ligne(Dt, "NumBooking", "XX-300", "DateBooking", new DateTime(2024, 3, 10), "IdClient", 2);
             Assert.True(Db.MAJBooking(), Db.TextErreur);
 
             Assert.True(Db.GetBooking(0, 0, 0, 0, 0, "", DateTime.MinValue, DateTime.MinValue), Db.TextErreur);
@@ -198,8 +190,8 @@ namespace AccesDB.Tests
 
             // Une livraison pesée en entrée et pas en sortie est en sortie.
             DataTable Lv = Db.DsGlobal.Tables["Livraison"];
-            DataRow EnSortie = Ajouter(Lv, "NumLivraison", "LV-1", "IdPeseeEntree", 11, "DateLivraison", Jour);
-            Ajouter(Lv, "NumLivraison", "LV-2", "IdPeseeEntree", 12, "IdPeseeSortie", 13, "DateLivraison", Jour);
+            DataRow EnSortie = Base.Ligne(Lv, "NumLivraison", "LV-1", "IdPeseeEntree", 11, "DateLivraison", Jour);
+            Base.Ligne(Lv, "NumLivraison", "LV-2", "IdPeseeEntree", 12, "IdPeseeSortie", 13, "DateLivraison", Jour);
             Assert.True(Db.MAJLivraison(), Db.TextErreur);
             Assert.True(Db.GetLivraisonEnSortie(), Db.TextErreur);
             Assert.Equal(EnSortie["IdLivraison"], Assert.Single(Db.DsGlobal.Tables["LivraisonEnSortie"].Rows.Cast<DataRow>())["IdLivraison"]);

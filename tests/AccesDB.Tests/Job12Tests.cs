@@ -12,26 +12,18 @@ namespace AccesDB.Tests
     {
         static readonly DateTime Aucune = DateTime.MinValue;
 
-        static DataRow Ajouter(DataTable Dt, params object[] Valeurs)
-        {
-            DataRow Dr = Dt.NewRow();
-            for (int i = 0; i < Valeurs.Length; i += 2) Dr[(string)Valeurs[i]] = Valeurs[i + 1];
-            Dt.Rows.Add(Dr);
-            return Dr;
-        }
-
         // Un article « Cuivre » et trois mouvements de la société 1 : +10 en janvier (pesée),
         // -4 puis +2 en février (livraison, pesée).
         static int[] Mouvements(ClAccesDB Db, out int IdArticle)
         {
-            DataRow Art = Ajouter(Db.DsGlobal.Tables["Article"], "IdSociete", 1, "Libelle", "Cuivre", "IdTypeMatiere", 3);
+            DataRow Art = Base.Ligne(Db.DsGlobal.Tables["Article"], "IdSociete", 1, "Libelle", "Cuivre", "IdTypeMatiere", 3);
             Assert.True(Db.MAJArticle(), Db.TextErreur);
             IdArticle = (int)Art["IdArticle"];
             DataTable Dt = Db.DsGlobal.Tables["Stock"];
             DataRow[] Lg = {
-                Ajouter(Dt, "IdSociete", 1, "IdOrigineStock", 1, "IdArticle", IdArticle, "Tonnage", 10m, "Entree", true, "DateStock", new DateTime(2024, 1, 10)),
-                Ajouter(Dt, "IdSociete", 1, "IdOrigineStock", 3, "IdArticle", IdArticle, "Tonnage", 4m, "Entree", false, "DateStock", new DateTime(2024, 2, 5)),
-                Ajouter(Dt, "IdSociete", 1, "IdOrigineStock", 1, "IdArticle", IdArticle, "Tonnage", 2m, "Entree", true, "DateStock", new DateTime(2024, 2, 20)) };
+                Base.Ligne(Dt, "IdSociete", 1, "IdOrigineStock", 1, "IdArticle", IdArticle, "Tonnage", 10m, "Entree", true, "DateStock", new DateTime(2024, 1, 10)),
+                Base.Ligne(Dt, "IdSociete", 1, "IdOrigineStock", 3, "IdArticle", IdArticle, "Tonnage", 4m, "Entree", false, "DateStock", new DateTime(2024, 2, 5)),
+                Base.Ligne(Dt, "IdSociete", 1, "IdOrigineStock", 1, "IdArticle", IdArticle, "Tonnage", 2m, "Entree", true, "DateStock", new DateTime(2024, 2, 20)) };
             Assert.True(Db.MAJStock(), Db.TextErreur);
             return Array.ConvertAll(Lg, r => (int)r["IdStock"]);
         }
@@ -44,10 +36,10 @@ namespace AccesDB.Tests
             int[] IdStock = Mouvements(Db, out IdArticle);
             Assert.True(IdStock[0] > 0);
 
-            DataRow Inv = Ajouter(Db.DsGlobal.Tables["Inventaire"], "IdSociete", 1, "DateInventaire", new DateTime(2024, 3, 1), "Commentaire", "Fin T1");
+            DataRow Inv = Base.Ligne(Db.DsGlobal.Tables["Inventaire"], "IdSociete", 1, "DateInventaire", new DateTime(2024, 3, 1), "Commentaire", "Fin T1");
             Assert.True(Db.MAJInventaire(), Db.TextErreur);
             int IdInv = (int)Inv["IdInventaire"];
-            Ajouter(Db.DsGlobal.Tables["InventaireDetail"], "IdInventaire", IdInv, "IdArticle", IdArticle, "IdStock", IdStock[2],
+            Base.Ligne(Db.DsGlobal.Tables["InventaireDetail"], "IdInventaire", IdInv, "IdArticle", IdArticle, "IdStock", IdStock[2],
                 "StockPhysique", 7m, "StockTheorique", 8m);
             Assert.True(Db.MAJInventaireDetail(), Db.TextErreur);
 
@@ -99,8 +91,8 @@ namespace AccesDB.Tests
             Assert.Equal(4m, V["TonnageSortie"]);
             Assert.Equal(8m, V["Stock"]);
 
-            DataRow Inv = Ajouter(Db.DsGlobal.Tables["Inventaire"], "IdSociete", 1, "DateInventaire", new DateTime(2024, 3, 1));
-            Ajouter(Db.DsGlobal.Tables["Inventaire"], "IdSociete", 1, "DateInventaire", new DateTime(2024, 6, 1));
+            DataRow Inv = Base.Ligne(Db.DsGlobal.Tables["Inventaire"], "IdSociete", 1, "DateInventaire", new DateTime(2024, 3, 1));
+            Base.Ligne(Db.DsGlobal.Tables["Inventaire"], "IdSociete", 1, "DateInventaire", new DateTime(2024, 6, 1));
             Assert.True(Db.MAJInventaire(), Db.TextErreur);
             int IdInv = (int)Inv["IdInventaire"];
             Assert.True(Db.GetInventaire(Aucune, new DateTime(2024, 4, 1)), Db.TextErreur);
@@ -134,11 +126,11 @@ namespace AccesDB.Tests
             var Db = Base.Nouvelle();
             int IdArticle;
             int[] IdStock = Mouvements(Db, out IdArticle);
-            DataRow Liv = Ajouter(Db.DsGlobal.Tables["Livraison"], "IdSociete", 1, "NumLivraison", "L-001",
+            DataRow Liv = Base.Ligne(Db.DsGlobal.Tables["Livraison"], "IdSociete", 1, "NumLivraison", "L-001",
                 "DateLivraison", new DateTime(2024, 2, 5), "IdTiersPayant", 9);
             Assert.True(Db.MAJLivraison(), Db.TextErreur);
             int IdLiv = (int)Liv["IdLivraison"];
-            DataRow Q = Ajouter(Db.DsGlobal.Tables["Qualification"], "IdLivraison", IdLiv, "IdArticle", IdArticle,
+            DataRow Q = Base.Ligne(Db.DsGlobal.Tables["Qualification"], "IdLivraison", IdLiv, "IdArticle", IdArticle,
                 "Tonnage", 4m, "IdStock", IdStock[1]);
             Assert.True(Db.MAJQualification(), Db.TextErreur);
 
@@ -169,18 +161,18 @@ namespace AccesDB.Tests
             int[] IdClient = new int[2];
             for (int i = 0; i < 2; i++)
             {
-                DataRow Cl = Ajouter(Db.DsGlobal.Tables["Client"], "IdSociete", i + 1, "NumCptTier", "411C" + i);
+                DataRow Cl = Base.Ligne(Db.DsGlobal.Tables["Client"], "IdSociete", i + 1, "NumCptTier", "411C" + i);
                 Assert.True(Db.MAJClient(), Db.TextErreur);
                 IdClient[i] = (int)Cl["IdClient"];
-                DataRow Op = Ajouter(Db.DsGlobal.Tables["Operation"], "IdClient", IdClient[i], "NumPiece", "F" + i,
+                DataRow Op = Base.Ligne(Db.DsGlobal.Tables["Operation"], "IdClient", IdClient[i], "NumPiece", "F" + i,
                     "Debit", 120m, "Credit", 0m, "DateOp", new DateTime(2024, 3, 2 + i), "IdTypeEcriture", 1);
                 Assert.True(Db.MAJOperation(), Db.TextErreur);
-                DataRow Fa = Ajouter(Db.DsGlobal.Tables["Facture"], "IdClient", IdClient[i], "IdOperation", Op["IdOperation"],
+                DataRow Fa = Base.Ligne(Db.DsGlobal.Tables["Facture"], "IdClient", IdClient[i], "IdOperation", Op["IdOperation"],
                     "IdTypeFacture", 1, "NumFacture", "F" + i, "MntHT", 100m, "MntTVA", 20m, "MntTTC", 120m);
                 Assert.True(Db.MAJFacture(), Db.TextErreur);
-                Ajouter(Db.DsGlobal.Tables["FactureDetail"], "IdFacture", Fa["IdFacture"], "IdArticle", IdArticle, "Libelle", "Cuivre",
+                Base.Ligne(Db.DsGlobal.Tables["FactureDetail"], "IdFacture", Fa["IdFacture"], "IdArticle", IdArticle, "Libelle", "Cuivre",
                     "PrixUnitaire", 25m, "Quantite", 4m, "MntRemise", 0m, "TauxTVA", 20m, "Systeme", 0, "LgCommentaire", 0, "NumLigne", 1);
-                Ajouter(Db.DsGlobal.Tables["FactureDetail"], "IdFacture", Fa["IdFacture"], "Libelle", "Commentaire",
+                Base.Ligne(Db.DsGlobal.Tables["FactureDetail"], "IdFacture", Fa["IdFacture"], "Libelle", "Commentaire",
                     "Systeme", 0, "LgCommentaire", 1, "NumLigne", 2);
                 Assert.True(Db.MAJFactureDetail(), Db.TextErreur);
             }
@@ -209,14 +201,14 @@ namespace AccesDB.Tests
         {
             var Db = Base.Nouvelle();
             DataTable Pesee = Db.DsGlobal.Tables["Pesee"];
-            DataRow P1 = Ajouter(Pesee, "IdClient", 5, "DatePesee", new DateTime(2024, 5, 2), "PoidsNet", 1.5m);
-            Ajouter(Pesee, "IdClient", 5, "DatePesee", new DateTime(2024, 5, 3), "PoidsNet", 2m);
+            DataRow P1 = Base.Ligne(Pesee, "IdClient", 5, "DatePesee", new DateTime(2024, 5, 2), "PoidsNet", 1.5m);
+            Base.Ligne(Pesee, "IdClient", 5, "DatePesee", new DateTime(2024, 5, 3), "PoidsNet", 2m);
             Assert.True(Db.MAJPesee(), Db.TextErreur);
-            DataRow Pc = Ajouter(Db.DsGlobal.Tables["PieceCivile"], "Numero", "CNI-77", "LieuDelivrance", "Brest");
+            DataRow Pc = Base.Ligne(Db.DsGlobal.Tables["PieceCivile"], "Numero", "CNI-77", "LieuDelivrance", "Brest");
             Assert.True(Db.MAJPieceCivile(), Db.TextErreur);
-            Ajouter(Db.DsGlobal.Tables["PeseePieceCivile"], "IdPesee", P1["IdPesee"], "IdPieceCiv", Pc["IdPieceCiv"]);
+            Base.Ligne(Db.DsGlobal.Tables["PeseePieceCivile"], "IdPesee", P1["IdPesee"], "IdPieceCiv", Pc["IdPieceCiv"]);
             Assert.True(Db.MAJPeseePieceCivile(), Db.TextErreur);
-            Ajouter(Db.DsGlobal.Tables["Livraison"], "IdSociete", 1, "NumLivraison", "L-002", "IdPeseeEntree", P1["IdPesee"]);
+            Base.Ligne(Db.DsGlobal.Tables["Livraison"], "IdSociete", 1, "NumLivraison", "L-002", "IdPeseeEntree", P1["IdPesee"]);
             Assert.True(Db.MAJLivraison(), Db.TextErreur);
 
             // Seule la pesée dont la pièce d'identité est relevée entre au livre.
