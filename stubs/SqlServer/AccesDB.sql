@@ -1504,6 +1504,112 @@ LEFT JOIN ModeleDocument md ON md.IdModeleDoc = c.IdModeleBSD
 LEFT JOIN TypeBSD tb ON tb.IdTypeBSD = c.IdTypeBSD;
 GO
 
+-- Un booking avec ses libellés.
+CREATE VIEW VueBooking AS
+SELECT b.IdBooking, b.NumBooking, b.DateBooking, b.DateEnlPrevue,
+       b.IdClient, pcl.Nom AS Client, b.IdEcoOrganisme, peo.Nom AS EcoOrganisme,
+       b.IdTransitaire, ptr.Nom AS Transitaire,
+       b.IdPortDepart, pd.Libelle AS PortDepart, b.IdPortArrive, pa.Libelle AS PortArrive,
+       b.IdEtatBooking, eb.Libelle AS EtatBooking, b.TranspMultimodal, b.Commentaire
+FROM Booking b
+LEFT JOIN Client cl ON cl.IdClient = b.IdClient
+LEFT JOIN Personne pcl ON pcl.IdPersonne = cl.IdPersonne
+LEFT JOIN Client eo ON eo.IdClient = b.IdEcoOrganisme
+LEFT JOIN Personne peo ON peo.IdPersonne = eo.IdPersonne
+LEFT JOIN Client tr ON tr.IdClient = b.IdTransitaire
+LEFT JOIN Personne ptr ON ptr.IdPersonne = tr.IdPersonne
+LEFT JOIN Port pd ON pd.IdPort = b.IdPortDepart
+LEFT JOIN Port pa ON pa.IdPort = b.IdPortArrive
+LEFT JOIN EtatBooking eb ON eb.IdEtatBooking = b.IdEtatBooking;
+GO
+
+-- Un article avec ses libellés.
+CREATE VIEW VueArticle AS
+SELECT a.IdArticle, a.IdArticleSys, a.IdSociete, a.IdTVA, t.CodeTVA, t.TauxTVA,
+       a.IdTypeArticle, ta.Libelle AS TypeArticle, a.IdTypePrix, tp.Libelle AS TypePrix,
+       a.IdElementFac, ef.Libelle AS ElementFacture, a.Reference, a.Libelle,
+       a.IdCompteComptable, cc.NumComptable, a.IdCompteAnalytique,
+       ca.Section1 || COALESCE(' ' || ca.Section2, '') || COALESCE(' ' || ca.Section3, '') AS CodeAnalytique,
+       a.Commentaire, a.GestionStock, a.Actif, a.IdCarburant, a.Prix, a.HideInFac,
+       rd.Libelle AS RubriqueDechet, a.IdRubDechet, a.IdTypeConsistance, tc.Libelle AS TypeConsistance,
+       a.IdTypeMatiere, tm.Libelle AS TypeMatiere, a.DechetDangereux, a.Extranet, a.Poids,
+       a.IdTypeContenant, tco.Libelle AS TypeContenant, a.IdUnite, u.Libelle AS Unite,
+       u.Commentaire AS NoteUnite, a.OrdreBSD, a.IdCodeTraitDEEE, de.Libelle AS CodeTraitementDEEE,
+       a.LivrePolice, a.IdChaineProd
+FROM Article a
+LEFT JOIN TVA t ON t.IdTVA = a.IdTVA
+LEFT JOIN TypeArticle ta ON ta.IdTypeArticle = a.IdTypeArticle
+LEFT JOIN TypePrix tp ON tp.IdTypePrix = a.IdTypePrix
+LEFT JOIN ElementFacture ef ON ef.IdElementFac = a.IdElementFac
+LEFT JOIN CompteComptable cc ON cc.IdCompteComptable = a.IdCompteComptable
+LEFT JOIN CompteAnalytique ca ON ca.IdCompteAnalytique = a.IdCompteAnalytique
+LEFT JOIN RubriqueDechet rd ON rd.IdRubDechet = a.IdRubDechet
+LEFT JOIN TypeConsistance tc ON tc.IdTypeConsistance = a.IdTypeConsistance
+LEFT JOIN TypeMatiere tm ON tm.IdTypeMatiere = a.IdTypeMatiere
+LEFT JOIN TypeContenant tco ON tco.IdTypeContenant = a.IdTypeContenant
+LEFT JOIN Unite u ON u.IdUnite = a.IdUnite
+LEFT JOIN CodeTraitementDEEE de ON de.IdCodeTraitDEEE = a.IdCodeTraitDEEE;
+GO
+
+-- Une pesée avec ses libellés, pour les pesées en attente et en sortie.
+CREATE VIEW VuePeseeAttente AS
+SELECT p.IdPesee, p.IdTransporteur,
+       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
+       p.IdClient,
+       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
+       p.IdUtilisateur,
+       NULLIF(TRIM(COALESCE(pu.Nom, '') || ' ' || COALESCE(pu.Prenom, '')), '') AS Utilisateur,
+       p.IdChauffeur,
+       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
+       p.IdVehicule, v.Immatriculation AS Vehicule, p.IdComposition, co.Nom AS Composition,
+       p.PoidsBrut, p.PoidsVide, p.PoidsNet, p.CodeEntreeSortie, p.IdLivraison, p.IdBonCommande,
+       b.NumVoyage
+FROM Pesee p
+LEFT JOIN Transporteur t ON t.IdTransporteur = p.IdTransporteur
+LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
+LEFT JOIN Client c ON c.IdClient = p.IdClient
+LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
+LEFT JOIN Utilisateur u ON u.IdUtilisateur = p.IdUtilisateur
+LEFT JOIN Personne pu ON pu.IdPersonne = u.IdPersonne
+LEFT JOIN Chauffeur ch ON ch.IdChauffeur = p.IdChauffeur
+LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
+LEFT JOIN Vehicule v ON v.IdVehicule = p.IdVehicule
+LEFT JOIN Composition co ON co.IdComposition = p.IdComposition
+LEFT JOIN BonCommande b ON b.IdBonCommande = p.IdBonCommande;
+GO
+
+-- Une pesée avec ses libellés.
+CREATE VIEW VuePesee AS
+SELECT p.*, tp.Libelle AS TypePesee, sp.Libelle AS SensPesee,
+       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
+       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
+       NULLIF(TRIM(COALESCE(pu.Nom, '') || ' ' || COALESCE(pu.Prenom, '')), '') AS Utilisateur,
+       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
+       v.Immatriculation AS Vehicule,
+       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
+       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
+       co.Nom AS Composition, ci.Libelle AS Circuit, lv.NumLivraison
+FROM Pesee p
+LEFT JOIN TypePesee tp ON tp.IdTypePesee = p.IdTypePesee
+LEFT JOIN SensPesee sp ON sp.IdSensPesee = p.IdSensPesee
+LEFT JOIN Transporteur t ON t.IdTransporteur = p.IdTransporteur
+LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
+LEFT JOIN Client c ON c.IdClient = p.IdClient
+LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
+LEFT JOIN Utilisateur u ON u.IdUtilisateur = p.IdUtilisateur
+LEFT JOIN Personne pu ON pu.IdPersonne = u.IdPersonne
+LEFT JOIN Chauffeur ch ON ch.IdChauffeur = p.IdChauffeur
+LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
+LEFT JOIN Vehicule v ON v.IdVehicule = p.IdVehicule
+LEFT JOIN Client ctp ON ctp.IdClient = p.IdTiersPayant
+LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
+LEFT JOIN Client cr ON cr.IdClient = p.IdRevendeur
+LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
+LEFT JOIN Composition co ON co.IdComposition = p.IdComposition
+LEFT JOIN Circuit ci ON ci.IdCircuit = p.IdCircuit
+LEFT JOIN Livraison lv ON lv.IdLivraison = p.IdLivraison;
+GO
+
 -- Factures et règlements (job 9), comptes, lettrage et export comptable (job 10).
 -- Une facture (ou un devis, un bon de livraison, un avoir : IdTypeFacture 1, 2, 3, 4) porte son
 -- écriture dans Operation (IdOperation) ; la société d'une facture ou d'une écriture est celle
@@ -3398,30 +3504,7 @@ ORDER BY p.DatePesee, p.IdPesee;
 GO
 
 CREATE PROCEDURE Ps_GetArticle AS
-SELECT a.IdArticle, a.IdArticleSys, a.IdSociete, a.IdTVA, t.CodeTVA, t.TauxTVA,
-       a.IdTypeArticle, ta.Libelle AS TypeArticle, a.IdTypePrix, tp.Libelle AS TypePrix,
-       a.IdElementFac, ef.Libelle AS ElementFacture, a.Reference, a.Libelle,
-       a.IdCompteComptable, cc.NumComptable, a.IdCompteAnalytique,
-       ca.Section1 || COALESCE(' ' || ca.Section2, '') || COALESCE(' ' || ca.Section3, '') AS CodeAnalytique,
-       a.Commentaire, a.GestionStock, a.Actif, a.IdCarburant, a.Prix, a.HideInFac,
-       rd.Libelle AS RubriqueDechet, a.IdRubDechet, a.IdTypeConsistance, tc.Libelle AS TypeConsistance,
-       a.IdTypeMatiere, tm.Libelle AS TypeMatiere, a.DechetDangereux, a.Extranet, a.Poids,
-       a.IdTypeContenant, tco.Libelle AS TypeContenant, a.IdUnite, u.Libelle AS Unite,
-       u.Commentaire AS NoteUnite, a.OrdreBSD, a.IdCodeTraitDEEE, de.Libelle AS CodeTraitementDEEE,
-       a.LivrePolice, a.IdChaineProd
-FROM Article a
-LEFT JOIN TVA t ON t.IdTVA = a.IdTVA
-LEFT JOIN TypeArticle ta ON ta.IdTypeArticle = a.IdTypeArticle
-LEFT JOIN TypePrix tp ON tp.IdTypePrix = a.IdTypePrix
-LEFT JOIN ElementFacture ef ON ef.IdElementFac = a.IdElementFac
-LEFT JOIN CompteComptable cc ON cc.IdCompteComptable = a.IdCompteComptable
-LEFT JOIN CompteAnalytique ca ON ca.IdCompteAnalytique = a.IdCompteAnalytique
-LEFT JOIN RubriqueDechet rd ON rd.IdRubDechet = a.IdRubDechet
-LEFT JOIN TypeConsistance tc ON tc.IdTypeConsistance = a.IdTypeConsistance
-LEFT JOIN TypeMatiere tm ON tm.IdTypeMatiere = a.IdTypeMatiere
-LEFT JOIN TypeContenant tco ON tco.IdTypeContenant = a.IdTypeContenant
-LEFT JOIN Unite u ON u.IdUnite = a.IdUnite
-LEFT JOIN CodeTraitementDEEE de ON de.IdCodeTraitDEEE = a.IdCodeTraitDEEE
+SELECT * FROM VueArticle a
 WHERE (@IdArticle IS NULL OR a.IdArticle = @IdArticle)
   AND (@IdSociete IS NULL OR a.IdSociete = @IdSociete)
   AND (@IdTypeArticle IS NULL OR a.IdTypeArticle = @IdTypeArticle)
@@ -3710,30 +3793,7 @@ GO
 
 -- Les matières : les articles qui ont un type de matière ; rendues dans la table Article.
 CREATE PROCEDURE Ps_GetMatiere AS
-SELECT a.IdArticle, a.IdArticleSys, a.IdSociete, a.IdTVA, t.CodeTVA, t.TauxTVA,
-       a.IdTypeArticle, ta.Libelle AS TypeArticle, a.IdTypePrix, tp.Libelle AS TypePrix,
-       a.IdElementFac, ef.Libelle AS ElementFacture, a.Reference, a.Libelle,
-       a.IdCompteComptable, cc.NumComptable, a.IdCompteAnalytique,
-       ca.Section1 || COALESCE(' ' || ca.Section2, '') || COALESCE(' ' || ca.Section3, '') AS CodeAnalytique,
-       a.Commentaire, a.GestionStock, a.Actif, a.IdCarburant, a.Prix, a.HideInFac,
-       rd.Libelle AS RubriqueDechet, a.IdRubDechet, a.IdTypeConsistance, tc.Libelle AS TypeConsistance,
-       a.IdTypeMatiere, tm.Libelle AS TypeMatiere, a.DechetDangereux, a.Extranet, a.Poids,
-       a.IdTypeContenant, tco.Libelle AS TypeContenant, a.IdUnite, u.Libelle AS Unite,
-       u.Commentaire AS NoteUnite, a.OrdreBSD, a.IdCodeTraitDEEE, de.Libelle AS CodeTraitementDEEE,
-       a.LivrePolice, a.IdChaineProd
-FROM Article a
-LEFT JOIN TVA t ON t.IdTVA = a.IdTVA
-LEFT JOIN TypeArticle ta ON ta.IdTypeArticle = a.IdTypeArticle
-LEFT JOIN TypePrix tp ON tp.IdTypePrix = a.IdTypePrix
-LEFT JOIN ElementFacture ef ON ef.IdElementFac = a.IdElementFac
-LEFT JOIN CompteComptable cc ON cc.IdCompteComptable = a.IdCompteComptable
-LEFT JOIN CompteAnalytique ca ON ca.IdCompteAnalytique = a.IdCompteAnalytique
-LEFT JOIN RubriqueDechet rd ON rd.IdRubDechet = a.IdRubDechet
-LEFT JOIN TypeConsistance tc ON tc.IdTypeConsistance = a.IdTypeConsistance
-LEFT JOIN TypeMatiere tm ON tm.IdTypeMatiere = a.IdTypeMatiere
-LEFT JOIN TypeContenant tco ON tco.IdTypeContenant = a.IdTypeContenant
-LEFT JOIN Unite u ON u.IdUnite = a.IdUnite
-LEFT JOIN CodeTraitementDEEE de ON de.IdCodeTraitDEEE = a.IdCodeTraitDEEE
+SELECT * FROM VueArticle a
 WHERE a.IdTypeMatiere IS NOT NULL
   AND (@IdArticle IS NULL OR a.IdArticle = @IdArticle)
   AND (@IdChaineProd IS NULL OR a.IdChaineProd = @IdChaineProd)
@@ -3991,67 +4051,13 @@ SELECT MAX(ChronoPesee) AS ChronoPesee FROM Pesee;
 GO
 
 CREATE PROCEDURE Ps_GetPesee AS
-SELECT p.*, tp.Libelle AS TypePesee, sp.Libelle AS SensPesee,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       NULLIF(TRIM(COALESCE(pu.Nom, '') || ' ' || COALESCE(pu.Prenom, '')), '') AS Utilisateur,
-       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
-       v.Immatriculation AS Vehicule,
-       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
-       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
-       co.Nom AS Composition, ci.Libelle AS Circuit, lv.NumLivraison
-FROM Pesee p
-LEFT JOIN TypePesee tp ON tp.IdTypePesee = p.IdTypePesee
-LEFT JOIN SensPesee sp ON sp.IdSensPesee = p.IdSensPesee
-LEFT JOIN Transporteur t ON t.IdTransporteur = p.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client c ON c.IdClient = p.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Utilisateur u ON u.IdUtilisateur = p.IdUtilisateur
-LEFT JOIN Personne pu ON pu.IdPersonne = u.IdPersonne
-LEFT JOIN Chauffeur ch ON ch.IdChauffeur = p.IdChauffeur
-LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
-LEFT JOIN Vehicule v ON v.IdVehicule = p.IdVehicule
-LEFT JOIN Client ctp ON ctp.IdClient = p.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
-LEFT JOIN Client cr ON cr.IdClient = p.IdRevendeur
-LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
-LEFT JOIN Composition co ON co.IdComposition = p.IdComposition
-LEFT JOIN Circuit ci ON ci.IdCircuit = p.IdCircuit
-LEFT JOIN Livraison lv ON lv.IdLivraison = p.IdLivraison
+SELECT * FROM VuePesee p
 WHERE (@IdPesee IS NULL OR p.IdPesee = @IdPesee)
 ORDER BY p.IdPesee;
 GO
 
 CREATE PROCEDURE Ps_GetPeseeRech AS
-SELECT p.*, tp.Libelle AS TypePesee, sp.Libelle AS SensPesee,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       NULLIF(TRIM(COALESCE(pu.Nom, '') || ' ' || COALESCE(pu.Prenom, '')), '') AS Utilisateur,
-       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
-       v.Immatriculation AS Vehicule,
-       NULLIF(TRIM(COALESCE(ptp.Nom, '') || ' ' || COALESCE(ptp.Prenom, '')), '') AS TiersPayant,
-       NULLIF(TRIM(COALESCE(pr.Nom, '') || ' ' || COALESCE(pr.Prenom, '')), '') AS Revendeur,
-       co.Nom AS Composition, ci.Libelle AS Circuit, lv.NumLivraison
-FROM Pesee p
-LEFT JOIN TypePesee tp ON tp.IdTypePesee = p.IdTypePesee
-LEFT JOIN SensPesee sp ON sp.IdSensPesee = p.IdSensPesee
-LEFT JOIN Transporteur t ON t.IdTransporteur = p.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client c ON c.IdClient = p.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Utilisateur u ON u.IdUtilisateur = p.IdUtilisateur
-LEFT JOIN Personne pu ON pu.IdPersonne = u.IdPersonne
-LEFT JOIN Chauffeur ch ON ch.IdChauffeur = p.IdChauffeur
-LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
-LEFT JOIN Vehicule v ON v.IdVehicule = p.IdVehicule
-LEFT JOIN Client ctp ON ctp.IdClient = p.IdTiersPayant
-LEFT JOIN Personne ptp ON ptp.IdPersonne = ctp.IdPersonne
-LEFT JOIN Client cr ON cr.IdClient = p.IdRevendeur
-LEFT JOIN Personne pr ON pr.IdPersonne = cr.IdPersonne
-LEFT JOIN Composition co ON co.IdComposition = p.IdComposition
-LEFT JOIN Circuit ci ON ci.IdCircuit = p.IdCircuit
-LEFT JOIN Livraison lv ON lv.IdLivraison = p.IdLivraison
+SELECT * FROM VuePesee p
 WHERE (@IdTypePesee IS NULL OR p.IdTypePesee = @IdTypePesee)
   AND (@IdTransporteur IS NULL OR p.IdTransporteur = @IdTransporteur)
   AND (@IdClient IS NULL OR p.IdClient = @IdClient)
@@ -4175,29 +4181,7 @@ GO
 
 -- Pesées d'entrée qui attendent leur pesée de sortie (ni pesée ni livraison ne la portent).
 CREATE PROCEDURE Ps_GetPeseeEnAttente AS
-SELECT p.IdPesee, p.IdTransporteur,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       p.IdClient,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       p.IdUtilisateur,
-       NULLIF(TRIM(COALESCE(pu.Nom, '') || ' ' || COALESCE(pu.Prenom, '')), '') AS Utilisateur,
-       p.IdChauffeur,
-       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
-       p.IdVehicule, v.Immatriculation AS Vehicule, p.IdComposition, co.Nom AS Composition,
-       p.PoidsBrut, p.PoidsVide, p.PoidsNet, p.CodeEntreeSortie, p.IdLivraison, p.IdBonCommande,
-       b.NumVoyage
-FROM Pesee p
-LEFT JOIN Transporteur t ON t.IdTransporteur = p.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client c ON c.IdClient = p.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Utilisateur u ON u.IdUtilisateur = p.IdUtilisateur
-LEFT JOIN Personne pu ON pu.IdPersonne = u.IdPersonne
-LEFT JOIN Chauffeur ch ON ch.IdChauffeur = p.IdChauffeur
-LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
-LEFT JOIN Vehicule v ON v.IdVehicule = p.IdVehicule
-LEFT JOIN Composition co ON co.IdComposition = p.IdComposition
-LEFT JOIN BonCommande b ON b.IdBonCommande = p.IdBonCommande
+SELECT * FROM VuePeseeAttente p
 WHERE p.CodeEntreeSortie = 'E'
   AND NOT EXISTS (SELECT 1 FROM Pesee s WHERE s.IdPeseeRef = p.IdPesee)
   AND NOT EXISTS (SELECT 1 FROM Livraison l WHERE l.IdPeseeEntree = p.IdPesee AND l.IdPeseeSortie IS NOT NULL)
@@ -4206,29 +4190,7 @@ GO
 
 -- Pesées de sortie (code S), avec les mêmes colonnes que les pesées en attente.
 CREATE PROCEDURE Ps_GetPeseeEnSortie AS
-SELECT p.IdPesee, p.IdTransporteur,
-       NULLIF(TRIM(COALESCE(pt.Nom, '') || ' ' || COALESCE(pt.Prenom, '')), '') AS Transporteur,
-       p.IdClient,
-       NULLIF(TRIM(COALESCE(pc.Nom, '') || ' ' || COALESCE(pc.Prenom, '')), '') AS Client,
-       p.IdUtilisateur,
-       NULLIF(TRIM(COALESCE(pu.Nom, '') || ' ' || COALESCE(pu.Prenom, '')), '') AS Utilisateur,
-       p.IdChauffeur,
-       NULLIF(TRIM(COALESCE(pch.Nom, '') || ' ' || COALESCE(pch.Prenom, '')), '') AS Chauffeur,
-       p.IdVehicule, v.Immatriculation AS Vehicule, p.IdComposition, co.Nom AS Composition,
-       p.PoidsBrut, p.PoidsVide, p.PoidsNet, p.CodeEntreeSortie, p.IdLivraison, p.IdBonCommande,
-       b.NumVoyage
-FROM Pesee p
-LEFT JOIN Transporteur t ON t.IdTransporteur = p.IdTransporteur
-LEFT JOIN Personne pt ON pt.IdPersonne = t.IdPersonne
-LEFT JOIN Client c ON c.IdClient = p.IdClient
-LEFT JOIN Personne pc ON pc.IdPersonne = c.IdPersonne
-LEFT JOIN Utilisateur u ON u.IdUtilisateur = p.IdUtilisateur
-LEFT JOIN Personne pu ON pu.IdPersonne = u.IdPersonne
-LEFT JOIN Chauffeur ch ON ch.IdChauffeur = p.IdChauffeur
-LEFT JOIN Personne pch ON pch.IdPersonne = ch.IdPersonne
-LEFT JOIN Vehicule v ON v.IdVehicule = p.IdVehicule
-LEFT JOIN Composition co ON co.IdComposition = p.IdComposition
-LEFT JOIN BonCommande b ON b.IdBonCommande = p.IdBonCommande
+SELECT * FROM VuePeseeAttente p
 WHERE p.CodeEntreeSortie = 'S'
 ORDER BY p.IdPesee;
 GO
@@ -4884,41 +4846,13 @@ DELETE FROM Navire WHERE IdNavire = @IdNavire;
 GO
 
 CREATE PROCEDURE Ps_GetBooking AS
-SELECT b.IdBooking, b.NumBooking, b.DateBooking, b.DateEnlPrevue,
-       b.IdClient, pcl.Nom AS Client, b.IdEcoOrganisme, peo.Nom AS EcoOrganisme,
-       b.IdTransitaire, ptr.Nom AS Transitaire,
-       b.IdPortDepart, pd.Libelle AS PortDepart, b.IdPortArrive, pa.Libelle AS PortArrive,
-       b.IdEtatBooking, eb.Libelle AS EtatBooking, b.TranspMultimodal, b.Commentaire
-FROM Booking b
-LEFT JOIN Client cl ON cl.IdClient = b.IdClient
-LEFT JOIN Personne pcl ON pcl.IdPersonne = cl.IdPersonne
-LEFT JOIN Client eo ON eo.IdClient = b.IdEcoOrganisme
-LEFT JOIN Personne peo ON peo.IdPersonne = eo.IdPersonne
-LEFT JOIN Client tr ON tr.IdClient = b.IdTransitaire
-LEFT JOIN Personne ptr ON ptr.IdPersonne = tr.IdPersonne
-LEFT JOIN Port pd ON pd.IdPort = b.IdPortDepart
-LEFT JOIN Port pa ON pa.IdPort = b.IdPortArrive
-LEFT JOIN EtatBooking eb ON eb.IdEtatBooking = b.IdEtatBooking
+SELECT * FROM VueBooking b
 WHERE (@IdBooking IS NULL OR b.IdBooking = @IdBooking)
 ORDER BY b.IdBooking;
 GO
 
 CREATE PROCEDURE Ps_GetBookingRech AS
-SELECT b.IdBooking, b.NumBooking, b.DateBooking, b.DateEnlPrevue,
-       b.IdClient, pcl.Nom AS Client, b.IdEcoOrganisme, peo.Nom AS EcoOrganisme,
-       b.IdTransitaire, ptr.Nom AS Transitaire,
-       b.IdPortDepart, pd.Libelle AS PortDepart, b.IdPortArrive, pa.Libelle AS PortArrive,
-       b.IdEtatBooking, eb.Libelle AS EtatBooking, b.TranspMultimodal, b.Commentaire
-FROM Booking b
-LEFT JOIN Client cl ON cl.IdClient = b.IdClient
-LEFT JOIN Personne pcl ON pcl.IdPersonne = cl.IdPersonne
-LEFT JOIN Client eo ON eo.IdClient = b.IdEcoOrganisme
-LEFT JOIN Personne peo ON peo.IdPersonne = eo.IdPersonne
-LEFT JOIN Client tr ON tr.IdClient = b.IdTransitaire
-LEFT JOIN Personne ptr ON ptr.IdPersonne = tr.IdPersonne
-LEFT JOIN Port pd ON pd.IdPort = b.IdPortDepart
-LEFT JOIN Port pa ON pa.IdPort = b.IdPortArrive
-LEFT JOIN EtatBooking eb ON eb.IdEtatBooking = b.IdEtatBooking
+SELECT * FROM VueBooking b
 WHERE (@IdBooking IS NULL OR b.IdBooking = @IdBooking)
   AND (@IdClient IS NULL OR b.IdClient = @IdClient)
   AND (@IdEcoOrganisme IS NULL OR b.IdEcoOrganisme = @IdEcoOrganisme)
