@@ -754,8 +754,9 @@ namespace AccesDBWeldefen
                 // SecuAD = 0 asks the procedure to check the login against the given password.
                 DtALogin.SelectCommand.Parameters["@SecuAD"].Value = 0;
 
-                // Fill adds the matching rows to the "Login" table of DsGlobal and creates that
-                // table if needed; success is judged by that table's row count.
+                // The "Login" table is emptied first, so that only this sign-in's rows count;
+                // success is judged by that table's row count.
+                DsGlobal.Tables["Login"].Clear();
                 DtALogin.Fill(DsGlobal, "Login");
 
                 // Any row in the table counts as a successful login; an empty result returns false
@@ -796,6 +797,7 @@ namespace AccesDBWeldefen
                 // procedure matches on the login name alone.
                 DtALogin.SelectCommand.Parameters["@SecuAD"].Value = 1;
 
+                DsGlobal.Tables["Login"].Clear();
                 DtALogin.Fill(DsGlobal, "Login");
 
                 if (DsGlobal.Tables["Login"].Rows.Count > 0)

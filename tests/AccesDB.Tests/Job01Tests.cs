@@ -66,13 +66,15 @@ namespace AccesDB.Tests
         {
             var Db = Base.Nouvelle();
             NouvelUtilisateur(Db, "Durand", "pdurand", "secret", false);
-            NouvelUtilisateur(Db, "Petit", "DOMAINE\\petit", null, true);
+            int IdPetit = NouvelUtilisateur(Db, "Petit", "DOMAINE\\petit", null, true);
 
-            // Un refus n'est pas une erreur.
+            // Un refus n'est pas une erreur, et ce qu'a rendu une connexion précédente ne compte plus.
+            Assert.True(Db.GetLogin("pdurand", "secret"), Db.TextErreur);
             Assert.False(Db.GetLogin("pdurand", "faux"));
             Assert.False(Db.Erreur);
             Assert.False(Db.GetLogin("pdurand"));
             Assert.True(Db.GetLogin("DOMAINE\\petit"), Db.TextErreur);
+            Assert.Equal(IdPetit, Db.IdUtilisateur);
             Assert.Equal("Petit Jean", Db.Utilisateur);
 
             // Un utilisateur rendu inactif ne se connecte plus.
@@ -80,7 +82,6 @@ namespace AccesDB.Tests
             foreach (DataRow Dr in Db.DsGlobal.Tables["Utilisateur"].Rows)
                 if ((string)Dr["Login"] == "pdurand") Dr["Actif"] = false;
             Assert.True(Db.MAJUtilisateur(), Db.TextErreur);
-            Db.DsGlobal.Tables["Login"].Clear();
             Assert.False(Db.GetLogin("pdurand", "secret"));
         }
 
