@@ -125,6 +125,7 @@ namespace AccesDBWeldefen
             DsGlobal.Tables["Article"].Columns.Add("IdCodeTraitDEEE", typeof(System.Int32));
             DsGlobal.Tables["Article"].Columns.Add("CodeTraitementDEEE", typeof(System.String));
             DsGlobal.Tables["Article"].Columns.Add("LivrePolice", typeof(System.Boolean));
+            DsGlobal.Tables["Article"].Columns.Add("IdChaineProd", typeof(System.Int32));
 
             // ArticleTypeContenant
             DsGlobal.Tables.Add("ArticleTypeContenant");
@@ -466,6 +467,7 @@ namespace AccesDBWeldefen
             DsGlobal.Tables["Contact"].Columns.Add("NAF", typeof(System.String));
             DsGlobal.Tables["Contact"].Columns.Add("Actif", typeof(System.Boolean));
             DsGlobal.Tables["Contact"].Columns.Add("SendBC", typeof(System.Boolean));
+            DsGlobal.Tables["Contact"].Columns.Add("Commentaire", typeof(System.String));
 
             // Circuit
             DsGlobal.Tables.Add("Circuit");
@@ -533,6 +535,7 @@ namespace AccesDBWeldefen
             // EcoOrganisme and Transitaire are Boolean here and String labels in Booking.
             DsGlobal.Tables["Client"].Columns.Add("EcoOrganisme", typeof(System.Boolean));
             DsGlobal.Tables["Client"].Columns.Add("Transitaire", typeof(System.Boolean));
+            DsGlobal.Tables["Client"].Columns.Add("IdComposition", typeof(System.Int32));
 
             // ClientPieceCivile
             DsGlobal.Tables.Add("ClientPieceCivile");
@@ -900,6 +903,7 @@ namespace AccesDBWeldefen
             DsGlobal.Tables["EtatChargement"].Columns.Add("Libelle", typeof(System.String));
             DsGlobal.Tables["EtatChargement"].Columns.Add("Actif", typeof(System.Boolean));
             DsGlobal.Tables["EtatChargement"].Columns.Add("Systeme", typeof(System.Boolean));
+            DsGlobal.Tables["EtatChargement"].Columns.Add("IdSociete", typeof(System.Int32));
 
             // EtatConteneur
             DsGlobal.Tables.Add("EtatConteneur");
@@ -1216,6 +1220,8 @@ namespace AccesDBWeldefen
             DsGlobal.Tables["Livraison"].Columns.Add("CodeDSDEntree", typeof(System.String));
             DsGlobal.Tables["Livraison"].Columns.Add("CodeDSDSortie", typeof(System.String));
             DsGlobal.Tables["Livraison"].Columns.Add("NumOT", typeof(System.String));
+            DsGlobal.Tables["Livraison"].Columns.Add("DateExportSage", typeof(System.DateTime));
+            DsGlobal.Tables["Livraison"].Columns.Add("ExportSage", typeof(System.Boolean));
 
             // LivraisonContenant
             DsGlobal.Tables.Add("LivraisonContenant");
@@ -1280,6 +1286,7 @@ namespace AccesDBWeldefen
             // Valeur is Decimal and carries no unit itself; the unit comes from IdUnite and Unite.
             DsGlobal.Tables["MachineCompteur"].Columns.Add("Valeur", typeof(System.Decimal));
             DsGlobal.Tables["MachineCompteur"].Columns.Add("DateMesure", typeof(System.DateTime));
+            DsGlobal.Tables["MachineCompteur"].Columns.Add("IdMachineCpt", typeof(System.Int32));
 
             // Mesure
             DsGlobal.Tables.Add("Mesure");
@@ -1358,6 +1365,7 @@ namespace AccesDBWeldefen
             DsGlobal.Tables["ModeReglement"].Columns.Add("CJournal", typeof(System.String));
             DsGlobal.Tables["ModeReglement"].Columns.Add("Systeme", typeof(System.Int32));
             DsGlobal.Tables["ModeReglement"].Columns.Add("Actif", typeof(System.Boolean));
+            DsGlobal.Tables["ModeReglement"].Columns.Add("IdCompteComptable", typeof(System.Int32));
 
             // ModeTransport
             DsGlobal.Tables.Add("ModeTransport");
@@ -1381,6 +1389,7 @@ namespace AccesDBWeldefen
             DsGlobal.Tables["MotifArret"].Columns.Add("IdMotifArret", typeof(System.Int32));
             DsGlobal.Tables["MotifArret"].Columns.Add("Libelle", typeof(System.String));
             DsGlobal.Tables["MotifArret"].Columns.Add("Actif", typeof(System.Boolean));
+            DsGlobal.Tables["MotifArret"].Columns.Add("Commentaire", typeof(System.String));
 
             // Navire
             DsGlobal.Tables.Add("Navire");
@@ -1585,6 +1594,48 @@ namespace AccesDBWeldefen
             DsGlobal.Tables["Pesee"].Columns.Add("Circuit", typeof(System.String));
             // CodeDSD is String; Livraison holds separate CodeDSDEntree and CodeDSDSortie.
             DsGlobal.Tables["Pesee"].Columns.Add("CodeDSD", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("DateEvenementEntree", typeof(System.DateTime));
+            DsGlobal.Tables["Pesee"].Columns.Add("ChronoIndicateurEntree", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("ChronoEvenementEntree", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("ChronoIndicateurSortie", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("ChronoEvenementSortie", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("CodeParc", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("IdProvenance", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("IdDestination", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("TypeBadge", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("IdBadgeGIP", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("CodeAnalytique1", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("CodeAnalytique2", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("CodeAnalytique3", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("CodeModificationClient", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("CodeModificationTranporteur", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("CodeModifcationVehicule", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("CodeModificationProvenance", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("CodeSuppression", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagInterventionPeseur", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagPasDeBadgeAnalytique", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagBadgeNonConcordant", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagMessageAuPeseur", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagDefautTare", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagDefaultSurcharge", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagTicketDemande", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagManquePapier", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagBouragePapier", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagTicketEditer", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagCompartimente", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagPoidsNetForce", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagAnomalie", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("ModePesage", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("ModeEnregistrementPesee", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("StatutPesee", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("ChronoBSDI", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("IdUtilisateurCreation", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("IdUtilisateurModification", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("DateModification", typeof(System.DateTime));
+            DsGlobal.Tables["Pesee"].Columns.Add("IdExtraction", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("FlagSuppression", typeof(System.String));
+            DsGlobal.Tables["Pesee"].Columns.Add("ChronoCommentaire", typeof(System.Int32));
+            DsGlobal.Tables["Pesee"].Columns.Add("CommentairePeseur", typeof(System.String));
 
             // PeseeClient
             DsGlobal.Tables.Add("PeseeClient");
@@ -2113,6 +2164,7 @@ namespace AccesDBWeldefen
             DsGlobal.Tables["Societe"].Columns.Add("PBIP", typeof(System.String));
             // PBPort is String, so a numeric port must be parsed before use.
             DsGlobal.Tables["Societe"].Columns.Add("PBPort", typeof(System.String));
+            DsGlobal.Tables["Societe"].Columns.Add("IdPersonne", typeof(System.Int32));
 
             // SourceInformation
             DsGlobal.Tables.Add("SourceInformation");
@@ -2631,6 +2683,8 @@ namespace AccesDBWeldefen
             DsGlobal.Tables["Utilisateur"].Columns.Add("Siren", typeof(System.String));
             DsGlobal.Tables["Utilisateur"].Columns.Add("Siret", typeof(System.String));
             DsGlobal.Tables["Utilisateur"].Columns.Add("NAF", typeof(System.String));
+            DsGlobal.Tables["Utilisateur"].Columns.Add("IdPersonne", typeof(System.Int32));
+            DsGlobal.Tables["Utilisateur"].Columns.Add("SecuAD", typeof(System.Boolean));
 
             // Vehicule
             DsGlobal.Tables.Add("Vehicule");

@@ -10,12 +10,11 @@ namespace AccesDB.Tests
     /// </summary>
     public class Job01Tests
     {
-        // Une personne puis son utilisateur ; le Get ajoute d'abord IdPersonne et SecuAD, que lit le MAJ.
+        // Une personne puis son utilisateur.
         static int NouvelUtilisateur(ClAccesDB Db, string Nom, string Login, string Pwd, bool SecuAD)
         {
             DataRow Pers = Base.Ligne(Db.DsGlobal.Tables["Personne"], "Nom", Nom, "Prenom", "Jean", "PersPhysique", 1);
             Assert.True(Db.MAJPersonne(), Db.TextErreur);
-            Assert.True(Db.GetUtilisateur(), Db.TextErreur);
             DataRow Dr = Base.Ligne(Db.DsGlobal.Tables["Utilisateur"], "IdSociete", 1, "IdPersonne", Pers["IdPersonne"],
                 "Login", Login, "Pwd", Pwd, "SecuAD", SecuAD);
             Assert.True(Db.MAJUtilisateur(), Db.TextErreur);
@@ -101,8 +100,6 @@ namespace AccesDB.Tests
             Assert.True(Db.MAJCodePostal(), Db.TextErreur);
             Base.Ligne(Db.DsGlobal.Tables["Adresse"], "IdPersonne", IdPers, "IdCodePostal", Cp["IdCodePostal"], "AdLg1", "1 quai Ouest");
             Assert.True(Db.MAJAdresse(), Db.TextErreur);
-            // Le Get ajoute la colonne IdPersonne que lit l'ajout.
-            Assert.True(Db.GetSociete(), Db.TextErreur);
             Base.Ligne(Db.DsGlobal.Tables["Societe"], "IdPersonne", IdPers, "ImprimantePDF", "PDF");
             Assert.True(Db.MAJSociete(), Db.TextErreur);
 

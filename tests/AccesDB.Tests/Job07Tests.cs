@@ -186,6 +186,23 @@ namespace AccesDB.Tests
         }
 
         [Fact]
+        public void MAJEtatChargement_SocieteEnCours_PuisGetEtatChargement()
+        {
+            var Db = Base.Nouvelle();
+            Base.Ligne(Db.DsGlobal.Tables["Societe"], "ImprimantePDF", "PDF");
+            Assert.True(Db.MAJSociete(), Db.TextErreur);
+            Assert.True(Db.GetSociete(), Db.TextErreur);
+            Db.DrSociete = Db.DsGlobal.Tables["Societe"].Rows[0];
+
+            // Un objet neuf : aucun Get n'a encore donné ses colonnes à la table.
+            Base.Ligne(Db.DsGlobal.Tables["EtatChargement"], "IdSociete", Db.IdSociete, "Code", "CHG", "Libelle", "En charge");
+            Assert.True(Db.MAJEtatChargement(), Db.TextErreur);
+            Assert.True(Db.GetEtatChargement(), Db.TextErreur);
+            Assert.Single(Db.DsGlobal.Tables["EtatChargement"].Rows);
+            Assert.Equal("CHG", Db.DsGlobal.Tables["EtatChargement"].Rows[0]["Code"]);
+        }
+
+        [Fact]
         public void EtatChargement_VerifCode_EtModifSansLigne()
         {
             var Db = Base.Nouvelle();
