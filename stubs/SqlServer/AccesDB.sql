@@ -5338,14 +5338,14 @@ SELECT d.IdFactureDetail, d.IdFactDetailAvoir, d.IdFacture, d.IdLivraison, d.IdC
        co.NumConteneur, l.NumLivraison, d.IdArticle, d.RefArticle, d.Libelle, d.PrixUnitaire,
        d.Quantite, d.IdTVA, d.CodeTVA, d.TauxTVA, d.Remise, d.MntRemise,
        ROUND(x.HT, 2) AS MntHT,
-       ROUND(x.HT * COALESCE(d.TauxTVA, 0) / 100, 2) AS MntTVA,
-       ROUND(x.HT, 2) + ROUND(x.HT * COALESCE(d.TauxTVA, 0) / 100, 2) AS MntTTC,
+       ROUND(x.HT * COALESCE(d.TauxTVA, 0) / 100.0, 2) AS MntTVA,
+       ROUND(x.HT, 2) + ROUND(x.HT * COALESCE(d.TauxTVA, 0) / 100.0, 2) AS MntTTC,
        d.Systeme, 0 AS PreSel, d.LgCommentaire, d.NumLigne, a.IdCompteComptable, a.IdUnite,
        u.Libelle AS Unite
 FROM FactureDetail d
 JOIN (SELECT IdFactureDetail,
              COALESCE(PrixUnitaire, 0) * COALESCE(Quantite, 0)
-             - COALESCE(MntRemise, COALESCE(PrixUnitaire, 0) * COALESCE(Quantite, 0) * COALESCE(Remise, 0) / 100) AS HT
+             - COALESCE(MntRemise, COALESCE(PrixUnitaire, 0) * COALESCE(Quantite, 0) * COALESCE(Remise, 0) / 100.0) AS HT
       FROM FactureDetail) x ON x.IdFactureDetail = d.IdFactureDetail
 LEFT JOIN Article a ON a.IdArticle = d.IdArticle
 LEFT JOIN Unite u ON u.IdUnite = a.IdUnite
