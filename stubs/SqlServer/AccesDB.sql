@@ -1307,6 +1307,13 @@ CREATE TABLE LivraisonContenant (
 );
 GO
 
+-- Listes fixes : le programme les lit sans jamais les écrire.
+INSERT INTO EtatBooking (IdEtatBooking, Libelle) VALUES (1, 'En préparation'), (2, 'Confirmé'), (3, 'Embarqué'), (4, 'Clôturé');
+INSERT INTO EtatConteneur (IdEtatConteneur, Libelle) VALUES (1, 'Vide'), (2, 'En empotage'), (3, 'Plein'), (4, 'Expédié');
+INSERT INTO GenreConteneur (IdGenreConteneur, Libelle) VALUES (1, 'Sec'), (2, 'Frigorifique'), (3, 'Toit ouvert');
+INSERT INTO TypeConteneur (IdTypeConteneur, Libelle) VALUES (1, '20 pieds'), (2, '40 pieds'), (3, '40 pieds high cube');
+GO
+
 -- Vues de lecture communes aux Get de la job 8 : les colonnes des tables Conteneur et Livraison
 -- de DsGlobal, libellés joints (une vue garde le type déclaré des colonnes qu'elle reprend).
 CREATE VIEW VueConteneur AS
@@ -1809,6 +1816,15 @@ GO
 -- GetFacture, GetDevis, GetBL et GetAvoir).
 INSERT INTO TypeFacture (IdTypeFacture, Libelle) VALUES (1, 'Facture'), (2, 'Devis'), (3, 'Bon de livraison'), (4, 'Avoir');
 INSERT INTO TypeEcriture (IdTypeEcriture, Libelle, CodeJournal, NumCptGene) VALUES (1, 'Facture', 'VT', '411000'), (2, 'Avoir', 'VT', '411000'), (3, 'Règlement', 'BQ', '411000');
+INSERT INTO TypeAssociationFacture (IdTypeAssFacture, Libelle) VALUES (1, 'Client'), (2, 'Transporteur');
+INSERT INTO TypeReglement (IdTypeReglement, Libelle) VALUES (1, 'Espèces'), (2, 'Chèque'), (3, 'Virement'), (4, 'Carte bancaire');
+-- Un export (ExportSage.IdTypeExportSage) écrit des écritures comptables ou des tiers ; la base
+-- comptable a une table par sorte (TBSage), dont ChpSage nomme les champs qui prennent une valeur
+-- par défaut (DefaultSage).
+INSERT INTO TypeExportSage (IdTypeExportSage, Libelle) VALUES (1, 'Ecritures comptables'), (2, 'Tiers');
+INSERT INTO TBSage (IdTBSage, Libelle) VALUES (1, 'Ecritures comptables'), (2, 'Tiers');
+INSERT INTO ChpSage (IdChpSage, IdTBSage, Libelle) VALUES (1, 1, 'Date'), (2, 1, 'Numéro de pièce'), (3, 1, 'Code journal'),
+    (4, 1, 'Compte général'), (5, 2, 'Compte collectif'), (6, 2, 'Catégorie tarifaire');
 GO
 
 -- Job 11 : production (chaînes, campagnes, big bags, machines et mesures, silos, productions,
