@@ -189,9 +189,7 @@ namespace AccesDB.Tests
         public void MAJEtatChargement_SocieteEnCours_PuisGetEtatChargement()
         {
             var Db = Base.Nouvelle();
-            Base.Ligne(Db.DsGlobal.Tables["Societe"], "ImprimantePDF", "PDF");
-            Assert.True(Db.MAJSociete(), Db.TextErreur);
-            Assert.True(Db.GetSociete(), Db.TextErreur);
+            Job09Tests.Societe(Db);
             Db.DrSociete = Db.DsGlobal.Tables["Societe"].Rows[0];
 
             // Un objet neuf : aucun Get n'a encore donné ses colonnes à la table.
