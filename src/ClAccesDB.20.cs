@@ -209,6 +209,8 @@ namespace AccesDBWeldefen {
                 cmdSel.Dispose();
                 return nNumFacture;
             } catch (Exception ex) {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = ex.ToString();
                 bErreurEnCours = true;
                 return 0;
