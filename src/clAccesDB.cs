@@ -538,12 +538,12 @@ namespace AccesDBWeldefen
 		
 		public ClAccesDB(SqlConnection _Connect)
 		{
-			// Only the connection string is copied; the given connection is neither used nor
-			// closed here. With Persist Security Info set to False, SqlClient drops the password
-			// from ConnectionString once a connection has been opened. An already-opened
-			// connection can therefore yield a string without credentials, and ConnectDB then
-			// fails.
+			// The connection string is recorded and the given connection is cloned; the given
+			// connection itself is neither used nor closed here. With Persist Security Info set
+			// to False, SqlClient drops the password from ConnectionString once a connection has
+			// been opened, so ConnectDB tests the clone, which keeps the credentials.
 			sConnectStr = _Connect.ConnectionString;
+			Connect = (SqlConnection)((ICloneable)_Connect).Clone();
 			ConnectDB();
 			InitDataSet();
 		}
@@ -571,11 +571,14 @@ namespace AccesDBWeldefen
 		/// </summary>
 		private bool ConnectDB()
 		{
-			// A new SqlConnection is always built from sConnectStr, even when a connection object
-			// was passed in. Connect is assigned before the open attempt, so it is non-null even
-			// when opening fails.
-			Connect = new SqlConnection();
-			Connect.ConnectionString = sConnectStr;
+			// A new SqlConnection is built from sConnectStr unless a clone of a passed-in
+			// connection is already set. Connect is assigned before the open attempt, so it is
+			// non-null even when opening fails.
+			if (Connect == null)
+			{
+				Connect = new SqlConnection();
+				Connect.ConnectionString = sConnectStr;
+			}
 			try
 			{
 				// The connection is opened and closed straight away only to test that the server,
