@@ -848,6 +848,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception e)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = e.ToString();
                 bErreurEnCours = true;
                 return false;

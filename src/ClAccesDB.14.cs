@@ -37,6 +37,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception exception1)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 this.sTextErreurEnCours = exception1.ToString();
                 this.bErreurEnCours = true;
                 return false;

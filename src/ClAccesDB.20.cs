@@ -253,6 +253,8 @@ namespace AccesDBWeldefen {
                 cmdSel.Dispose();
                 return nNumFacture;
             } catch (Exception ex) {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = ex.ToString();
                 bErreurEnCours = true;
                 return 0;
@@ -296,6 +298,8 @@ namespace AccesDBWeldefen {
                 cmdSel.Dispose();
                 return nNumLettrage;
             } catch (Exception ex) {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = ex.ToString();
                 bErreurEnCours = true;
                 return 0;

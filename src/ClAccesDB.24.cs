@@ -506,8 +506,7 @@ namespace AccesDBWeldefen
 				bErreurEnCours = false;
 
 				int intRetour = 0;
-				// A new command is created on each call. It is closed and disposed only on the
-				// success path.
+				// A new command is created on each call. It is disposed only on the success path.
 				SqlCommand cmdPeseeChrono = new SqlCommand();
 				cmdPeseeChrono.Connection = Connect;
 				cmdPeseeChrono.CommandType = CommandType.StoredProcedure;
@@ -531,8 +530,8 @@ namespace AccesDBWeldefen
 					}
 				}
 
-				// If ExecuteReader or Read throws, the reader and connection are not closed here,
-				// and the shared connection stays open until the next call closes it.
+				// If ExecuteReader or Read throws, the catch closes the shared connection, and the
+				// reader with it.
 				MonEnreg.Close();
 				MonEnreg = null;
 
@@ -543,6 +542,8 @@ namespace AccesDBWeldefen
 			}
 			catch (Exception ex)
 			{
+				if (Connect != null)
+					Connect.Close();
 				//Trace les erreurs
 				sTextErreurEnCours = ex.ToString();
 				bErreurEnCours = true;

@@ -90,8 +90,8 @@ namespace AccesDBWeldefen
                     // block and returns 0 with the error flag set.
                     fPrixAFacturer = Convert.ToDecimal(Reader.GetValue(0));
                 }
-                // The connection is closed before the reader is disposed. An exception before this
-                // point leaves the connection as it is and relies on the next call's Close.
+                // The connection is closed before the reader is disposed. After an exception before
+                // this point, the catch closes it.
                 Command.Connection.Close();
                 Reader.Dispose();
                 Command.Dispose();
@@ -100,6 +100,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -154,6 +156,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -207,6 +211,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -260,6 +266,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -311,6 +319,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -379,6 +389,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -446,6 +458,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -502,6 +516,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -557,6 +573,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -612,6 +630,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -667,6 +687,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -721,6 +743,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -775,6 +799,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -827,6 +853,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -886,6 +914,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -955,6 +985,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -1008,6 +1040,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -1063,6 +1097,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -1124,6 +1160,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -1183,6 +1221,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 
@@ -1238,6 +1278,8 @@ namespace AccesDBWeldefen
 
             catch (Exception MsgErr)
             {
+                if (Connect != null)
+                    Connect.Close();
                 sTextErreurEnCours = MsgErr.ToString();
                 bErreurEnCours = true;
 

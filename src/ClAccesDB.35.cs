@@ -45,8 +45,7 @@ namespace AccesDBWeldefen
                 // GetInt32 throws if the column is NULL or not an int, and that lands in the
                 // catch.
                 if (OleDBLecture.Read()) { sReponse = OleDBLecture.GetInt32(0); }
-                // This is skipped when anything above throws, so the connection then stays open
-                // until the next call closes it at its start.
+                // This is skipped when anything above throws; the catch then closes the connection.
                 KCommand.Connection.Close();
                 OleDBLecture.Dispose();
                 KCommand.Dispose();
@@ -55,6 +54,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception  er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 // ToString keeps the exception type, message, stack trace and inner exceptions,
                 // not just Message.
                 sTextErreurEnCours = er.ToString();
@@ -105,6 +106,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 // A fresh object built with true instead of false, so any Reponse already read
@@ -155,6 +158,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -198,6 +203,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -243,6 +250,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -289,6 +298,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -330,6 +341,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -375,6 +388,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -416,6 +431,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -457,6 +474,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -500,6 +519,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -544,6 +565,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -588,6 +611,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -632,6 +657,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -676,6 +703,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -713,6 +742,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -754,6 +785,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -794,6 +827,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -831,6 +866,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -872,6 +909,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -916,6 +955,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -955,6 +996,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -999,6 +1042,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -1040,6 +1085,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
                 return new RpseSQL(true);
@@ -1084,6 +1131,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (this.Connect != null)
+                    this.Connect.Close();
                 // As in every check, the text is kept for the caller while the returned object
                 // carries no detail of the failure.
                 sTextErreurEnCours = er.ToString();

@@ -122,6 +122,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (Connect != null)
+                    Connect.Close();
                 // Erreur
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;
@@ -187,6 +189,8 @@ namespace AccesDBWeldefen
             }
             catch (Exception er)
             {
+                if (Connect != null)
+                    Connect.Close();
                 // Erreur
                 sTextErreurEnCours = er.ToString();
                 bErreurEnCours = true;

@@ -138,6 +138,12 @@ namespace AccesDB.Tests
             Assert.False(Db.MAJTarif());
             Assert.True(Db.Erreur);
             Assert.Contains("UNIQUE", Db.TextErreur);
+
+            // Sans prix ni tarif, la lecture échoue ; la connexion partagée sert ensuite encore.
+            int IdSansPrix = Article(Db, "Laiton", 0m, IdTVA, "Prix", System.DBNull.Value);
+            Assert.Equal(0m, Db.GetTarifPrixAFacturer(IdSansPrix, 8));
+            Assert.True(Db.Erreur);
+            Assert.True(Db.GetArticle(IdSansPrix), Db.TextErreur);
         }
 
         [Fact]
