@@ -29,7 +29,7 @@ namespace AccesDBWeldefen {
             DtANavire.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtANavire.SelectCommand.CommandText = "Ps_GetNavire";
             // The select's @Actif has no source column. GetNavire sets it before each Fill.
-            DtANavire.SelectCommand.Parameters.Add("@Actif", SqlDbType.Bit, (int)1);
+            DtANavire.SelectCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1);
 
             //
             // Cration de l'objet InsertCommand
@@ -39,8 +39,8 @@ namespace AccesDBWeldefen {
             DtANavire.InsertCommand.Connection = this.Connect;
             DtANavire.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtANavire.InsertCommand.CommandText = "Ps_AddNavire";
-            DtANavire.InsertCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, (int)50, "Libelle");
-            DtANavire.InsertCommand.Parameters.Add("@Actif", SqlDbType.Bit, (int)1, "Actif");
+            DtANavire.InsertCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "Libelle");
+            DtANavire.InsertCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1, "Actif");
 
             //
             // Cration de l'objet UpdateCommand
@@ -52,9 +52,9 @@ namespace AccesDBWeldefen {
             DtANavire.UpdateCommand.CommandText = "Ps_ModifNavire";
             // Update and Delete find the row by the IdNavire column. Insert sends only Libelle and
             // Actif.
-            DtANavire.UpdateCommand.Parameters.Add("@IdNavire", SqlDbType.Int, (int)4, "IdNavire");
-            DtANavire.UpdateCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, (int)50, "Libelle");
-            DtANavire.UpdateCommand.Parameters.Add("@Actif", SqlDbType.Bit, (int)1, "Actif");
+            DtANavire.UpdateCommand.Parameters.Add("@IdNavire", SqlDbType.Int, 4, "IdNavire");
+            DtANavire.UpdateCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "Libelle");
+            DtANavire.UpdateCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1, "Actif");
 
             //
             // Cration de l'objet DeleteCommand
@@ -64,7 +64,7 @@ namespace AccesDBWeldefen {
             DtANavire.DeleteCommand.Connection = this.Connect;
             DtANavire.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtANavire.DeleteCommand.CommandText = "Ps_SuppNavire";
-            DtANavire.DeleteCommand.Parameters.Add("@IdNavire", SqlDbType.Int, (int)4, "IdNavire");
+            DtANavire.DeleteCommand.Parameters.Add("@IdNavire", SqlDbType.Int, 4, "IdNavire");
 
         }
 
@@ -332,10 +332,10 @@ namespace AccesDBWeldefen {
             DtAOperation.SelectCommand.CommandText = "Ps_GetOperation";
             // The four select filters have no source column. GetOperation sets their values before
             // each Fill, so a value from an earlier call can never carry over.
-            DtAOperation.SelectCommand.Parameters.Add("@IdOperation", SqlDbType.Int, (int)4);
-            DtAOperation.SelectCommand.Parameters.Add("@IdClient", SqlDbType.Int, (int)4);
-            DtAOperation.SelectCommand.Parameters.Add("@IdSociete", SqlDbType.Int, (int)4);
-            DtAOperation.SelectCommand.Parameters.Add("@IdTypeEcriture", SqlDbType.Int, (int)4);
+            DtAOperation.SelectCommand.Parameters.Add("@IdOperation", SqlDbType.Int, 4);
+            DtAOperation.SelectCommand.Parameters.Add("@IdClient", SqlDbType.Int, 4);
+            DtAOperation.SelectCommand.Parameters.Add("@IdSociete", SqlDbType.Int, 4);
+            DtAOperation.SelectCommand.Parameters.Add("@IdTypeEcriture", SqlDbType.Int, 4);
 
             //
             // Cration de l'objet InsertCommand
@@ -348,25 +348,25 @@ namespace AccesDBWeldefen {
             // Insert sends no IdOperation, only the row data. Update and Delete select the row by
             // the IdOperation column, so a row has to hold its key before it can be modified or
             // deleted.
-            DtAOperation.InsertCommand.Parameters.Add("@IdClient", SqlDbType.Int, (int)4, "IdClient");
+            DtAOperation.InsertCommand.Parameters.Add("@IdClient", SqlDbType.Int, 4, "IdClient");
             // A string longer than the parameter Size is cut to that size before it is sent, so a
             // 160-character Libelle arrives as its first 150 characters. The same applies to
             // NumPiece and CLettrage (50) and Commentaire (300).
-            DtAOperation.InsertCommand.Parameters.Add("@NumPiece", SqlDbType.VarChar, (int)50, "NumPiece");
-            DtAOperation.InsertCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, (int)150, "Libelle");
+            DtAOperation.InsertCommand.Parameters.Add("@NumPiece", SqlDbType.VarChar, 50, "NumPiece");
+            DtAOperation.InsertCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 150, "Libelle");
             // Money keeps four decimal places. SmallDateTime rounds to the minute and only accepts
             // dates from 1900-01-01 to 2079-06-06, so a DateTime outside that range makes the
             // whole Update call fail.
-            DtAOperation.InsertCommand.Parameters.Add("@Debit", SqlDbType.Money, (int)8, "Debit");
-            DtAOperation.InsertCommand.Parameters.Add("@Credit", SqlDbType.Money, (int)8, "Credit");
-            DtAOperation.InsertCommand.Parameters.Add("@DateOp", SqlDbType.SmallDateTime, (int)4, "DateOp");
-            DtAOperation.InsertCommand.Parameters.Add("@DateEch", SqlDbType.SmallDateTime, (int)4, "DateEch");
-            DtAOperation.InsertCommand.Parameters.Add("@IdModeReglement", SqlDbType.Int, (int)4, "IdModeReglement");
-            DtAOperation.InsertCommand.Parameters.Add("@IdTypeEcriture", SqlDbType.Int, (int)4, "IdTypeEcriture");
-            DtAOperation.InsertCommand.Parameters.Add("@CLettrage", SqlDbType.VarChar, (int)50, "CLettrage");
-            DtAOperation.InsertCommand.Parameters.Add("@DateLettrage", SqlDbType.SmallDateTime, (int)4, "DateLettrage");
-            DtAOperation.InsertCommand.Parameters.Add("@IdImpaye", SqlDbType.Int, (int)4, "IdImpaye");
-            DtAOperation.InsertCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, (int)300, "Commentaire");
+            DtAOperation.InsertCommand.Parameters.Add("@Debit", SqlDbType.Money, 8, "Debit");
+            DtAOperation.InsertCommand.Parameters.Add("@Credit", SqlDbType.Money, 8, "Credit");
+            DtAOperation.InsertCommand.Parameters.Add("@DateOp", SqlDbType.SmallDateTime, 4, "DateOp");
+            DtAOperation.InsertCommand.Parameters.Add("@DateEch", SqlDbType.SmallDateTime, 4, "DateEch");
+            DtAOperation.InsertCommand.Parameters.Add("@IdModeReglement", SqlDbType.Int, 4, "IdModeReglement");
+            DtAOperation.InsertCommand.Parameters.Add("@IdTypeEcriture", SqlDbType.Int, 4, "IdTypeEcriture");
+            DtAOperation.InsertCommand.Parameters.Add("@CLettrage", SqlDbType.VarChar, 50, "CLettrage");
+            DtAOperation.InsertCommand.Parameters.Add("@DateLettrage", SqlDbType.SmallDateTime, 4, "DateLettrage");
+            DtAOperation.InsertCommand.Parameters.Add("@IdImpaye", SqlDbType.Int, 4, "IdImpaye");
+            DtAOperation.InsertCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 300, "Commentaire");
 
             //
             // Cration de l'objet UpdateCommand
@@ -376,19 +376,19 @@ namespace AccesDBWeldefen {
             DtAOperation.UpdateCommand.Connection = this.Connect;
             DtAOperation.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtAOperation.UpdateCommand.CommandText = "Ps_ModifOperation";
-            DtAOperation.UpdateCommand.Parameters.Add("@IdOperation", SqlDbType.Int, (int)4, "IdOperation");
-            DtAOperation.UpdateCommand.Parameters.Add("@NumPiece", SqlDbType.VarChar, (int)50, "NumPiece");
-            DtAOperation.UpdateCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, (int)150, "Libelle");
-            DtAOperation.UpdateCommand.Parameters.Add("@Debit", SqlDbType.Money, (int)8, "Debit");
-            DtAOperation.UpdateCommand.Parameters.Add("@Credit", SqlDbType.Money, (int)8, "Credit");
-            DtAOperation.UpdateCommand.Parameters.Add("@DateOp", SqlDbType.SmallDateTime, (int)4, "DateOp");
-            DtAOperation.UpdateCommand.Parameters.Add("@DateEch", SqlDbType.SmallDateTime, (int)4, "DateEch");
-            DtAOperation.UpdateCommand.Parameters.Add("@IdModeReglement", SqlDbType.Int, (int)4, "IdModeReglement");
-            DtAOperation.UpdateCommand.Parameters.Add("@IdTypeEcriture", SqlDbType.Int, (int)4, "IdTypeEcriture");
-            DtAOperation.UpdateCommand.Parameters.Add("@CLettrage", SqlDbType.VarChar, (int)50, "CLettrage");
-            DtAOperation.UpdateCommand.Parameters.Add("@DateLettrage", SqlDbType.SmallDateTime, (int)4, "DateLettrage");
-            DtAOperation.UpdateCommand.Parameters.Add("@IdImpaye", SqlDbType.Int, (int)4, "IdImpaye");
-            DtAOperation.UpdateCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, (int)300, "Commentaire");
+            DtAOperation.UpdateCommand.Parameters.Add("@IdOperation", SqlDbType.Int, 4, "IdOperation");
+            DtAOperation.UpdateCommand.Parameters.Add("@NumPiece", SqlDbType.VarChar, 50, "NumPiece");
+            DtAOperation.UpdateCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 150, "Libelle");
+            DtAOperation.UpdateCommand.Parameters.Add("@Debit", SqlDbType.Money, 8, "Debit");
+            DtAOperation.UpdateCommand.Parameters.Add("@Credit", SqlDbType.Money, 8, "Credit");
+            DtAOperation.UpdateCommand.Parameters.Add("@DateOp", SqlDbType.SmallDateTime, 4, "DateOp");
+            DtAOperation.UpdateCommand.Parameters.Add("@DateEch", SqlDbType.SmallDateTime, 4, "DateEch");
+            DtAOperation.UpdateCommand.Parameters.Add("@IdModeReglement", SqlDbType.Int, 4, "IdModeReglement");
+            DtAOperation.UpdateCommand.Parameters.Add("@IdTypeEcriture", SqlDbType.Int, 4, "IdTypeEcriture");
+            DtAOperation.UpdateCommand.Parameters.Add("@CLettrage", SqlDbType.VarChar, 50, "CLettrage");
+            DtAOperation.UpdateCommand.Parameters.Add("@DateLettrage", SqlDbType.SmallDateTime, 4, "DateLettrage");
+            DtAOperation.UpdateCommand.Parameters.Add("@IdImpaye", SqlDbType.Int, 4, "IdImpaye");
+            DtAOperation.UpdateCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 300, "Commentaire");
 
             //
             // Cration de l'objet DeleteCommand
@@ -398,7 +398,7 @@ namespace AccesDBWeldefen {
             DtAOperation.DeleteCommand.Connection = this.Connect;
             DtAOperation.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtAOperation.DeleteCommand.CommandText = "Ps_SuppOperation";
-            DtAOperation.DeleteCommand.Parameters.Add("@IdOperation", SqlDbType.Int, (int)4, "IdOperation");
+            DtAOperation.DeleteCommand.Parameters.Add("@IdOperation", SqlDbType.Int, 4, "IdOperation");
 
         }
         public bool GetOperation(int IdClient) {
@@ -557,10 +557,10 @@ namespace AccesDBWeldefen {
             DtAOperationARel.SelectCommand.Connection = this.Connect;
             DtAOperationARel.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtAOperationARel.SelectCommand.CommandText = "Ps_GetOperationARelancer";
-            DtAOperationARel.SelectCommand.Parameters.Add("@IdClient", SqlDbType.Int, (int)4);
-            DtAOperationARel.SelectCommand.Parameters.Add("@IdSociete", SqlDbType.Int, (int)4);
-            DtAOperationARel.SelectCommand.Parameters.Add("@NbJourMin", SqlDbType.Int, (int)4);
-            DtAOperationARel.SelectCommand.Parameters.Add("@NbJourMax", SqlDbType.Int, (int)4);
+            DtAOperationARel.SelectCommand.Parameters.Add("@IdClient", SqlDbType.Int, 4);
+            DtAOperationARel.SelectCommand.Parameters.Add("@IdSociete", SqlDbType.Int, 4);
+            DtAOperationARel.SelectCommand.Parameters.Add("@NbJourMin", SqlDbType.Int, 4);
+            DtAOperationARel.SelectCommand.Parameters.Add("@NbJourMax", SqlDbType.Int, 4);
         }
 
         public bool GetOperationARelancer(int IdClient, int NbJourMin, int NbJourMax) {
@@ -636,8 +636,8 @@ namespace AccesDBWeldefen {
             DtAOpeExportSage.SelectCommand.CommandText = "Ps_GetOperationExportSage";
             // The link table is read by either key. A value of 0 or less is sent as NULL, so (12,
             // 0) sends 12 and NULL.
-            DtAOpeExportSage.SelectCommand.Parameters.Add("@IdOperation", SqlDbType.Int, (int)4);
-            DtAOpeExportSage.SelectCommand.Parameters.Add("@IdExportSage", SqlDbType.Int, (int)4);
+            DtAOpeExportSage.SelectCommand.Parameters.Add("@IdOperation", SqlDbType.Int, 4);
+            DtAOpeExportSage.SelectCommand.Parameters.Add("@IdExportSage", SqlDbType.Int, 4);
 
             //
             // Cration de l'objet InsertCommand
@@ -647,8 +647,8 @@ namespace AccesDBWeldefen {
             DtAOpeExportSage.InsertCommand.Connection = this.Connect;
             DtAOpeExportSage.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtAOpeExportSage.InsertCommand.CommandText = "Ps_AddOperationExportSage";
-            DtAOpeExportSage.InsertCommand.Parameters.Add("@IdOperation", SqlDbType.Int, (int)4, "IdOperation");
-            DtAOpeExportSage.InsertCommand.Parameters.Add("@IdExportSage", SqlDbType.Int, (int)4, "IdExportSage");
+            DtAOpeExportSage.InsertCommand.Parameters.Add("@IdOperation", SqlDbType.Int, 4, "IdOperation");
+            DtAOpeExportSage.InsertCommand.Parameters.Add("@IdExportSage", SqlDbType.Int, 4, "IdExportSage");
 
             //
             // Cration de l'objet DeleteCommand
@@ -658,8 +658,8 @@ namespace AccesDBWeldefen {
             DtAOpeExportSage.DeleteCommand.Connection = this.Connect;
             DtAOpeExportSage.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtAOpeExportSage.DeleteCommand.CommandText = "Ps_SuppOperationExportSage";
-            DtAOpeExportSage.DeleteCommand.Parameters.Add("@IdOperation", SqlDbType.Int, (int)4, "IdOperation");
-            DtAOpeExportSage.DeleteCommand.Parameters.Add("@IdExportSage", SqlDbType.Int, (int)4, "IdExportSage");
+            DtAOpeExportSage.DeleteCommand.Parameters.Add("@IdOperation", SqlDbType.Int, 4, "IdOperation");
+            DtAOpeExportSage.DeleteCommand.Parameters.Add("@IdExportSage", SqlDbType.Int, 4, "IdExportSage");
         }
 
         /// <summary>
