@@ -149,9 +149,8 @@ namespace AccesDBWeldefen {
 
 
 			this.DtADBSage.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtADBSage.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
-			// The connection created just above is replaced here. Every command shares Connect,
-			// and Fill and Update open and close it themselves when it is closed.
+			// Every command shares Connect, and Fill and Update open and close it themselves when it
+			// is closed.
 			this.DtADBSage.SelectCommand.Connection = this.Connect;
 			this.DtADBSage.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtADBSage.SelectCommand.CommandText = "Ps_GetDBSage";
@@ -161,7 +160,6 @@ namespace AccesDBWeldefen {
 			// The insert sends only the server and database names. The id is not sent, so it must
 			// come from the database side.
 			this.DtADBSage.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtADBSage.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtADBSage.InsertCommand.Connection = this.Connect;
       this.DtADBSage.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
       this.DtADBSage.InsertCommand.CommandText = "Ps_AddDBSage";
@@ -170,7 +168,6 @@ namespace AccesDBWeldefen {
       DtADBSage.InsertCommand.Parameters.Add("@NomDB", System.Data.SqlDbType.VarChar, 50, "NomDB");
 
 			this.DtADBSage.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtADBSage.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtADBSage.UpdateCommand.Connection = this.Connect;
 			this.DtADBSage.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtADBSage.UpdateCommand.CommandText = "Ps_ModifDBSage";
@@ -183,7 +180,6 @@ namespace AccesDBWeldefen {
 			// Deleted DBSage rows are sent to the procedure named here, with the row's IdDBSage as
 			// the only argument.
 			this.DtADBSage.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtADBSage.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtADBSage.DeleteCommand.Connection = this.Connect;
 			this.DtADBSage.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtADBSage.DeleteCommand.CommandText = "Ps_SuppDBSage";
@@ -345,7 +341,6 @@ namespace AccesDBWeldefen {
 
 			// The select takes no parameters: every call returns the full list.
 			this.DtATBSage.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtATBSage.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATBSage.SelectCommand.Connection = this.Connect;
 			this.DtATBSage.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtATBSage.SelectCommand.CommandText = "Ps_GetTBSage";
@@ -407,7 +402,6 @@ namespace AccesDBWeldefen {
 
 
 			this.DtAChpSage.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAChpSage.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtAChpSage.SelectCommand.Connection = this.Connect;
 			this.DtAChpSage.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAChpSage.SelectCommand.CommandText = "Ps_GetChpSage";
@@ -470,7 +464,6 @@ namespace AccesDBWeldefen {
 
 
 			this.DtADefaultSage.SelectCommand = new SqlCommand();
-			this.DtADefaultSage.SelectCommand.Connection = new SqlConnection();
 			this.DtADefaultSage.SelectCommand.Connection = this.Connect;
 			this.DtADefaultSage.SelectCommand.CommandType = CommandType.StoredProcedure;
 			this.DtADefaultSage.SelectCommand.CommandText = "Ps_GetDefaultSage";
@@ -482,7 +475,6 @@ namespace AccesDBWeldefen {
 
 
 			this.DtADefaultSage.InsertCommand = new SqlCommand();
-			this.DtADefaultSage.InsertCommand.Connection = new SqlConnection();
 			this.DtADefaultSage.InsertCommand.Connection = this.Connect;
 			this.DtADefaultSage.InsertCommand.CommandType = CommandType.StoredProcedure;
 			this.DtADefaultSage.InsertCommand.CommandText = "Ps_AddDefaultSage";
@@ -493,7 +485,6 @@ namespace AccesDBWeldefen {
 			DtADefaultSage.InsertCommand.Parameters.Add("@IdDBSage", System.Data.SqlDbType.Int, 4, "IdDBSage");
 
 			this.DtADefaultSage.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtADefaultSage.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtADefaultSage.UpdateCommand.Connection = this.Connect;
 			this.DtADefaultSage.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtADefaultSage.UpdateCommand.CommandText = "Ps_ModifDefaultSage";
@@ -505,7 +496,6 @@ namespace AccesDBWeldefen {
 
 
 			this.DtADefaultSage.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtADefaultSage.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtADefaultSage.DeleteCommand.Connection = this.Connect;
 			this.DtADefaultSage.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtADefaultSage.DeleteCommand.CommandText = "Ps_SuppDefaultSage";
@@ -611,7 +601,6 @@ namespace AccesDBWeldefen {
 
 
 			this.DtASociete.SelectCommand = new SqlCommand();
-			this.DtASociete.SelectCommand.Connection = new SqlConnection();
 			this.DtASociete.SelectCommand.Connection = this.Connect;
 			this.DtASociete.SelectCommand.CommandType = CommandType.StoredProcedure;
 			// The select takes no parameters, so every call loads all company rows.
@@ -619,7 +608,6 @@ namespace AccesDBWeldefen {
 
 
 			this.DtASociete.InsertCommand = new SqlCommand();
-			this.DtASociete.InsertCommand.Connection = new SqlConnection();
 			this.DtASociete.InsertCommand.Connection = this.Connect;
 			this.DtASociete.InsertCommand.CommandType = CommandType.StoredProcedure;
 			this.DtASociete.InsertCommand.CommandText = "Ps_AddSociete";
@@ -651,7 +639,6 @@ namespace AccesDBWeldefen {
 			this.DtASociete.InsertCommand.Parameters["@LogoSup"].SourceColumn = "LogoSup";
 
 			this.DtASociete.UpdateCommand = new SqlCommand();
-			this.DtASociete.UpdateCommand.Connection = new SqlConnection();
 			this.DtASociete.UpdateCommand.Connection = this.Connect;
 			this.DtASociete.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			this.DtASociete.UpdateCommand.CommandText = "Ps_ModifSociete";
@@ -767,7 +754,6 @@ namespace AccesDBWeldefen {
 
 
 			this.DtAStatArticleFacture.SelectCommand = new SqlCommand();
-			this.DtAStatArticleFacture.SelectCommand.Connection = new SqlConnection();
 			this.DtAStatArticleFacture.SelectCommand.Connection = this.Connect;
 			this.DtAStatArticleFacture.SelectCommand.CommandType = CommandType.StoredProcedure;
 			this.DtAStatArticleFacture.SelectCommand.CommandText = "Ps_GetStatArticleFacture";

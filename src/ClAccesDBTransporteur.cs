@@ -21,7 +21,6 @@ namespace AccesDBWeldefen
 			//
 			this.DtATransporteur = new SqlDataAdapter();
 			this.DtATransporteur.SelectCommand = new SqlCommand();
-			this.DtATransporteur.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATransporteur.SelectCommand.Connection = this.Connect;
 			this.DtATransporteur.SelectCommand.CommandType = CommandType.StoredProcedure;
 			this.DtATransporteur.SelectCommand.CommandText = "Ps_GetTransporteur";
@@ -32,7 +31,6 @@ namespace AccesDBWeldefen
 
 			// The insert sends the company and carrier details but no IdTransporteur and no Actif.
 			this.DtATransporteur.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtATransporteur.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATransporteur.InsertCommand.Connection = this.Connect;
 			this.DtATransporteur.InsertCommand.CommandType = CommandType.StoredProcedure;
 			this.DtATransporteur.InsertCommand.CommandText = "Ps_AddTransporteur";
@@ -54,7 +52,6 @@ namespace AccesDBWeldefen
 			// The update sends Actif but not IdSociete, so this path does not move a carrier to
 			// another company.
 			this.DtATransporteur.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtATransporteur.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATransporteur.UpdateCommand.Connection = this.Connect;
 			this.DtATransporteur.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			this.DtATransporteur.UpdateCommand.CommandText = "Ps_ModifTransporteur";
@@ -73,7 +70,6 @@ namespace AccesDBWeldefen
 			// A deleted row is identified by IdTransporteur alone. Update reads that value from
 			// the row as it was before the deletion.
 			this.DtATransporteur.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtATransporteur.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATransporteur.DeleteCommand.Connection = this.Connect;
 			this.DtATransporteur.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			this.DtATransporteur.DeleteCommand.CommandText = "Ps_SuppTransporteur";
@@ -336,7 +332,6 @@ namespace AccesDBWeldefen
 			//
 			this.DtATranspContenant = new SqlDataAdapter();
 			this.DtATranspContenant.SelectCommand = new SqlCommand();
-			this.DtATranspContenant.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATranspContenant.SelectCommand.Connection = this.Connect;
 			this.DtATranspContenant.SelectCommand.CommandType = CommandType.StoredProcedure;
 			// A container link has no update procedure, only add and delete. A row in the Modified
@@ -347,7 +342,6 @@ namespace AccesDBWeldefen
 			this.DtATranspContenant.SelectCommand.Parameters.Add("@IdSociete", SqlDbType.Int, 4);
 
 			this.DtATranspContenant.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtATranspContenant.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATranspContenant.InsertCommand.Connection = this.Connect;
 			this.DtATranspContenant.InsertCommand.CommandType = CommandType.StoredProcedure;
 			this.DtATranspContenant.InsertCommand.CommandText = "Ps_AddTransporteurContenant";
@@ -355,7 +349,6 @@ namespace AccesDBWeldefen
 			this.DtATranspContenant.InsertCommand.Parameters.Add("@IdContenant", SqlDbType.Int, 4, "IdContenant");
 
 			this.DtATranspContenant.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtATranspContenant.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATranspContenant.DeleteCommand.Connection = this.Connect;
 			this.DtATranspContenant.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			this.DtATranspContenant.DeleteCommand.CommandText = "Ps_SuppTransporteurContenant";
@@ -508,7 +501,6 @@ namespace AccesDBWeldefen
 			//
 			this.DtATranspVehicule = new SqlDataAdapter();
 			this.DtATranspVehicule.SelectCommand = new SqlCommand();
-			this.DtATranspVehicule.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATranspVehicule.SelectCommand.Connection = this.Connect;
 			this.DtATranspVehicule.SelectCommand.CommandType = CommandType.StoredProcedure;
 			this.DtATranspVehicule.SelectCommand.CommandText = "Ps_GetTransporteurVehicule";
@@ -517,7 +509,6 @@ namespace AccesDBWeldefen
 			this.DtATranspVehicule.SelectCommand.Parameters.Add("@IdSociete", SqlDbType.Int, 4);
 
 			this.DtATranspVehicule.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtATranspVehicule.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATranspVehicule.InsertCommand.Connection = this.Connect;
 			this.DtATranspVehicule.InsertCommand.CommandType = CommandType.StoredProcedure;
 			this.DtATranspVehicule.InsertCommand.CommandText = "Ps_AddTransporteurVehicule";
@@ -528,7 +519,6 @@ namespace AccesDBWeldefen
 			this.DtATranspVehicule.InsertCommand.Parameters.Add("@IdChauffeur", SqlDbType.Int, 4, "IdChauffeur");
 
 			this.DtATranspVehicule.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtATranspVehicule.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATranspVehicule.UpdateCommand.Connection = this.Connect;
 			this.DtATranspVehicule.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			this.DtATranspVehicule.UpdateCommand.CommandText = "Ps_ModifTransporteurVehicule";
@@ -539,7 +529,6 @@ namespace AccesDBWeldefen
 			this.DtATranspVehicule.UpdateCommand.Parameters.Add("@IdChauffeur", SqlDbType.Int, 4, "IdChauffeur");
 
 			this.DtATranspVehicule.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtATranspVehicule.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATranspVehicule.DeleteCommand.Connection = this.Connect;
 			this.DtATranspVehicule.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			this.DtATranspVehicule.DeleteCommand.CommandText = "Ps_SuppTransporteurVehicule";
@@ -689,7 +678,6 @@ namespace AccesDBWeldefen
 			this.DtATranspChauffeur = new SqlDataAdapter();
 			// A driver link has only add and delete procedures, like the container link.
 			this.DtATranspChauffeur.SelectCommand = new SqlCommand();
-			this.DtATranspChauffeur.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATranspChauffeur.SelectCommand.Connection = this.Connect;
 			this.DtATranspChauffeur.SelectCommand.CommandType = CommandType.StoredProcedure;
 			this.DtATranspChauffeur.SelectCommand.CommandText = "Ps_GetTransporteurChauffeur";
@@ -698,7 +686,6 @@ namespace AccesDBWeldefen
 			this.DtATranspChauffeur.SelectCommand.Parameters.Add("@IdSociete", SqlDbType.Int, 4);
 
 			this.DtATranspChauffeur.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtATranspChauffeur.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATranspChauffeur.InsertCommand.Connection = this.Connect;
 			this.DtATranspChauffeur.InsertCommand.CommandType = CommandType.StoredProcedure;
 			this.DtATranspChauffeur.InsertCommand.CommandText = "Ps_AddTransporteurChauffeur";
@@ -706,7 +693,6 @@ namespace AccesDBWeldefen
 			this.DtATranspChauffeur.InsertCommand.Parameters.Add("@IdTransporteur", SqlDbType.Int, 4, "IdTransporteur");
 
 			this.DtATranspChauffeur.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtATranspChauffeur.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			this.DtATranspChauffeur.DeleteCommand.Connection = this.Connect;
 			this.DtATranspChauffeur.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			this.DtATranspChauffeur.DeleteCommand.CommandText = "Ps_SuppTransporteurChauffeur";

@@ -22,7 +22,6 @@ namespace AccesDBWeldefen
 			#region GET
 
 			DtAArticleTypeCont.SelectCommand = new SqlCommand();
-			DtAArticleTypeCont.SelectCommand.Connection = new SqlConnection();
 			DtAArticleTypeCont.SelectCommand.Connection = Connect;
 			DtAArticleTypeCont.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAArticleTypeCont.SelectCommand.CommandText = "Ps_GetArticleTypeContenant";
@@ -36,7 +35,6 @@ namespace AccesDBWeldefen
 			#region ADD
 
 			DtAArticleTypeCont.InsertCommand = new SqlCommand();
-			DtAArticleTypeCont.InsertCommand.Connection = new SqlConnection();
 			DtAArticleTypeCont.InsertCommand.Connection = Connect;
 			DtAArticleTypeCont.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAArticleTypeCont.InsertCommand.CommandText = "Ps_AddArticleTypeContenant";
@@ -50,7 +48,6 @@ namespace AccesDBWeldefen
 			#region MODIF
 
 			DtAArticleTypeCont.UpdateCommand = new SqlCommand();
-			DtAArticleTypeCont.UpdateCommand.Connection = new SqlConnection();
 			DtAArticleTypeCont.UpdateCommand.Connection = Connect;
 			DtAArticleTypeCont.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAArticleTypeCont.UpdateCommand.CommandText = "Ps_ModifArticleTypeContenant";
@@ -64,7 +61,6 @@ namespace AccesDBWeldefen
 			#region SUPP
 
 			DtAArticleTypeCont.DeleteCommand = new SqlCommand();
-			DtAArticleTypeCont.DeleteCommand.Connection = new SqlConnection();
 			DtAArticleTypeCont.DeleteCommand.Connection = Connect;
 			DtAArticleTypeCont.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAArticleTypeCont.DeleteCommand.CommandText = "Ps_SuppArticleTypeContenant";
@@ -234,7 +230,6 @@ namespace AccesDBWeldefen
 			#region GET
 
 			DtABigBag.SelectCommand = new SqlCommand();
-			DtABigBag.SelectCommand.Connection = new SqlConnection();
 			DtABigBag.SelectCommand.Connection = Connect;
 			DtABigBag.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtABigBag.SelectCommand.CommandText = "Ps_GetBigBag";
@@ -250,7 +245,6 @@ namespace AccesDBWeldefen
 			// A new bag is sent without IdBigBag or IdEtatBigBag, so both come from the procedure
 			// and not from the row.
 			DtABigBag.InsertCommand = new SqlCommand();
-			DtABigBag.InsertCommand.Connection = new SqlConnection();
 			DtABigBag.InsertCommand.Connection = Connect;
 			DtABigBag.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtABigBag.InsertCommand.CommandText = "Ps_AddBigBag";
@@ -269,7 +263,6 @@ namespace AccesDBWeldefen
 			// Unlike the insert, the update also sends IdBigBag, which picks out the bag, and
 			// IdEtatBigBag.
 			DtABigBag.UpdateCommand = new SqlCommand();
-			DtABigBag.UpdateCommand.Connection = new SqlConnection();
 			DtABigBag.UpdateCommand.Connection = Connect;
 			DtABigBag.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtABigBag.UpdateCommand.CommandText = "Ps_ModifBigBag";
@@ -463,7 +456,6 @@ namespace AccesDBWeldefen
 
 
 			DtABigBagExport.SelectCommand = new SqlCommand();
-			DtABigBagExport.SelectCommand.Connection = new SqlConnection();
 			DtABigBagExport.SelectCommand.Connection = Connect;
 			DtABigBagExport.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtABigBagExport.SelectCommand.CommandText = "Ps_GetBigBagExport";
@@ -580,7 +572,6 @@ namespace AccesDBWeldefen
 
 			#region GET
 			DtABigBagChEtat.SelectCommand = new SqlCommand();
-			DtABigBagChEtat.SelectCommand.Connection = new SqlConnection();
 			DtABigBagChEtat.SelectCommand.Connection = Connect;
 			DtABigBagChEtat.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtABigBagChEtat.SelectCommand.CommandText = "Ps_GetBigBagChpEtat";
@@ -596,7 +587,6 @@ namespace AccesDBWeldefen
 			// Only the bag id and its new state are sent, so a save through this adapter changes
 			// nothing but the state.
 			DtABigBagChEtat.UpdateCommand = new SqlCommand();
-			DtABigBagChEtat.UpdateCommand.Connection = new SqlConnection();
 			DtABigBagChEtat.UpdateCommand.Connection = Connect;
 			DtABigBagChEtat.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtABigBagChEtat.UpdateCommand.CommandText = "Ps_ModifBigBagEtat";
@@ -780,7 +770,6 @@ namespace AccesDBWeldefen
 			#region GET
 
 			DtABigBagAInj.SelectCommand = new SqlCommand();
-			DtABigBagAInj.SelectCommand.Connection = new SqlConnection();
 			DtABigBagAInj.SelectCommand.Connection = Connect;
 			DtABigBagAInj.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtABigBagAInj.SelectCommand.CommandText = "Ps_GetBigBagAInjecter";
@@ -792,7 +781,6 @@ namespace AccesDBWeldefen
 			#region ADD
 
 			DtABigBagAInj.InsertCommand = new SqlCommand();
-			DtABigBagAInj.InsertCommand.Connection = new SqlConnection();
 			DtABigBagAInj.InsertCommand.Connection = Connect;
 			DtABigBagAInj.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtABigBagAInj.InsertCommand.CommandText = "Ps_AddCampagneBigBag";
@@ -806,7 +794,6 @@ namespace AccesDBWeldefen
 			#region SUPP
 
 			DtABigBagAInj.DeleteCommand = new SqlCommand();
-			DtABigBagAInj.DeleteCommand.Connection = new SqlConnection();
 			DtABigBagAInj.DeleteCommand.Connection = Connect;
 			DtABigBagAInj.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtABigBagAInj.DeleteCommand.CommandText = "Ps_SuppCampagneBigBag";

@@ -954,7 +954,6 @@ namespace AccesDBWeldefen
 
             // SelectCommand
             DtAAdresse.SelectCommand = new SqlCommand();
-            DtAAdresse.SelectCommand.Connection = new SqlConnection();
             // All four commands share Connect, so address reads and saves run on the same
             // connection as the rest of the data layer.
             DtAAdresse.SelectCommand.Connection = Connect;
@@ -968,7 +967,6 @@ namespace AccesDBWeldefen
 
             // InsertCommand
             DtAAdresse.InsertCommand = new SqlCommand();
-            DtAAdresse.InsertCommand.Connection = new SqlConnection();
             DtAAdresse.InsertCommand.Connection = Connect;
             DtAAdresse.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtAAdresse.InsertCommand.CommandText = "Ps_AddAdresse";
@@ -987,7 +985,6 @@ namespace AccesDBWeldefen
 
             // UpdateCommand
             DtAAdresse.UpdateCommand = new SqlCommand();
-            DtAAdresse.UpdateCommand.Connection = new SqlConnection();
             DtAAdresse.UpdateCommand.Connection = Connect;
             DtAAdresse.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtAAdresse.UpdateCommand.CommandText = "Ps_ModifAdresse";
@@ -1003,7 +1000,6 @@ namespace AccesDBWeldefen
 
             // DeleteCommand
             DtAAdresse.DeleteCommand = new SqlCommand();
-            DtAAdresse.DeleteCommand.Connection = new SqlConnection();
             DtAAdresse.DeleteCommand.Connection = Connect;
             DtAAdresse.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtAAdresse.DeleteCommand.CommandText = "Ps_SuppAdresse";

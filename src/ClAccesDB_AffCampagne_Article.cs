@@ -18,7 +18,6 @@ namespace AccesDBWeldefen
 			this.DtAAffCampagne = new SqlDataAdapter();
 
 			this.DtAAffCampagne.SelectCommand = new SqlCommand();
-			this.DtAAffCampagne.SelectCommand.Connection = new SqlConnection();
 			this.DtAAffCampagne.SelectCommand.Connection = this.Connect;
 			this.DtAAffCampagne.SelectCommand.CommandType = CommandType.StoredProcedure;
 			this.DtAAffCampagne.SelectCommand.CommandText = "Ps_GetAffectationCampagne";
@@ -29,7 +28,6 @@ namespace AccesDBWeldefen
 			this.DtAAffCampagne.SelectCommand.Parameters.Add("@IdUtilisateur", SqlDbType.Int, 4);
 
 			this.DtAAffCampagne.InsertCommand = new SqlCommand();
-			this.DtAAffCampagne.InsertCommand.Connection = new SqlConnection();
 			this.DtAAffCampagne.InsertCommand.Connection = this.Connect;
 			this.DtAAffCampagne.InsertCommand.CommandType = CommandType.StoredProcedure;
 			this.DtAAffCampagne.InsertCommand.CommandText = "Ps_AddAffectationCampagne";
@@ -44,7 +42,6 @@ namespace AccesDBWeldefen
 			this.DtAAffCampagne.InsertCommand.Parameters.Add("@NBHeure", SqlDbType.Int, 4, "NBHeure");
 
 			this.DtAAffCampagne.UpdateCommand = new SqlCommand();
-			this.DtAAffCampagne.UpdateCommand.Connection = new SqlConnection();
 			this.DtAAffCampagne.UpdateCommand.Connection = this.Connect;
 			this.DtAAffCampagne.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			this.DtAAffCampagne.UpdateCommand.CommandText = "Ps_ModifAffectationCampagne";
@@ -57,7 +54,6 @@ namespace AccesDBWeldefen
 
 
 			this.DtAAffCampagne.DeleteCommand = new SqlCommand();
-			this.DtAAffCampagne.DeleteCommand.Connection = new SqlConnection();
 			this.DtAAffCampagne.DeleteCommand.Connection = this.Connect;
 			this.DtAAffCampagne.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			this.DtAAffCampagne.DeleteCommand.CommandText = "Ps_SuppAffectationCampagne";
@@ -248,7 +244,6 @@ namespace AccesDBWeldefen
 			this.DtAArretMachine = new SqlDataAdapter();
 
 			this.DtAArretMachine.SelectCommand = new SqlCommand();
-			this.DtAArretMachine.SelectCommand.Connection = new SqlConnection();
 			this.DtAArretMachine.SelectCommand.Connection = this.Connect;
 			this.DtAArretMachine.SelectCommand.CommandType = CommandType.StoredProcedure;
 			this.DtAArretMachine.SelectCommand.CommandText = "Ps_GetArretMachine";
@@ -257,7 +252,6 @@ namespace AccesDBWeldefen
 			this.DtAArretMachine.SelectCommand.Parameters.Add("@IdMachine", SqlDbType.Int, 4);
 
 			this.DtAArretMachine.InsertCommand = new SqlCommand();
-			this.DtAArretMachine.InsertCommand.Connection = new SqlConnection();
 			this.DtAArretMachine.InsertCommand.Connection = this.Connect;
 			this.DtAArretMachine.InsertCommand.CommandType = CommandType.StoredProcedure;
 			this.DtAArretMachine.InsertCommand.CommandText = "Ps_AddArretMachine";
@@ -275,7 +269,6 @@ namespace AccesDBWeldefen
 			this.DtAArretMachine.InsertCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 255, "Commentaire");
 
 			this.DtAArretMachine.UpdateCommand = new SqlCommand();
-			this.DtAArretMachine.UpdateCommand.Connection = new SqlConnection();
 			this.DtAArretMachine.UpdateCommand.Connection = this.Connect;
 			this.DtAArretMachine.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			this.DtAArretMachine.UpdateCommand.CommandText = "Ps_ModifArretMachine";
@@ -293,7 +286,6 @@ namespace AccesDBWeldefen
 			this.DtAArretMachine.UpdateCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 255, "Commentaire");
 
 			this.DtAArretMachine.DeleteCommand = new SqlCommand();
-			this.DtAArretMachine.DeleteCommand.Connection = new SqlConnection();
 			this.DtAArretMachine.DeleteCommand.Connection = this.Connect;
 			this.DtAArretMachine.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			this.DtAArretMachine.DeleteCommand.CommandText = "Ps_SuppArretMachine";
@@ -468,7 +460,6 @@ namespace AccesDBWeldefen
 			this.DtAArticle = new SqlDataAdapter();
 
 			this.DtAArticle.SelectCommand = new SqlCommand();
-			this.DtAArticle.SelectCommand.Connection = new SqlConnection();
 			this.DtAArticle.SelectCommand.Connection = this.Connect;
 			this.DtAArticle.SelectCommand.CommandType = CommandType.StoredProcedure;
 			this.DtAArticle.SelectCommand.CommandText = "Ps_GetArticle";
@@ -481,7 +472,6 @@ namespace AccesDBWeldefen
 			this.DtAArticle.SelectCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1);
 
 			this.DtAArticle.InsertCommand = new SqlCommand();
-			this.DtAArticle.InsertCommand.Connection = new SqlConnection();
 			this.DtAArticle.InsertCommand.Connection = this.Connect;
 			this.DtAArticle.InsertCommand.CommandType = CommandType.StoredProcedure;
 			this.DtAArticle.InsertCommand.CommandText = "Ps_AddArticle";
@@ -516,7 +506,6 @@ namespace AccesDBWeldefen
 
 
 			this.DtAArticle.UpdateCommand = new SqlCommand();
-			this.DtAArticle.UpdateCommand.Connection = new SqlConnection();
 			this.DtAArticle.UpdateCommand.Connection = this.Connect;
 			this.DtAArticle.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			this.DtAArticle.UpdateCommand.CommandText = "Ps_ModifArticle";
@@ -553,7 +542,6 @@ namespace AccesDBWeldefen
 
 
 			this.DtAArticle.DeleteCommand = new SqlCommand();
-			this.DtAArticle.DeleteCommand.Connection = new SqlConnection();
 			this.DtAArticle.DeleteCommand.Connection = this.Connect;
 			this.DtAArticle.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			this.DtAArticle.DeleteCommand.CommandText = "Ps_SuppArticle";

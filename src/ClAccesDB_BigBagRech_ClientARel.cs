@@ -11,9 +11,7 @@ namespace AccesDBWeldefen
 		{
 			DtABigBagRech= new SqlDataAdapter();
 			DtABigBagRech.SelectCommand =  new SqlCommand();
-			DtABigBagRech.SelectCommand.Connection = new SqlConnection();
-			// Connect replaces the connection created on the line above, so every command runs on
-			// the shared connection.
+			// Every command runs on the shared connection Connect.
 			DtABigBagRech.SelectCommand.Connection = Connect;
 			DtABigBagRech.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtABigBagRech.SelectCommand.CommandText = "Ps_GetBigBagRech";
@@ -113,14 +111,12 @@ namespace AccesDBWeldefen
 			DtACircuit= new SqlDataAdapter();
 
 			DtACircuit.SelectCommand = new SqlCommand();
-			DtACircuit.SelectCommand.Connection = new SqlConnection();
 			DtACircuit.SelectCommand.Connection = Connect;
 			DtACircuit.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtACircuit.SelectCommand.CommandText = "Ps_GetCircuit";
 			DtACircuit.SelectCommand.Parameters.Add("@IdCircuit", SqlDbType.Int, 4);
 			
 			DtACircuit.InsertCommand = new SqlCommand();
-			DtACircuit.InsertCommand.Connection = new SqlConnection();
 			DtACircuit.InsertCommand.Connection = Connect;
 			DtACircuit.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtACircuit.InsertCommand.CommandText = "Ps_AddCircuit";
@@ -129,7 +125,6 @@ namespace AccesDBWeldefen
 			DtACircuit.InsertCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "Libelle");
 			
 			DtACircuit.UpdateCommand = new SqlCommand();
-			DtACircuit.UpdateCommand.Connection = new SqlConnection();
 			DtACircuit.UpdateCommand.Connection = Connect;
 			DtACircuit.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtACircuit.UpdateCommand.CommandText = "Ps_ModifCircuit";
@@ -139,7 +134,6 @@ namespace AccesDBWeldefen
 			DtACircuit.UpdateCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "Libelle");
 
 			DtACircuit.DeleteCommand = new SqlCommand();
-			DtACircuit.DeleteCommand.Connection = new SqlConnection();
 			DtACircuit.DeleteCommand.Connection = Connect;
 			DtACircuit.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtACircuit.DeleteCommand.CommandText = "Ps_SuppCircuit";
@@ -233,7 +227,6 @@ namespace AccesDBWeldefen
 			DtAClient= new SqlDataAdapter();
 
 			DtAClient.SelectCommand = new SqlCommand();
-			DtAClient.SelectCommand.Connection = new SqlConnection();
 			DtAClient.SelectCommand.Connection = Connect;
 			DtAClient.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAClient.SelectCommand.CommandText = "Ps_GetClient";
@@ -248,7 +241,6 @@ namespace AccesDBWeldefen
 
 
 			DtAClient.InsertCommand = new SqlCommand();
-			DtAClient.InsertCommand.Connection = new SqlConnection();
 			DtAClient.InsertCommand.Connection = Connect;
 			DtAClient.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAClient.InsertCommand.CommandText = "Ps_AddClient";
@@ -281,7 +273,6 @@ namespace AccesDBWeldefen
 			
 
 			DtAClient.UpdateCommand = new SqlCommand();
-			DtAClient.UpdateCommand.Connection = new SqlConnection();
 			DtAClient.UpdateCommand.Connection = Connect;
 			DtAClient.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAClient.UpdateCommand.CommandText = "Ps_ModifClient";
@@ -311,7 +302,6 @@ namespace AccesDBWeldefen
 			DtAClient.UpdateCommand.Parameters.Add("@Transitaire", SqlDbType.Bit, 1, "Transitaire");
 
 			DtAClient.DeleteCommand = new SqlCommand();
-			DtAClient.DeleteCommand.Connection = new SqlConnection();
 			DtAClient.DeleteCommand.Connection = Connect;
 			DtAClient.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAClient.DeleteCommand.CommandText = "Ps_SuppClient";
@@ -606,7 +596,6 @@ namespace AccesDBWeldefen
 		{
 			DtAClientRechArt= new SqlDataAdapter();
 			DtAClientRechArt.SelectCommand = new SqlCommand();
-			DtAClientRechArt.SelectCommand.Connection = new SqlConnection();
 			DtAClientRechArt.SelectCommand.Connection = Connect;
 			DtAClientRechArt.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAClientRechArt.SelectCommand.CommandText = "Ps_GetClientRechArt";
@@ -703,7 +692,6 @@ namespace AccesDBWeldefen
 			DtAClientARel= new SqlDataAdapter();
 
 			DtAClientARel.SelectCommand = new SqlCommand();
-			DtAClientARel.SelectCommand.Connection = new SqlConnection();
 			DtAClientARel.SelectCommand.Connection = Connect;
 			DtAClientARel.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAClientARel.SelectCommand.CommandText = "Ps_GetClientARelancer";

@@ -17,7 +17,6 @@ namespace AccesDBWeldefen
 			this.DtABonCommande = new SqlDataAdapter();
 			
 			this.DtABonCommande.SelectCommand = new SqlCommand();
-			this.DtABonCommande.SelectCommand.Connection = new SqlConnection();
 			// All commands share the single Connect connection. Fill and Update open it if it is
 			// closed and close it again afterwards, and leave it as it was if it was already open.
 			this.DtABonCommande.SelectCommand.Connection = this.Connect;
@@ -27,7 +26,6 @@ namespace AccesDBWeldefen
 			this.DtABonCommande.SelectCommand.Parameters.Add("@IdBonCommande",SqlDbType.Int,4);
 
 			this.DtABonCommande.InsertCommand = new SqlCommand();
-			this.DtABonCommande.InsertCommand.Connection = new SqlConnection();
 			this.DtABonCommande.InsertCommand.Connection = this.Connect;
 			this.DtABonCommande.InsertCommand.CommandType = CommandType.StoredProcedure;
 			// No key is sent or read back on insert, so a newly added row keeps whatever
@@ -59,7 +57,6 @@ namespace AccesDBWeldefen
 			this.DtABonCommande.InsertCommand.Parameters.Add("@Commentaire",SqlDbType.VarChar,300,"Commentaire");
 
 			this.DtABonCommande.UpdateCommand = new SqlCommand();
-			this.DtABonCommande.UpdateCommand.Connection = new SqlConnection();
 			this.DtABonCommande.UpdateCommand.Connection = this.Connect;
 			this.DtABonCommande.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			this.DtABonCommande.UpdateCommand.CommandText = "Ps_ModifBonCommande";
@@ -85,7 +82,6 @@ namespace AccesDBWeldefen
 			this.DtABonCommande.UpdateCommand.Parameters.Add("@Commentaire",SqlDbType.VarChar,300,"Commentaire");
 
 			this.DtABonCommande.DeleteCommand = new SqlCommand();
-			this.DtABonCommande.DeleteCommand.Connection = new SqlConnection();
 			this.DtABonCommande.DeleteCommand.Connection = this.Connect;
 			this.DtABonCommande.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			this.DtABonCommande.DeleteCommand.CommandText = "Ps_SuppBonCommande";
@@ -199,7 +195,6 @@ namespace AccesDBWeldefen
 			this.DtABonCommandePesee = new SqlDataAdapter();
 			
 			this.DtABonCommandePesee.SelectCommand = new SqlCommand();
-			this.DtABonCommandePesee.SelectCommand.Connection = new SqlConnection();
 			this.DtABonCommandePesee.SelectCommand.Connection = this.Connect;
 			this.DtABonCommandePesee.SelectCommand.CommandType = CommandType.StoredProcedure;
 			this.DtABonCommandePesee.SelectCommand.CommandText = "Ps_GetBonCommandePesee";
@@ -252,7 +247,6 @@ namespace AccesDBWeldefen
 			this.DtABonCommandeRech = new SqlDataAdapter();
 			
 			this.DtABonCommandeRech.SelectCommand = new SqlCommand();
-			this.DtABonCommandeRech.SelectCommand.Connection = new SqlConnection();
 			this.DtABonCommandeRech.SelectCommand.Connection = this.Connect;
 			this.DtABonCommandeRech.SelectCommand.CommandType = CommandType.StoredProcedure;
 			this.DtABonCommandeRech.SelectCommand.CommandText = "Ps_GetBonCommandeRech";
@@ -398,7 +392,6 @@ namespace AccesDBWeldefen
 			this.DtABonComOrdreTrans = new SqlDataAdapter();
 			
 			this.DtABonComOrdreTrans.SelectCommand = new SqlCommand();
-			this.DtABonComOrdreTrans.SelectCommand.Connection = new SqlConnection();
 			this.DtABonComOrdreTrans.SelectCommand.Connection = this.Connect;
 			this.DtABonComOrdreTrans.SelectCommand.CommandType = CommandType.StoredProcedure;
 			this.DtABonComOrdreTrans.SelectCommand.CommandText = "[Ps_GetBonCommandeOrdreTransport]";
@@ -411,7 +404,6 @@ namespace AccesDBWeldefen
 			// Only inserts and deletes are mapped: a link row is added or removed, never edited. A
 			// modified row in the table makes Update throw, which is reported as false.
 			this.DtABonComOrdreTrans.InsertCommand = new SqlCommand();
-			this.DtABonComOrdreTrans.InsertCommand.Connection = new SqlConnection();
 			this.DtABonComOrdreTrans.InsertCommand.Connection = this.Connect;
 			this.DtABonComOrdreTrans.InsertCommand.CommandType = CommandType.StoredProcedure;
 			this.DtABonComOrdreTrans.InsertCommand.CommandText = "[Ps_AddBonCommandeOrdreTransport]";
@@ -420,7 +412,6 @@ namespace AccesDBWeldefen
 			this.DtABonComOrdreTrans.InsertCommand.Parameters.Add("@IdBonCommande",SqlDbType.Int,4,"IdBonCommande");
 
 			this.DtABonComOrdreTrans.DeleteCommand = new SqlCommand();
-			this.DtABonComOrdreTrans.DeleteCommand.Connection = new SqlConnection();
 			this.DtABonComOrdreTrans.DeleteCommand.Connection = this.Connect;
 			this.DtABonComOrdreTrans.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			this.DtABonComOrdreTrans.DeleteCommand.CommandText = "[Ps_SuppBonCommandeOrdreTransport]";

@@ -19,7 +19,6 @@ namespace AccesDBWeldefen
         DtABooking = new SqlDataAdapter();
 
         DtABooking.SelectCommand = new SqlCommand();
-        DtABooking.SelectCommand.Connection = new SqlConnection();
         DtABooking.SelectCommand.Connection = this.Connect;
         DtABooking.SelectCommand.CommandType = CommandType.StoredProcedure;
         DtABooking.SelectCommand.CommandText = "Ps_GetBooking";
@@ -28,7 +27,6 @@ namespace AccesDBWeldefen
 
         // Param Ajout
         DtABooking.InsertCommand = new SqlCommand();
-        DtABooking.InsertCommand.Connection = new SqlConnection();
         DtABooking.InsertCommand.Connection = this.Connect;
         DtABooking.InsertCommand.CommandType = CommandType.StoredProcedure;
         DtABooking.InsertCommand.CommandText = "Ps_AddBooking";
@@ -51,7 +49,6 @@ namespace AccesDBWeldefen
 
         // Param Update
         DtABooking.UpdateCommand = new SqlCommand();
-        DtABooking.UpdateCommand.Connection = new SqlConnection();
         DtABooking.UpdateCommand.Connection = this.Connect;
         DtABooking.UpdateCommand.CommandType = CommandType.StoredProcedure;
         DtABooking.UpdateCommand.CommandText = "Ps_ModifBooking";
@@ -72,7 +69,6 @@ namespace AccesDBWeldefen
 
         // Param Suppr
         DtABooking.DeleteCommand = new SqlCommand();
-        DtABooking.DeleteCommand.Connection = new SqlConnection();
         DtABooking.DeleteCommand.Connection = this.Connect;
         DtABooking.DeleteCommand.CommandType = CommandType.StoredProcedure;
         DtABooking.DeleteCommand.CommandText = "Ps_SuppBooking";
@@ -192,7 +188,6 @@ namespace AccesDBWeldefen
         DtABookingConteneur = new SqlDataAdapter();
 
         DtABookingConteneur.SelectCommand = new SqlCommand();
-        DtABookingConteneur.SelectCommand.Connection = new SqlConnection();
         DtABookingConteneur.SelectCommand.Connection = this.Connect;
         DtABookingConteneur.SelectCommand.CommandType = CommandType.StoredProcedure;
         DtABookingConteneur.SelectCommand.CommandText = "Ps_GetBookingConteneur";
@@ -204,7 +199,6 @@ namespace AccesDBWeldefen
 
         // Param Ajout
         DtABookingConteneur.InsertCommand = new SqlCommand();
-        DtABookingConteneur.InsertCommand.Connection = new SqlConnection();
         DtABookingConteneur.InsertCommand.Connection = this.Connect;
         DtABookingConteneur.InsertCommand.CommandType = CommandType.StoredProcedure;
         DtABookingConteneur.InsertCommand.CommandText = "Ps_AddBookingConteneur";
@@ -213,7 +207,6 @@ namespace AccesDBWeldefen
 
         // Param Suppr
         DtABookingConteneur.DeleteCommand = new SqlCommand();
-        DtABookingConteneur.DeleteCommand.Connection = new SqlConnection();
         DtABookingConteneur.DeleteCommand.Connection = this.Connect;
         DtABookingConteneur.DeleteCommand.CommandType = CommandType.StoredProcedure;
         DtABookingConteneur.DeleteCommand.CommandText = "Ps_SuppBookingConteneur";
@@ -308,7 +301,6 @@ namespace AccesDBWeldefen
         DtABookingRech = new SqlDataAdapter();
 
         DtABookingRech.SelectCommand = new SqlCommand();
-        DtABookingRech.SelectCommand.Connection = new SqlConnection();
         DtABookingRech.SelectCommand.Connection = this.Connect;
         DtABookingRech.SelectCommand.CommandType = CommandType.StoredProcedure;
         DtABookingRech.SelectCommand.CommandText = "Ps_GetBookingRech";
@@ -412,7 +404,6 @@ namespace AccesDBWeldefen
         DtABookingTransporteur = new SqlDataAdapter();
 
         DtABookingTransporteur.SelectCommand = new SqlCommand();
-        DtABookingTransporteur.SelectCommand.Connection = new SqlConnection();
         DtABookingTransporteur.SelectCommand.Connection = this.Connect;
         DtABookingTransporteur.SelectCommand.CommandType = CommandType.StoredProcedure;
         DtABookingTransporteur.SelectCommand.CommandText = "Ps_GetBookingTransporteur";
@@ -422,7 +413,6 @@ namespace AccesDBWeldefen
 
         // Param Ajout
         DtABookingTransporteur.InsertCommand = new SqlCommand();
-        DtABookingTransporteur.InsertCommand.Connection = new SqlConnection();
         DtABookingTransporteur.InsertCommand.Connection = this.Connect;
         DtABookingTransporteur.InsertCommand.CommandType = CommandType.StoredProcedure;
         DtABookingTransporteur.InsertCommand.CommandText = "Ps_AddBookingTransporteur";
@@ -433,7 +423,6 @@ namespace AccesDBWeldefen
 
         // Param Update
         DtABookingTransporteur.UpdateCommand = new SqlCommand();
-        DtABookingTransporteur.UpdateCommand.Connection = new SqlConnection();
         DtABookingTransporteur.UpdateCommand.Connection = this.Connect;
         DtABookingTransporteur.UpdateCommand.CommandType = CommandType.StoredProcedure;
         DtABookingTransporteur.UpdateCommand.CommandText = "Ps_ModifBookingTransporteur";
@@ -444,7 +433,6 @@ namespace AccesDBWeldefen
 
         // Param Suppr
         DtABookingTransporteur.DeleteCommand = new SqlCommand();
-        DtABookingTransporteur.DeleteCommand.Connection = new SqlConnection();
         DtABookingTransporteur.DeleteCommand.Connection = this.Connect;
         DtABookingTransporteur.DeleteCommand.CommandType = CommandType.StoredProcedure;
         DtABookingTransporteur.DeleteCommand.CommandText = "Ps_SuppBookingTransporteur";
@@ -541,7 +529,6 @@ namespace AccesDBWeldefen
         DtACADetail = new SqlDataAdapter();
 
         DtACADetail.SelectCommand = new SqlCommand();
-        DtACADetail.SelectCommand.Connection = new SqlConnection();
         DtACADetail.SelectCommand.Connection = this.Connect;
         DtACADetail.SelectCommand.CommandType = CommandType.StoredProcedure;
         DtACADetail.SelectCommand.CommandText = "Ps_GetCADetail";
@@ -626,7 +613,6 @@ namespace AccesDBWeldefen
         DtAClientTransporteur = new SqlDataAdapter();
 
         DtAClientTransporteur.SelectCommand = new SqlCommand();
-        DtAClientTransporteur.SelectCommand.Connection = new SqlConnection();
         DtAClientTransporteur.SelectCommand.Connection = this.Connect;
         DtAClientTransporteur.SelectCommand.CommandType = CommandType.StoredProcedure;
         DtAClientTransporteur.SelectCommand.CommandText = "Ps_GetClientTransporteur";
@@ -638,7 +624,6 @@ namespace AccesDBWeldefen
 
         // Param Ajout
         DtAClientTransporteur.InsertCommand = new SqlCommand();
-        DtAClientTransporteur.InsertCommand.Connection = new SqlConnection();
         DtAClientTransporteur.InsertCommand.Connection = this.Connect;
         DtAClientTransporteur.InsertCommand.CommandType = CommandType.StoredProcedure;
         DtAClientTransporteur.InsertCommand.CommandText = "Ps_AddClientTransporteur";
@@ -647,7 +632,6 @@ namespace AccesDBWeldefen
 
         // Param Suppr
         DtAClientTransporteur.DeleteCommand = new SqlCommand();
-        DtAClientTransporteur.DeleteCommand.Connection = new SqlConnection();
         DtAClientTransporteur.DeleteCommand.Connection = this.Connect;
         DtAClientTransporteur.DeleteCommand.CommandType = CommandType.StoredProcedure;
         DtAClientTransporteur.DeleteCommand.CommandText = "Ps_SuppClientTransporteur";

@@ -15,7 +15,6 @@ private void InitCentreTraitement()
 
     DtACentreTrait = new System.Data.SqlClient.SqlDataAdapter();
     this.DtACentreTrait.SelectCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACentreTrait.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACentreTrait.SelectCommand.Connection = Connect;
     this.DtACentreTrait.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACentreTrait.SelectCommand.CommandText = "Ps_GetCentreTraitement";
@@ -28,7 +27,6 @@ private void InitCentreTraitement()
     this.DtACentreTrait.SelectCommand.Parameters.Add("@Nom",System.Data.SqlDbType.VarChar,50);
 
     this.DtACentreTrait.InsertCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACentreTrait.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACentreTrait.InsertCommand.Connection = Connect;
     this.DtACentreTrait.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACentreTrait.InsertCommand.CommandText = "Ps_AddCentreTraitement";
@@ -43,7 +41,6 @@ private void InitCentreTraitement()
 
 
     this.DtACentreTrait.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACentreTrait.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACentreTrait.UpdateCommand.Connection = Connect;
     this.DtACentreTrait.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACentreTrait.UpdateCommand.CommandText = "Ps_ModifCentreTraitement";
@@ -57,7 +54,6 @@ private void InitCentreTraitement()
     this.DtACentreTrait.UpdateCommand.Parameters.Add("@Interne",System.Data.SqlDbType.Bit,1,"Interne");
 
     this.DtACentreTrait.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACentreTrait.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACentreTrait.DeleteCommand.Connection = Connect;
     this.DtACentreTrait.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACentreTrait.DeleteCommand.CommandText = "Ps_SuppCentreTraitement";
@@ -292,7 +288,6 @@ private void InitCampagneHeureMachine()
 
     DtACampagneHeureMachine = new System.Data.SqlClient.SqlDataAdapter();
     this.DtACampagneHeureMachine.SelectCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACampagneHeureMachine.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACampagneHeureMachine.SelectCommand.Connection = Connect;
     this.DtACampagneHeureMachine.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACampagneHeureMachine.SelectCommand.CommandText = "Ps_GetCampagneHeureMachine";
@@ -300,7 +295,6 @@ private void InitCampagneHeureMachine()
     this.DtACampagneHeureMachine.SelectCommand.Parameters.Add("@IdMachine",System.Data.SqlDbType.Int,4);
 
     this.DtACampagneHeureMachine.InsertCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACampagneHeureMachine.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACampagneHeureMachine.InsertCommand.Connection = Connect;
     this.DtACampagneHeureMachine.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACampagneHeureMachine.InsertCommand.CommandText = "Ps_AddCampagneHeureMachine";
@@ -313,7 +307,6 @@ private void InitCampagneHeureMachine()
 
 
     this.DtACampagneHeureMachine.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACampagneHeureMachine.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACampagneHeureMachine.UpdateCommand.Connection = Connect;
     this.DtACampagneHeureMachine.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACampagneHeureMachine.UpdateCommand.CommandText = "Ps_ModifCampagneHeureMachine";
@@ -326,7 +319,6 @@ private void InitCampagneHeureMachine()
     this.DtACampagneHeureMachine.UpdateCommand.Parameters.Add("@DateFin",System.Data.SqlDbType.DateTime,8,"DateFin");
 
     this.DtACampagneHeureMachine.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACampagneHeureMachine.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACampagneHeureMachine.DeleteCommand.Connection = Connect;
     this.DtACampagneHeureMachine.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACampagneHeureMachine.DeleteCommand.CommandText = "Ps_SuppCampagneHeureMachine";
@@ -494,13 +486,11 @@ private void InitCategorieVehicule()
 
     DtACategorieVehicule = new System.Data.SqlClient.SqlDataAdapter();
     this.DtACategorieVehicule.SelectCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACategorieVehicule.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACategorieVehicule.SelectCommand.Connection = Connect;
     this.DtACategorieVehicule.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACategorieVehicule.SelectCommand.CommandText = "Ps_GetCategorieVehicule";
 
     this.DtACategorieVehicule.InsertCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACategorieVehicule.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACategorieVehicule.InsertCommand.Connection = Connect;
     this.DtACategorieVehicule.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACategorieVehicule.InsertCommand.CommandText = "Ps_AddCategorieVehicule";
@@ -508,7 +498,6 @@ private void InitCategorieVehicule()
     this.DtACategorieVehicule.InsertCommand.Parameters.Add("@Libelle",System.Data.SqlDbType.VarChar,50,"Libelle");
 
     this.DtACategorieVehicule.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACategorieVehicule.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACategorieVehicule.UpdateCommand.Connection = Connect;
     this.DtACategorieVehicule.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACategorieVehicule.UpdateCommand.CommandText = "Ps_ModifCategorieVehicule";
@@ -517,7 +506,6 @@ private void InitCategorieVehicule()
     this.DtACategorieVehicule.UpdateCommand.Parameters.Add("@Libelle",System.Data.SqlDbType.VarChar,50,"Libelle");
 
     this.DtACategorieVehicule.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACategorieVehicule.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACategorieVehicule.DeleteCommand.Connection = Connect;
     this.DtACategorieVehicule.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACategorieVehicule.DeleteCommand.CommandText = "Ps_SuppCategorieVehicule";
@@ -641,14 +629,12 @@ private void InitCodeDouanier()
 
     DtACodeDouanier = new System.Data.SqlClient.SqlDataAdapter();
     this.DtACodeDouanier.SelectCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACodeDouanier.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACodeDouanier.SelectCommand.Connection = Connect;
     this.DtACodeDouanier.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACodeDouanier.SelectCommand.CommandText = "Ps_GetCodeDouanier";
     this.DtACodeDouanier.SelectCommand.Parameters.Add("@IdCodeDouanier",System.Data.SqlDbType.Int,4);
 
     this.DtACodeDouanier.InsertCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACodeDouanier.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACodeDouanier.InsertCommand.Connection = Connect;
     this.DtACodeDouanier.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACodeDouanier.InsertCommand.CommandText = "Ps_AddCodeDouanier";
@@ -658,7 +644,6 @@ private void InitCodeDouanier()
     this.DtACodeDouanier.InsertCommand.Parameters.Add("@Commentaire",System.Data.SqlDbType.VarChar,250,"Commentaire");
 
     this.DtACodeDouanier.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACodeDouanier.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACodeDouanier.UpdateCommand.Connection = Connect;
     this.DtACodeDouanier.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACodeDouanier.UpdateCommand.CommandText = "Ps_ModifCodeDouanier";
@@ -667,7 +652,6 @@ private void InitCodeDouanier()
     this.DtACodeDouanier.UpdateCommand.Parameters.Add("@Commentaire",System.Data.SqlDbType.VarChar,250,"Commentaire");
 
     this.DtACodeDouanier.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtACodeDouanier.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtACodeDouanier.DeleteCommand.Connection = Connect;
     this.DtACodeDouanier.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtACodeDouanier.DeleteCommand.CommandText = "Ps_SuppCodeDouanier";
@@ -789,7 +773,6 @@ private void InitBlocInfoPB()
 
     DtABlocInfoPB = new System.Data.SqlClient.SqlDataAdapter();
     this.DtABlocInfoPB.SelectCommand = new System.Data.SqlClient.SqlCommand();
-    this.DtABlocInfoPB.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
     this.DtABlocInfoPB.SelectCommand.Connection = Connect;
     this.DtABlocInfoPB.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
     this.DtABlocInfoPB.SelectCommand.CommandText = "Ps_GetBlocInfoPB";

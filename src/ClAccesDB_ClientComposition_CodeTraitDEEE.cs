@@ -15,7 +15,6 @@ namespace AccesDBWeldefen
 			DtAClientComposition = new SqlDataAdapter();
 
 			DtAClientComposition.SelectCommand = new SqlCommand();
-			DtAClientComposition.SelectCommand.Connection = new SqlConnection();
 			DtAClientComposition.SelectCommand.Connection = Connect;
 			DtAClientComposition.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtAClientComposition.SelectCommand.CommandText="Ps_GetClientComposition";
@@ -27,7 +26,6 @@ namespace AccesDBWeldefen
 			DtAClientComposition.SelectCommand.Parameters.Add("@IdSensPesee",SqlDbType.Int,4);
 
 			DtAClientComposition.InsertCommand = new SqlCommand();
-			DtAClientComposition.InsertCommand.Connection = new SqlConnection();
 			DtAClientComposition.InsertCommand.Connection = Connect;
 			DtAClientComposition.InsertCommand.CommandType=CommandType.StoredProcedure;
 			DtAClientComposition.InsertCommand.CommandText="Ps_AddClientComposition";
@@ -39,7 +37,6 @@ namespace AccesDBWeldefen
 			DtAClientComposition.InsertCommand.Parameters.Add("@IdSensPesee",SqlDbType.Int,4,"IdSensPesee");
 
 			DtAClientComposition.UpdateCommand = new SqlCommand();
-			DtAClientComposition.UpdateCommand.Connection = new SqlConnection();
 			DtAClientComposition.UpdateCommand.Connection = Connect;
 			DtAClientComposition.UpdateCommand.CommandType=CommandType.StoredProcedure;
 			DtAClientComposition.UpdateCommand.CommandText="Ps_ModifClientComposition";
@@ -49,7 +46,6 @@ namespace AccesDBWeldefen
 			DtAClientComposition.UpdateCommand.Parameters.Add("@IdSensPesee",SqlDbType.Int,4,"IdSensPesee");
 
 			DtAClientComposition.DeleteCommand = new SqlCommand();
-			DtAClientComposition.DeleteCommand.Connection = new SqlConnection();
 			DtAClientComposition.DeleteCommand.Connection = Connect;
 			DtAClientComposition.DeleteCommand.CommandType=CommandType.StoredProcedure;
 			DtAClientComposition.DeleteCommand.CommandText="Ps_SuppClientComposition";
@@ -175,7 +171,6 @@ namespace AccesDBWeldefen
 		{
 			DtAClientPieceCiv= new SqlDataAdapter();
 			DtAClientPieceCiv.SelectCommand = new SqlCommand();
-			DtAClientPieceCiv.SelectCommand.Connection = new SqlConnection();
 			DtAClientPieceCiv.SelectCommand.Connection = Connect;
 			DtAClientPieceCiv.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtAClientPieceCiv.SelectCommand.CommandText="Ps_GetClientPieceCivile";
@@ -183,7 +178,6 @@ namespace AccesDBWeldefen
 			DtAClientPieceCiv.SelectCommand.Parameters.Add("@IdPieceCiv",SqlDbType.Int,4);
 
 			DtAClientPieceCiv.InsertCommand = new SqlCommand();
-			DtAClientPieceCiv.InsertCommand.Connection = new SqlConnection();
 			DtAClientPieceCiv.InsertCommand.Connection = Connect;
 			DtAClientPieceCiv.InsertCommand.CommandType=CommandType.StoredProcedure;
 			DtAClientPieceCiv.InsertCommand.CommandText="Ps_AddClientPieceCivile";
@@ -191,7 +185,6 @@ namespace AccesDBWeldefen
 			DtAClientPieceCiv.InsertCommand.Parameters.Add("@IdPieceCiv",SqlDbType.Int,4,"IdPieceCiv");
 
 			DtAClientPieceCiv.DeleteCommand = new SqlCommand();
-			DtAClientPieceCiv.DeleteCommand.Connection = new SqlConnection();
 			DtAClientPieceCiv.DeleteCommand.Connection = Connect;
 			DtAClientPieceCiv.DeleteCommand.CommandType=CommandType.StoredProcedure;
 			DtAClientPieceCiv.DeleteCommand.CommandText="Ps_SuppClientPieceCivile";
@@ -280,7 +273,6 @@ namespace AccesDBWeldefen
 			DtAChauffeur = new SqlDataAdapter();
 
 			DtAChauffeur.SelectCommand = new SqlCommand();
-			DtAChauffeur.SelectCommand.Connection = new SqlConnection();
 			DtAChauffeur.SelectCommand.Connection = Connect;
 			DtAChauffeur.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtAChauffeur.SelectCommand.CommandText="Ps_GetChauffeur";
@@ -293,7 +285,6 @@ namespace AccesDBWeldefen
 			DtAChauffeur.SelectCommand.Parameters.Add("@Nom",SqlDbType.VarChar,50);
 
 			DtAChauffeur.InsertCommand = new SqlCommand();
-			DtAChauffeur.InsertCommand.Connection = new SqlConnection();
 			DtAChauffeur.InsertCommand.Connection = Connect;
 			DtAChauffeur.InsertCommand.CommandType=CommandType.StoredProcedure;
 			DtAChauffeur.InsertCommand.CommandText="Ps_AddChauffeur";
@@ -304,7 +295,6 @@ namespace AccesDBWeldefen
 			DtAChauffeur.InsertCommand.Parameters.Add("@IdSociete",SqlDbType.Int,4,"IdSociete");
 
 			DtAChauffeur.UpdateCommand = new SqlCommand();
-			DtAChauffeur.UpdateCommand.Connection = new SqlConnection();
 			DtAChauffeur.UpdateCommand.Connection = Connect;
 			DtAChauffeur.UpdateCommand.CommandType=CommandType.StoredProcedure;
 			DtAChauffeur.UpdateCommand.CommandText="Ps_ModifChauffeur";
@@ -314,7 +304,6 @@ namespace AccesDBWeldefen
 			DtAChauffeur.UpdateCommand.Parameters.Add("@Actif",SqlDbType.Bit,1,"Actif");
 
 			DtAChauffeur.DeleteCommand = new SqlCommand();
-			DtAChauffeur.DeleteCommand.Connection = new SqlConnection();
 			DtAChauffeur.DeleteCommand.Connection = Connect;
 			DtAChauffeur.DeleteCommand.CommandType=CommandType.StoredProcedure;
 			DtAChauffeur.DeleteCommand.CommandText="Ps_SuppChauffeur";
@@ -466,7 +455,6 @@ namespace AccesDBWeldefen
 			// Update on this adapter with changed rows would throw.
 			DtACodeAction = new SqlDataAdapter();
 			DtACodeAction.SelectCommand = new SqlCommand();
-			DtACodeAction.SelectCommand.Connection = new SqlConnection();
 			DtACodeAction.SelectCommand.Connection = Connect;
 			DtACodeAction.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtACodeAction.SelectCommand.CommandText="Ps_GetCodeAction";
@@ -506,7 +494,6 @@ namespace AccesDBWeldefen
 		{
 			DtACodePostal = new SqlDataAdapter();
 			DtACodePostal.SelectCommand = new SqlCommand();
-			DtACodePostal.SelectCommand.Connection = new SqlConnection();
 			DtACodePostal.SelectCommand.Connection = Connect;
 			DtACodePostal.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtACodePostal.SelectCommand.CommandText="Ps_GetCodePostal";
@@ -514,7 +501,6 @@ namespace AccesDBWeldefen
 			DtACodePostal.SelectCommand.Parameters.Add("@IdCodePostal",SqlDbType.Int,4);
 
 			DtACodePostal.InsertCommand = new SqlCommand();
-			DtACodePostal.InsertCommand.Connection = new SqlConnection();
 			DtACodePostal.InsertCommand.Connection = Connect;
 			DtACodePostal.InsertCommand.CommandType=CommandType.StoredProcedure;
 			DtACodePostal.InsertCommand.CommandText="Ps_AddCodePostal";
@@ -527,7 +513,6 @@ namespace AccesDBWeldefen
 			DtACodePostal.InsertCommand.Parameters.Add("@IdVille",SqlDbType.Int,4,"IdVille");
 
 			DtACodePostal.UpdateCommand = new SqlCommand();
-			DtACodePostal.UpdateCommand.Connection = new SqlConnection();
 			DtACodePostal.UpdateCommand.Connection = Connect;
 			DtACodePostal.UpdateCommand.CommandType=CommandType.StoredProcedure;
 			DtACodePostal.UpdateCommand.CommandText="Ps_ModifCodePostal";
@@ -540,7 +525,6 @@ namespace AccesDBWeldefen
 			DtACodePostal.UpdateCommand.Parameters.Add("@Cedex",SqlDbType.Bit,1,"Cedex");
 
 			DtACodePostal.DeleteCommand = new SqlCommand();
-			DtACodePostal.DeleteCommand.Connection = new SqlConnection();
 			DtACodePostal.DeleteCommand.Connection = Connect;
 			DtACodePostal.DeleteCommand.CommandType=CommandType.StoredProcedure;
 			DtACodePostal.DeleteCommand.CommandText="Ps_SuppCodePostal";
@@ -658,14 +642,12 @@ namespace AccesDBWeldefen
 			// full insert, update and delete commands.
 			DtACodeTraitDEEE = new SqlDataAdapter();
 			DtACodeTraitDEEE.SelectCommand = new SqlCommand();
-			DtACodeTraitDEEE.SelectCommand.Connection = new SqlConnection();
 			DtACodeTraitDEEE.SelectCommand.Connection = Connect;
 			DtACodeTraitDEEE.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtACodeTraitDEEE.SelectCommand.CommandText="Ps_GetCodeTraitementDEEE";
 			DtACodeTraitDEEE.SelectCommand.Parameters.Add("@IdCodeTraitDEEE",SqlDbType.Int,4);
 
 			DtACodeTraitDEEE.InsertCommand = new SqlCommand();
-			DtACodeTraitDEEE.InsertCommand.Connection = new SqlConnection();
 			DtACodeTraitDEEE.InsertCommand.Connection = Connect;
 			DtACodeTraitDEEE.InsertCommand.CommandType=CommandType.StoredProcedure;
 			DtACodeTraitDEEE.InsertCommand.CommandText="Ps_AddCodeTraitementDEEE";
@@ -675,7 +657,6 @@ namespace AccesDBWeldefen
 			DtACodeTraitDEEE.InsertCommand.Parameters.Add("@Commentaire",SqlDbType.VarChar,300,"Commentaire");
 
 			DtACodeTraitDEEE.UpdateCommand = new SqlCommand();
-			DtACodeTraitDEEE.UpdateCommand.Connection = new SqlConnection();
 			DtACodeTraitDEEE.UpdateCommand.Connection = Connect;
 			DtACodeTraitDEEE.UpdateCommand.CommandType=CommandType.StoredProcedure;
 			DtACodeTraitDEEE.UpdateCommand.CommandText="Ps_ModifCodeTraitementDEEE";
@@ -684,7 +665,6 @@ namespace AccesDBWeldefen
 			DtACodeTraitDEEE.UpdateCommand.Parameters.Add("@Commentaire",SqlDbType.VarChar,300,"Commentaire");
 
 			DtACodeTraitDEEE.DeleteCommand = new SqlCommand();
-			DtACodeTraitDEEE.DeleteCommand.Connection = new SqlConnection();
 			DtACodeTraitDEEE.DeleteCommand.Connection = Connect;
 			DtACodeTraitDEEE.DeleteCommand.CommandType=CommandType.StoredProcedure;
 			DtACodeTraitDEEE.DeleteCommand.CommandText="Ps_SuppCodeTraitementDEEE";

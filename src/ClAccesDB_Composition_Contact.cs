@@ -89,7 +89,6 @@ namespace AccesDBWeldefen
 			// Requete de selection
 			// 
 			DtAComposition.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			DtAComposition.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAComposition.SelectCommand.Connection=Connect;
 			DtAComposition.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAComposition.SelectCommand.CommandText ="Ps_GetComposition";
@@ -99,7 +98,6 @@ namespace AccesDBWeldefen
 			// Requete d'insert
 			// 
 			DtAComposition.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			DtAComposition.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAComposition.InsertCommand.Connection=Connect;
 			DtAComposition.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAComposition.InsertCommand.CommandText ="Ps_AddComposition";
@@ -115,7 +113,6 @@ namespace AccesDBWeldefen
 			// Requete de modification
 			// 
 			DtAComposition.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			DtAComposition.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAComposition.UpdateCommand.Connection=Connect;
 			DtAComposition.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAComposition.UpdateCommand.CommandText ="Ps_ModifComposition";
@@ -131,7 +128,6 @@ namespace AccesDBWeldefen
 			// Requete de Destruction
 			// 
 			DtAComposition.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			DtAComposition.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAComposition.DeleteCommand.Connection=Connect;
 			DtAComposition.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAComposition.DeleteCommand.CommandText ="Ps_SuppComposition";
@@ -247,7 +243,6 @@ namespace AccesDBWeldefen
 			// Requete de selection
 			// 
 			DtACompteur.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			DtACompteur.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtACompteur.SelectCommand.Connection=Connect;
 			DtACompteur.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtACompteur.SelectCommand.CommandText ="Ps_GetCompteur";			
@@ -257,7 +252,6 @@ namespace AccesDBWeldefen
 			// Requete de modification
 			// 
 			DtACompteur.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			DtACompteur.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtACompteur.UpdateCommand.Connection=Connect;
 			DtACompteur.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtACompteur.UpdateCommand.CommandText ="Ps_ModifCompteur";
@@ -421,7 +415,6 @@ namespace AccesDBWeldefen
 			// Requete de selection
 			// 
 			DtAContenant.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			DtAContenant.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAContenant.SelectCommand.Connection=Connect;
 			DtAContenant.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAContenant.SelectCommand.CommandText ="Ps_GetContenant";
@@ -431,7 +424,6 @@ namespace AccesDBWeldefen
 			// Requete d'insert
 			// 
 			DtAContenant.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			DtAContenant.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAContenant.InsertCommand.Connection=Connect;
 			DtAContenant.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAContenant.InsertCommand.CommandText ="Ps_AddContenant";
@@ -449,7 +441,6 @@ namespace AccesDBWeldefen
 			// Requete de modification
 			// 
 			DtAContenant.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			DtAContenant.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAContenant.UpdateCommand.Connection=Connect;
 			DtAContenant.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAContenant.UpdateCommand.CommandText ="Ps_ModifContenant";
@@ -465,7 +456,6 @@ namespace AccesDBWeldefen
 			// Requete de Destruction
 			// 
 			DtAContenant.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			DtAContenant.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAContenant.DeleteCommand.Connection=Connect;
 			DtAContenant.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAContenant.DeleteCommand.CommandText ="Ps_SuppContenant";
@@ -573,7 +563,6 @@ namespace AccesDBWeldefen
 			// Requete de selection
 			// 
 			DtAChaineProduction.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			DtAChaineProduction.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAChaineProduction.SelectCommand.Connection=Connect;
 			DtAChaineProduction.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAChaineProduction.SelectCommand.CommandText ="Ps_GetChaineProduction";
@@ -619,7 +608,6 @@ namespace AccesDBWeldefen
 			// Requete de selection
 			// 
 			DtAChaineProdFonction.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			DtAChaineProdFonction.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAChaineProdFonction.SelectCommand.Connection=Connect;
 			DtAChaineProdFonction.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAChaineProdFonction.SelectCommand.CommandText ="Ps_GetChaineProductionFonction";
@@ -629,7 +617,6 @@ namespace AccesDBWeldefen
 			// Requete d'insert
 			// 
 			DtAChaineProdFonction.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			DtAChaineProdFonction.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAChaineProdFonction.InsertCommand.Connection=Connect;
 			DtAChaineProdFonction.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAChaineProdFonction.InsertCommand.CommandText ="Ps_AddChaineProductionFonction";
@@ -639,7 +626,6 @@ namespace AccesDBWeldefen
 			// Requete de Destruction
 			// 
 			DtAChaineProdFonction.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			DtAChaineProdFonction.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAChaineProdFonction.DeleteCommand.Connection=Connect;
 			DtAChaineProdFonction.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAChaineProdFonction.DeleteCommand.CommandText ="Ps_SuppChaineProductionFonction";
@@ -734,7 +720,6 @@ namespace AccesDBWeldefen
 			// Requete de selection
 			// 
 			DtAContact.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			DtAContact.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAContact.SelectCommand.Connection=Connect;
 			DtAContact.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAContact.SelectCommand.CommandText ="Ps_GetContact";
@@ -746,7 +731,6 @@ namespace AccesDBWeldefen
 			// Requete d'insert
 			// 
 			DtAContact.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			DtAContact.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAContact.InsertCommand.Connection=Connect;
 			DtAContact.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAContact.InsertCommand.CommandText ="Ps_AddContact";
@@ -758,7 +742,6 @@ namespace AccesDBWeldefen
 			// Requete de modification
 			// 
 			DtAContact.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			DtAContact.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAContact.UpdateCommand.Connection=Connect;
 			DtAContact.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAContact.UpdateCommand.CommandText ="Ps_ModifContact";
@@ -771,7 +754,6 @@ namespace AccesDBWeldefen
 			// Requete de Destruction
 			// 
 			DtAContact.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			DtAContact.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAContact.DeleteCommand.Connection=Connect;
 			DtAContact.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAContact.DeleteCommand.CommandText ="Ps_SuppContact";

@@ -16,7 +16,6 @@ namespace AccesDBWeldefen
         {
             DtACompteAnalytique = new SqlDataAdapter();
             DtACompteAnalytique.SelectCommand = new SqlCommand();
-            DtACompteAnalytique.SelectCommand.Connection = new SqlConnection();
             DtACompteAnalytique.SelectCommand.Connection = Connect;
             DtACompteAnalytique.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtACompteAnalytique.SelectCommand.CommandText = "Ps_GetCompteAnalytique";
@@ -27,7 +26,6 @@ namespace AccesDBWeldefen
             DtACompteAnalytique.SelectCommand.Parameters.Add("@IdSociete", SqlDbType.Int, 4);
 
             DtACompteAnalytique.InsertCommand = new SqlCommand();
-            DtACompteAnalytique.InsertCommand.Connection = new SqlConnection();
             DtACompteAnalytique.InsertCommand.Connection = Connect;
             DtACompteAnalytique.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtACompteAnalytique.InsertCommand.CommandText = "Ps_AddCompteAnalytique";
@@ -41,7 +39,6 @@ namespace AccesDBWeldefen
             DtACompteAnalytique.InsertCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 250, "Commentaire");
 
             DtACompteAnalytique.UpdateCommand = new SqlCommand();
-            DtACompteAnalytique.UpdateCommand.Connection = new SqlConnection();
             DtACompteAnalytique.UpdateCommand.Connection = Connect;
             DtACompteAnalytique.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtACompteAnalytique.UpdateCommand.CommandText = "Ps_ModifCompteAnalytique";
@@ -53,7 +50,6 @@ namespace AccesDBWeldefen
             DtACompteAnalytique.UpdateCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 250, "Commentaire");
 
             DtACompteAnalytique.DeleteCommand = new SqlCommand();
-            DtACompteAnalytique.DeleteCommand.Connection = new SqlConnection();
             DtACompteAnalytique.DeleteCommand.Connection = Connect;
             DtACompteAnalytique.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtACompteAnalytique.DeleteCommand.CommandText = "Ps_SuppCompteAnalytique";
@@ -178,7 +174,6 @@ namespace AccesDBWeldefen
         {
             DtACompteComptable = new SqlDataAdapter();
             DtACompteComptable.SelectCommand = new SqlCommand();
-            DtACompteComptable.SelectCommand.Connection = new SqlConnection();
             DtACompteComptable.SelectCommand.Connection = Connect;
             DtACompteComptable.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtACompteComptable.SelectCommand.CommandText = "Ps_GetCompteComptable";
@@ -187,7 +182,6 @@ namespace AccesDBWeldefen
             DtACompteComptable.SelectCommand.Parameters.Add("@IdSociete", SqlDbType.Int, 4);
 
             DtACompteComptable.InsertCommand = new SqlCommand();
-            DtACompteComptable.InsertCommand.Connection = new SqlConnection();
             DtACompteComptable.InsertCommand.Connection = Connect;
             DtACompteComptable.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtACompteComptable.InsertCommand.CommandText = "Ps_AddCompteComptable";
@@ -197,7 +191,6 @@ namespace AccesDBWeldefen
             DtACompteComptable.InsertCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 250, "Commentaire");
 
             DtACompteComptable.UpdateCommand = new SqlCommand();
-            DtACompteComptable.UpdateCommand.Connection = new SqlConnection();
             DtACompteComptable.UpdateCommand.Connection = Connect;
             DtACompteComptable.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtACompteComptable.UpdateCommand.CommandText = "Ps_ModifCompteComptable";
@@ -207,7 +200,6 @@ namespace AccesDBWeldefen
             DtACompteComptable.UpdateCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 250, "Commentaire");
 
             DtACompteComptable.DeleteCommand = new SqlCommand();
-            DtACompteComptable.DeleteCommand.Connection = new SqlConnection();
             DtACompteComptable.DeleteCommand.Connection = Connect;
             DtACompteComptable.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtACompteComptable.DeleteCommand.CommandText = "Ps_SuppCompteComptable";
@@ -316,7 +308,6 @@ namespace AccesDBWeldefen
         {
             DtADemTransTr = new SqlDataAdapter();
             DtADemTransTr.SelectCommand = new SqlCommand();
-            DtADemTransTr.SelectCommand.Connection = new SqlConnection();
             DtADemTransTr.SelectCommand.Connection = Connect;
             DtADemTransTr.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtADemTransTr.SelectCommand.CommandText = "Ps_GetDemandeTransTraitement";
@@ -329,7 +320,6 @@ namespace AccesDBWeldefen
             DtADemTransTr.SelectCommand.Parameters.Add("@DateFin", SqlDbType.SmallDateTime, 4);
 
             DtADemTransTr.InsertCommand = new SqlCommand();
-            DtADemTransTr.InsertCommand.Connection = new SqlConnection();
             DtADemTransTr.InsertCommand.Connection = Connect;
             DtADemTransTr.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtADemTransTr.InsertCommand.CommandText = "Ps_AddDemandeTransTraitement";
@@ -344,7 +334,6 @@ namespace AccesDBWeldefen
             DtADemTransTr.InsertCommand.Parameters.Add("@CodeTransaction", SqlDbType.VarChar, 50, "CodeTransaction");
 
             DtADemTransTr.DeleteCommand = new SqlCommand();
-            DtADemTransTr.DeleteCommand.Connection = new SqlConnection();
             DtADemTransTr.DeleteCommand.Connection = Connect;
             DtADemTransTr.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtADemTransTr.DeleteCommand.CommandText = "Ps_SuppDemandeTransTraitement";
@@ -485,7 +474,6 @@ namespace AccesDBWeldefen
         {
             DtADepartement = new SqlDataAdapter();
             DtADepartement.SelectCommand = new SqlCommand();
-            DtADepartement.SelectCommand.Connection = new SqlConnection();
             DtADepartement.SelectCommand.Connection = Connect;
             DtADepartement.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtADepartement.SelectCommand.CommandText = "Ps_GetDepartement";
@@ -494,7 +482,6 @@ namespace AccesDBWeldefen
             DtADepartement.SelectCommand.Parameters.Add("@IdDepartement", SqlDbType.Int, 4);
 
             DtADepartement.InsertCommand = new SqlCommand();
-            DtADepartement.InsertCommand.Connection = new SqlConnection();
             DtADepartement.InsertCommand.Connection = Connect;
             DtADepartement.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtADepartement.InsertCommand.CommandText = "Ps_AddDepartement";
@@ -504,7 +491,6 @@ namespace AccesDBWeldefen
             DtADepartement.InsertCommand.Parameters.Add("@IdPays", SqlDbType.Int, 4, "IdPays");
 
             DtADepartement.UpdateCommand = new SqlCommand();
-            DtADepartement.UpdateCommand.Connection = new SqlConnection();
             DtADepartement.UpdateCommand.Connection = Connect;
             DtADepartement.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtADepartement.UpdateCommand.CommandText = "Ps_ModifDepartement";
@@ -516,7 +502,6 @@ namespace AccesDBWeldefen
             DtADepartement.UpdateCommand.Parameters.Add("@CodeDep", SqlDbType.VarChar, 100, "CodeDep");
 
             DtADepartement.DeleteCommand = new SqlCommand();
-            DtADepartement.DeleteCommand.Connection = new SqlConnection();
             DtADepartement.DeleteCommand.Connection = Connect;
             DtADepartement.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtADepartement.DeleteCommand.CommandText = "Ps_SuppDepartement";
@@ -635,7 +620,6 @@ namespace AccesDBWeldefen
         {
             DtADetailZoneAff = new SqlDataAdapter();
             DtADetailZoneAff.SelectCommand = new SqlCommand();
-            DtADetailZoneAff.SelectCommand.Connection = new SqlConnection();
             DtADetailZoneAff.SelectCommand.Connection = Connect;
             DtADetailZoneAff.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtADetailZoneAff.SelectCommand.CommandText = "Ps_GetDetailZoneAffectation";
@@ -726,7 +710,6 @@ namespace AccesDBWeldefen
         {
             DtALogin = new SqlDataAdapter();
             DtALogin.SelectCommand = new SqlCommand();
-            DtALogin.SelectCommand.Connection = new SqlConnection();
             DtALogin.SelectCommand.Connection = Connect;
             DtALogin.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtALogin.SelectCommand.CommandText = "Ps_GetLogin";

@@ -139,7 +139,6 @@ namespace AccesDBWeldefen
             this.DtAContPrBooking = new SqlDataAdapter();
 
             this.DtAContPrBooking.SelectCommand = new SqlCommand();
-            this.DtAContPrBooking.SelectCommand.Connection = new SqlConnection();
             this.DtAContPrBooking.SelectCommand.Connection = this.Connect;
 
             this.DtAContPrBooking.SelectCommand.CommandType = CommandType.StoredProcedure;
@@ -204,7 +203,6 @@ namespace AccesDBWeldefen
             this.DtAConteneurSansFac = new SqlDataAdapter();
 
             this.DtAConteneurSansFac.SelectCommand = new SqlCommand();
-            this.DtAConteneurSansFac.SelectCommand.Connection = new SqlConnection();
             this.DtAConteneurSansFac.SelectCommand.Connection = this.Connect;
 
             this.DtAConteneurSansFac.SelectCommand.CommandType = CommandType.StoredProcedure;
@@ -345,7 +343,6 @@ namespace AccesDBWeldefen
 
             //Commande de Sélection
             this.DtAConteneurProdDetail.SelectCommand = new SqlCommand();
-            this.DtAConteneurProdDetail.SelectCommand.Connection = new SqlConnection();
             this.DtAConteneurProdDetail.SelectCommand.Connection = this.Connect;
 
             this.DtAConteneurProdDetail.SelectCommand.CommandType = CommandType.StoredProcedure;
@@ -356,7 +353,6 @@ namespace AccesDBWeldefen
             
             //Commande d' Insertion
             this.DtAConteneurProdDetail.InsertCommand = new SqlCommand();
-            this.DtAConteneurProdDetail.InsertCommand.Connection = new SqlConnection();
             this.DtAConteneurProdDetail.InsertCommand.Connection = this.Connect;
 
             this.DtAConteneurProdDetail.InsertCommand.CommandType = CommandType.StoredProcedure;
@@ -369,7 +365,6 @@ namespace AccesDBWeldefen
             
             //Commande de Supp
             this.DtAConteneurProdDetail.DeleteCommand = new SqlCommand();
-            this.DtAConteneurProdDetail.DeleteCommand.Connection = new SqlConnection();
             this.DtAConteneurProdDetail.DeleteCommand.Connection = this.Connect;
 
             this.DtAConteneurProdDetail.DeleteCommand.CommandType = CommandType.StoredProcedure;
@@ -492,7 +487,6 @@ namespace AccesDBWeldefen
 
             //Commande de Sélection
             this.DtAConteneurOT.SelectCommand = new SqlCommand();
-            this.DtAConteneurOT.SelectCommand.Connection = new SqlConnection();
             this.DtAConteneurOT.SelectCommand.Connection = this.Connect;
 
             this.DtAConteneurOT.SelectCommand.CommandType = CommandType.StoredProcedure;
@@ -503,7 +497,6 @@ namespace AccesDBWeldefen
 
             //Commande d' Insertion
             this.DtAConteneurOT.InsertCommand = new SqlCommand();
-            this.DtAConteneurOT.InsertCommand.Connection = new SqlConnection();
             this.DtAConteneurOT.InsertCommand.Connection = this.Connect;
 
             this.DtAConteneurOT.InsertCommand.CommandType = CommandType.StoredProcedure;
@@ -514,7 +507,6 @@ namespace AccesDBWeldefen
 
             //Commande de Supp
             this.DtAConteneurOT.DeleteCommand = new SqlCommand();
-            this.DtAConteneurOT.DeleteCommand.Connection = new SqlConnection();
             this.DtAConteneurOT.DeleteCommand.Connection = this.Connect;
 
             this.DtAConteneurOT.DeleteCommand.CommandType = CommandType.StoredProcedure;
@@ -629,7 +621,6 @@ namespace AccesDBWeldefen
             this.DtACampagne = new SqlDataAdapter();
 
             this.DtACampagne.SelectCommand = new SqlCommand();
-            this.DtACampagne.SelectCommand.Connection = new SqlConnection();
             this.DtACampagne.SelectCommand.Connection = this.Connect;
 
             this.DtACampagne.SelectCommand.CommandType = CommandType.StoredProcedure;
@@ -641,7 +632,6 @@ namespace AccesDBWeldefen
             this.DtACampagne.SelectCommand.Parameters.Add("@IdUtilisateur", System.Data.SqlDbType.Int, 4);
 
             this.DtACampagne.InsertCommand = new SqlCommand();
-            this.DtACampagne.InsertCommand.Connection = new SqlConnection();
             this.DtACampagne.InsertCommand.Connection = this.Connect;
 
             this.DtACampagne.InsertCommand.CommandType = CommandType.StoredProcedure;
@@ -657,7 +647,6 @@ namespace AccesDBWeldefen
             this.DtACampagne.InsertCommand.Parameters.Add("@DateFin", System.Data.SqlDbType.DateTime, 8, "DateFin");
 
             this.DtACampagne.UpdateCommand = new SqlCommand();
-            this.DtACampagne.UpdateCommand.Connection = new SqlConnection();
             this.DtACampagne.UpdateCommand.Connection = this.Connect;
 
             this.DtACampagne.UpdateCommand.CommandType = CommandType.StoredProcedure;
@@ -797,7 +786,6 @@ namespace AccesDBWeldefen
             this._IdChaineProdCampEnCours = new SqlParameter();
 
             this.DtACampagneEnCours.SelectCommand = new SqlCommand();
-            this.DtACampagneEnCours.SelectCommand.Connection = new SqlConnection();
             this.DtACampagneEnCours.SelectCommand.Connection = this.Connect;
 
             this.DtACampagneEnCours.SelectCommand.CommandType = CommandType.StoredProcedure;

@@ -13,7 +13,6 @@ namespace AccesDBWeldefen
 			// saves go through that one connection.
 			DtAConteneur=new SqlDataAdapter();
 			DtAConteneur.SelectCommand=new SqlCommand();
-			DtAConteneur.SelectCommand.Connection=new SqlConnection();
 			DtAConteneur.SelectCommand.Connection=Connect;
 			DtAConteneur.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtAConteneur.SelectCommand.CommandText="Ps_GetConteneur";
@@ -22,7 +21,6 @@ namespace AccesDBWeldefen
 			DtAConteneur.SelectCommand.Parameters.Add("@IdConteneur",SqlDbType.Int,4);
 
 			DtAConteneur.InsertCommand=new SqlCommand();
-			DtAConteneur.InsertCommand.Connection=new SqlConnection();
 			DtAConteneur.InsertCommand.Connection=Connect;
 			DtAConteneur.InsertCommand.CommandType=CommandType.StoredProcedure;
 			DtAConteneur.InsertCommand.CommandText="Ps_AddConteneur";
@@ -54,7 +52,6 @@ namespace AccesDBWeldefen
 			DtAConteneur.InsertCommand.Parameters.Add("@MntVente",SqlDbType.Decimal,4,"MntVente");
 
 			DtAConteneur.UpdateCommand=new SqlCommand();
-			DtAConteneur.UpdateCommand.Connection=new SqlConnection();
 			DtAConteneur.UpdateCommand.Connection=Connect;
 			DtAConteneur.UpdateCommand.CommandType=CommandType.StoredProcedure;
 			DtAConteneur.UpdateCommand.CommandText="Ps_ModifConteneur";
@@ -86,7 +83,6 @@ namespace AccesDBWeldefen
 			DtAConteneur.UpdateCommand.Parameters.Add("@MntVente",SqlDbType.Decimal,4,"MntVente");
 
 			DtAConteneur.DeleteCommand=new SqlCommand();
-			DtAConteneur.DeleteCommand.Connection=new SqlConnection();
 			DtAConteneur.DeleteCommand.Connection=Connect;
 			DtAConteneur.DeleteCommand.CommandType=CommandType.StoredProcedure;
 			DtAConteneur.DeleteCommand.CommandText="Ps_SuppConteneur";
@@ -192,7 +188,6 @@ namespace AccesDBWeldefen
 		{
 			DtAConteneurEnEmp=new SqlDataAdapter();
 			DtAConteneurEnEmp.SelectCommand=new SqlCommand();
-			DtAConteneurEnEmp.SelectCommand.Connection=new SqlConnection();
 			DtAConteneurEnEmp.SelectCommand.Connection=Connect;
 			DtAConteneurEnEmp.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtAConteneurEnEmp.SelectCommand.CommandText="Ps_GetConteneurEnEmpotage";
@@ -244,7 +239,6 @@ namespace AccesDBWeldefen
 		{
 			DtAConteneurEnSortie=new SqlDataAdapter();
 			DtAConteneurEnSortie.SelectCommand=new SqlCommand();
-			DtAConteneurEnSortie.SelectCommand.Connection=new SqlConnection();
 			DtAConteneurEnSortie.SelectCommand.Connection=Connect;
 			DtAConteneurEnSortie.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtAConteneurEnSortie.SelectCommand.CommandText="Ps_GetConteneurEnSortie";
@@ -306,7 +300,6 @@ namespace AccesDBWeldefen
 		{
 			DtAConteneurArt=new SqlDataAdapter();
 			DtAConteneurArt.SelectCommand=new SqlCommand();
-			DtAConteneurArt.SelectCommand.Connection=new SqlConnection();
 			DtAConteneurArt.SelectCommand.Connection=Connect;
 			DtAConteneurArt.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtAConteneurArt.SelectCommand.CommandText="Ps_GetConteneurArticle";
@@ -316,7 +309,6 @@ namespace AccesDBWeldefen
 			DtAConteneurArt.SelectCommand.Parameters.Add("@IdArticle",SqlDbType.Int,4);
 
 			DtAConteneurArt.InsertCommand=new SqlCommand();
-			DtAConteneurArt.InsertCommand.Connection=new SqlConnection();
 			DtAConteneurArt.InsertCommand.Connection=Connect;
 			DtAConteneurArt.InsertCommand.CommandType=CommandType.StoredProcedure;
 			DtAConteneurArt.InsertCommand.CommandText="Ps_AddConteneurArticle";
@@ -328,7 +320,6 @@ namespace AccesDBWeldefen
 			// quantities.
 			DtAConteneurArt.InsertCommand.Parameters.Add("@IdStock",SqlDbType.Int,4,"IdStock");
 			DtAConteneurArt.UpdateCommand=new SqlCommand();
-			DtAConteneurArt.UpdateCommand.Connection=new SqlConnection();
 			DtAConteneurArt.UpdateCommand.Connection=Connect;
 			DtAConteneurArt.UpdateCommand.CommandType=CommandType.StoredProcedure;
 			DtAConteneurArt.UpdateCommand.CommandText="Ps_ModifConteneurArticle";
@@ -338,7 +329,6 @@ namespace AccesDBWeldefen
 			DtAConteneurArt.UpdateCommand.Parameters.Add("@Pourcentage",SqlDbType.Decimal,8,"Pourcentage");
 
 			DtAConteneurArt.DeleteCommand=new SqlCommand();
-			DtAConteneurArt.DeleteCommand.Connection=new SqlConnection();
 			DtAConteneurArt.DeleteCommand.Connection=Connect;
 			DtAConteneurArt.DeleteCommand.CommandType=CommandType.StoredProcedure;
 			DtAConteneurArt.DeleteCommand.CommandText="Ps_SuppConteneurArticle";
@@ -428,7 +418,6 @@ namespace AccesDBWeldefen
 		{
 			DtAConteneurLiv=new SqlDataAdapter();
 			DtAConteneurLiv.SelectCommand=new SqlCommand();
-			DtAConteneurLiv.SelectCommand.Connection=new SqlConnection();
 			DtAConteneurLiv.SelectCommand.Connection=Connect;
 			DtAConteneurLiv.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtAConteneurLiv.SelectCommand.CommandText="Ps_GetConteneurLiv";
@@ -471,7 +460,6 @@ namespace AccesDBWeldefen
 		{
 			DtAConteneurPesee=new SqlDataAdapter();
 			DtAConteneurPesee.SelectCommand=new SqlCommand();
-			DtAConteneurPesee.SelectCommand.Connection=new SqlConnection();
 			DtAConteneurPesee.SelectCommand.Connection=Connect;
 			DtAConteneurPesee.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtAConteneurPesee.SelectCommand.CommandText="Ps_GetConteneurPesee";
@@ -517,7 +505,6 @@ namespace AccesDBWeldefen
 		{
 			DtAConteneurRech=new SqlDataAdapter();
 			DtAConteneurRech.SelectCommand=new SqlCommand();
-			DtAConteneurRech.SelectCommand.Connection=new SqlConnection();
 			DtAConteneurRech.SelectCommand.Connection=Connect;
 			DtAConteneurRech.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtAConteneurRech.SelectCommand.CommandText="Ps_GetConteneurRech";

@@ -59,9 +59,8 @@ namespace AccesDBWeldefen
         {
             this.DtAElementFac = new SqlDataAdapter();
             this.DtAElementFac.SelectCommand = new SqlCommand();
-            // The new SqlConnection is overwritten on the next line. All commands share the single
-            // Connect instance, so connection state changes in one method affect the others.
-            this.DtAElementFac.SelectCommand.Connection = new SqlConnection();
+            // All commands share the single Connect instance, so connection state changes in one
+            // method affect the others.
             this.DtAElementFac.SelectCommand.Connection = this.Connect;
             this.DtAElementFac.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAElementFac.SelectCommand.CommandText = "Ps_GetElementFacture";
@@ -108,14 +107,12 @@ namespace AccesDBWeldefen
         {
             this.DtAEmail = new SqlDataAdapter();
             this.DtAEmail.SelectCommand = new SqlCommand();
-            this.DtAEmail.SelectCommand.Connection = new SqlConnection();
             this.DtAEmail.SelectCommand.Connection = this.Connect;
             this.DtAEmail.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEmail.SelectCommand.CommandText = "Ps_GetEmail";
             this.DtAEmail.SelectCommand.Parameters.Add("@IdEmail", SqlDbType.Int, 4);
             this.DtAEmail.SelectCommand.Parameters.Add("@IdPersonne", SqlDbType.Int, 4);
             this.DtAEmail.InsertCommand = new SqlCommand();
-            this.DtAEmail.InsertCommand.Connection = new SqlConnection();
             this.DtAEmail.InsertCommand.Connection = this.Connect;
             this.DtAEmail.InsertCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEmail.InsertCommand.CommandText = "Ps_AddEmail";
@@ -124,7 +121,6 @@ namespace AccesDBWeldefen
             // parameter size rather than rejected.
             this.DtAEmail.InsertCommand.Parameters.Add("@Email", SqlDbType.VarChar, 50, "Email");
             this.DtAEmail.UpdateCommand = new SqlCommand();
-            this.DtAEmail.UpdateCommand.Connection = new SqlConnection();
             this.DtAEmail.UpdateCommand.Connection = this.Connect;
             this.DtAEmail.UpdateCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEmail.UpdateCommand.CommandText = "Ps_ModifEmail";
@@ -133,7 +129,6 @@ namespace AccesDBWeldefen
             this.DtAEmail.UpdateCommand.Parameters.Add("@Email", SqlDbType.VarChar, 50, "Email");
             this.DtAEmail.UpdateCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1, "Actif");
             this.DtAEmail.DeleteCommand = new SqlCommand();
-            this.DtAEmail.DeleteCommand.Connection = new SqlConnection();
             this.DtAEmail.DeleteCommand.Connection = this.Connect;
             this.DtAEmail.DeleteCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEmail.DeleteCommand.CommandText = "Ps_SuppEmail";
@@ -243,7 +238,6 @@ namespace AccesDBWeldefen
         {
             this.DtAEtatAdresse = new SqlDataAdapter();
             this.DtAEtatAdresse.SelectCommand = new SqlCommand();
-            this.DtAEtatAdresse.SelectCommand.Connection = new SqlConnection();
             this.DtAEtatAdresse.SelectCommand.Connection = this.Connect;
             this.DtAEtatAdresse.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEtatAdresse.SelectCommand.CommandText = "Ps_GetEtatAdresse";
@@ -285,7 +279,6 @@ namespace AccesDBWeldefen
         {
             this.DtAEtatBooking = new SqlDataAdapter();
             this.DtAEtatBooking.SelectCommand = new SqlCommand();
-            this.DtAEtatBooking.SelectCommand.Connection = new SqlConnection();
             this.DtAEtatBooking.SelectCommand.Connection = this.Connect;
             this.DtAEtatBooking.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEtatBooking.SelectCommand.CommandText = "Ps_GetEtatBooking";
@@ -329,14 +322,12 @@ namespace AccesDBWeldefen
         {
             this.DtAEtatChargement = new SqlDataAdapter();
             this.DtAEtatChargement.SelectCommand = new SqlCommand();
-            this.DtAEtatChargement.SelectCommand.Connection = new SqlConnection();
             this.DtAEtatChargement.SelectCommand.Connection = this.Connect;
             this.DtAEtatChargement.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEtatChargement.SelectCommand.CommandText = "Ps_GetEtatChargement";
             this.DtAEtatChargement.SelectCommand.Parameters.Add("@IdSociete", SqlDbType.Int, 4);
             this.DtAEtatChargement.SelectCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1);
             this.DtAEtatChargement.InsertCommand = new SqlCommand();
-            this.DtAEtatChargement.InsertCommand.Connection = new SqlConnection();
             this.DtAEtatChargement.InsertCommand.Connection = this.Connect;
             this.DtAEtatChargement.InsertCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEtatChargement.InsertCommand.CommandText = "Ps_AddEtatChargement";
@@ -346,7 +337,6 @@ namespace AccesDBWeldefen
             // truncated to these sizes.
             this.DtAEtatChargement.InsertCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 150, "Libelle");
             this.DtAEtatChargement.UpdateCommand = new SqlCommand();
-            this.DtAEtatChargement.UpdateCommand.Connection = new SqlConnection();
             this.DtAEtatChargement.UpdateCommand.Connection = this.Connect;
             this.DtAEtatChargement.UpdateCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEtatChargement.UpdateCommand.CommandText = "Ps_ModifEtatChargement";
@@ -355,7 +345,6 @@ namespace AccesDBWeldefen
             this.DtAEtatChargement.UpdateCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 150, "Libelle");
             this.DtAEtatChargement.UpdateCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1, "Actif");
             this.DtAEtatChargement.DeleteCommand = new SqlCommand();
-            this.DtAEtatChargement.DeleteCommand.Connection = new SqlConnection();
             this.DtAEtatChargement.DeleteCommand.Connection = this.Connect;
             this.DtAEtatChargement.DeleteCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEtatChargement.DeleteCommand.CommandText = "Ps_SuppEtatChargement";
@@ -483,7 +472,6 @@ namespace AccesDBWeldefen
         {
             this.DtAEtatConteneur = new SqlDataAdapter();
             this.DtAEtatConteneur.SelectCommand = new SqlCommand();
-            this.DtAEtatConteneur.SelectCommand.Connection = new SqlConnection();
             this.DtAEtatConteneur.SelectCommand.Connection = this.Connect;
             this.DtAEtatConteneur.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEtatConteneur.SelectCommand.CommandText = "Ps_GetEtatConteneur";
@@ -523,7 +511,6 @@ namespace AccesDBWeldefen
         {
             this.DtAEtatOrdreTransport = new SqlDataAdapter();
             this.DtAEtatOrdreTransport.SelectCommand = new SqlCommand();
-            this.DtAEtatOrdreTransport.SelectCommand.Connection = new SqlConnection();
             this.DtAEtatOrdreTransport.SelectCommand.Connection = this.Connect;
             this.DtAEtatOrdreTransport.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEtatOrdreTransport.SelectCommand.CommandText = "Ps_GetEtatOrdreTransport";
@@ -563,7 +550,6 @@ namespace AccesDBWeldefen
         {
             this.DtAEtatBigBag = new SqlDataAdapter();
             this.DtAEtatBigBag.SelectCommand = new SqlCommand();
-            this.DtAEtatBigBag.SelectCommand.Connection = new SqlConnection();
             this.DtAEtatBigBag.SelectCommand.Connection = this.Connect;
             this.DtAEtatBigBag.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEtatBigBag.SelectCommand.CommandText = "Ps_GetEtatBigBag";
@@ -627,7 +613,6 @@ namespace AccesDBWeldefen
         {
             this.DtAEtatBonCommande = new SqlDataAdapter();
             this.DtAEtatBonCommande.SelectCommand = new SqlCommand();
-            this.DtAEtatBonCommande.SelectCommand.Connection = new SqlConnection();
             this.DtAEtatBonCommande.SelectCommand.Connection = this.Connect;
             this.DtAEtatBonCommande.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAEtatBonCommande.SelectCommand.CommandText = "Ps_GetEtatBonCommande";
@@ -671,7 +656,6 @@ namespace AccesDBWeldefen
         {
             this.DtAExportSage = new SqlDataAdapter();
             this.DtAExportSage.SelectCommand = new SqlCommand();
-            this.DtAExportSage.SelectCommand.Connection = new SqlConnection();
             this.DtAExportSage.SelectCommand.Connection = this.Connect;
             this.DtAExportSage.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAExportSage.SelectCommand.CommandText = "Ps_GetExportSage";
@@ -682,7 +666,6 @@ namespace AccesDBWeldefen
             this.DtAExportSage.SelectCommand.Parameters.Add("@DateDeb", SqlDbType.SmallDateTime, 4);
             this.DtAExportSage.SelectCommand.Parameters.Add("@DateFin", SqlDbType.SmallDateTime, 4);
             this.DtAExportSage.InsertCommand = new SqlCommand();
-            this.DtAExportSage.InsertCommand.Connection = new SqlConnection();
             this.DtAExportSage.InsertCommand.Connection = this.Connect;
             this.DtAExportSage.InsertCommand.CommandType = CommandType.StoredProcedure;
             this.DtAExportSage.InsertCommand.CommandText = "Ps_AddExportSage";
@@ -691,14 +674,12 @@ namespace AccesDBWeldefen
             // CheminExport is sent as VarChar of size 300. A longer path is truncated.
             this.DtAExportSage.InsertCommand.Parameters.Add("@CheminExport", SqlDbType.VarChar, 300, "CheminExport");
             this.DtAExportSage.UpdateCommand = new SqlCommand();
-            this.DtAExportSage.UpdateCommand.Connection = new SqlConnection();
             this.DtAExportSage.UpdateCommand.Connection = this.Connect;
             this.DtAExportSage.UpdateCommand.CommandType = CommandType.StoredProcedure;
             this.DtAExportSage.UpdateCommand.CommandText = "Ps_ModifExportSage";
             this.DtAExportSage.UpdateCommand.Parameters.Add("@IdExportSage", SqlDbType.Int, 4, "IdExportSage");
             this.DtAExportSage.UpdateCommand.Parameters.Add("@CheminExport", SqlDbType.VarChar, 300, "CheminExport");
             this.DtAExportSage.DeleteCommand = new SqlCommand();
-            this.DtAExportSage.DeleteCommand.Connection = new SqlConnection();
             this.DtAExportSage.DeleteCommand.Connection = this.Connect;
             this.DtAExportSage.DeleteCommand.CommandType = CommandType.StoredProcedure;
             this.DtAExportSage.DeleteCommand.CommandText = "Ps_SuppExportSage";
@@ -818,7 +799,6 @@ namespace AccesDBWeldefen
         {
             this.DtAExportSageEcrCpt = new SqlDataAdapter();
             this.DtAExportSageEcrCpt.SelectCommand = new SqlCommand();
-            this.DtAExportSageEcrCpt.SelectCommand.Connection = new SqlConnection();
             this.DtAExportSageEcrCpt.SelectCommand.Connection = this.Connect;
             this.DtAExportSageEcrCpt.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAExportSageEcrCpt.SelectCommand.CommandText = "Ps_GetExportSageEcrCpt";
@@ -898,7 +878,6 @@ namespace AccesDBWeldefen
         {
             this.DtAExportSageEcrCptOk = new SqlDataAdapter();
             this.DtAExportSageEcrCptOk.SelectCommand = new SqlCommand();
-            this.DtAExportSageEcrCptOk.SelectCommand.Connection = new SqlConnection();
             this.DtAExportSageEcrCptOk.SelectCommand.Connection = this.Connect;
             this.DtAExportSageEcrCptOk.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAExportSageEcrCptOk.SelectCommand.CommandText = "Ps_GetExportSageEcrCptOk";

@@ -79,7 +79,6 @@ namespace AccesDBWeldefen
 			DtAExportSageEcrCptNo=new SqlDataAdapter();
 			
 			DtAExportSageEcrCptNo.SelectCommand = new SqlCommand();
-			DtAExportSageEcrCptNo.SelectCommand.Connection = new SqlConnection();
 			// Every command of every adapter shares the Connect connection, so opening or closing
 			// it for one affects all the others.
 			DtAExportSageEcrCptNo.SelectCommand.Connection		= Connect;
@@ -149,7 +148,6 @@ namespace AccesDBWeldefen
 			DtAExportSageDetail=new SqlDataAdapter();
 			
 			DtAExportSageDetail.SelectCommand = new SqlCommand();
-			DtAExportSageDetail.SelectCommand.Connection = new SqlConnection();
 			DtAExportSageDetail.SelectCommand.Connection		= Connect;
 			DtAExportSageDetail.SelectCommand.CommandType		= CommandType.StoredProcedure;
 			DtAExportSageDetail.SelectCommand.CommandText		= "Ps_GetExportSageDetail";
@@ -157,7 +155,6 @@ namespace AccesDBWeldefen
 			DtAExportSageDetail.SelectCommand.Parameters.Add("@IdExportSage",SqlDbType.Int,4);//int
 
 			DtAExportSageDetail.InsertCommand = new SqlCommand();
-			DtAExportSageDetail.InsertCommand.Connection = new SqlConnection();
 			DtAExportSageDetail.InsertCommand.Connection		= Connect;
 			DtAExportSageDetail.InsertCommand.CommandType		= CommandType.StoredProcedure;
 			DtAExportSageDetail.InsertCommand.CommandText		= "Ps_AddExportSageDetail";		
@@ -174,7 +171,6 @@ namespace AccesDBWeldefen
 			
 			
 			DtAExportSageDetail.UpdateCommand = new SqlCommand();
-			DtAExportSageDetail.UpdateCommand.Connection = new SqlConnection();
 			DtAExportSageDetail.UpdateCommand.Connection		= Connect;
 			DtAExportSageDetail.UpdateCommand.CommandType		= CommandType.StoredProcedure;
 			DtAExportSageDetail.UpdateCommand.CommandText		= "Ps_ModifExportSageDetail";		
@@ -185,7 +181,6 @@ namespace AccesDBWeldefen
 			DtAExportSageDetail.UpdateCommand.Parameters["@Libelle"].SourceColumn = "Libelle";
 
 			DtAExportSageDetail.DeleteCommand = new SqlCommand();
-			DtAExportSageDetail.DeleteCommand.Connection = new SqlConnection();
 			DtAExportSageDetail.DeleteCommand.Connection		= Connect;
 			DtAExportSageDetail.DeleteCommand.CommandType		= CommandType.StoredProcedure;
 			DtAExportSageDetail.DeleteCommand.CommandText		= "Ps_SuppExportSageDetail";		
@@ -277,7 +272,6 @@ namespace AccesDBWeldefen
 			DtAFacture=new SqlDataAdapter();
 			
 			DtAFacture.SelectCommand = new SqlCommand();
-			DtAFacture.SelectCommand.Connection = new SqlConnection();
 			DtAFacture.SelectCommand.Connection		= Connect;
 			DtAFacture.SelectCommand.CommandType		= CommandType.StoredProcedure;
 			DtAFacture.SelectCommand.CommandText		= "Ps_GetFacture";
@@ -292,7 +286,6 @@ namespace AccesDBWeldefen
 			DtAFacture.SelectCommand.Parameters.Add("@DateFin",SqlDbType.SmallDateTime,4);//datetime
 
 			DtAFacture.InsertCommand = new SqlCommand();
-			DtAFacture.InsertCommand.Connection = new SqlConnection();
 			DtAFacture.InsertCommand.Connection		= Connect;
 			DtAFacture.InsertCommand.CommandType		= CommandType.StoredProcedure;
 			DtAFacture.InsertCommand.CommandText		= "Ps_AddFacture";		
@@ -318,7 +311,6 @@ namespace AccesDBWeldefen
 			DtAFacture.InsertCommand.Parameters.Add("@MntTTC", SqlDbType.Money, 8, "MntTTC");
 			
 			DtAFacture.UpdateCommand = new SqlCommand();
-			DtAFacture.UpdateCommand.Connection = new SqlConnection();
 			DtAFacture.UpdateCommand.Connection		= Connect;
 			DtAFacture.UpdateCommand.CommandType		= CommandType.StoredProcedure;
 			DtAFacture.UpdateCommand.CommandText		= "Ps_ModifFacture";		
@@ -341,7 +333,6 @@ namespace AccesDBWeldefen
 			DtAFacture.UpdateCommand.Parameters.Add("@MntTTC", SqlDbType.Money, 8, "MntTTC");
 
 			DtAFacture.DeleteCommand = new SqlCommand();
-			DtAFacture.DeleteCommand.Connection = new SqlConnection();
 			DtAFacture.DeleteCommand.Connection		= Connect;
 			DtAFacture.DeleteCommand.CommandType		= CommandType.StoredProcedure;
 			DtAFacture.DeleteCommand.CommandText		= "Ps_SuppFacture";		
@@ -532,7 +523,6 @@ namespace AccesDBWeldefen
 			DtAFactureAvoir=new SqlDataAdapter();
 			
 			DtAFactureAvoir.SelectCommand = new SqlCommand();
-			DtAFactureAvoir.SelectCommand.Connection = new SqlConnection();
 			DtAFactureAvoir.SelectCommand.Connection		= Connect;
 			DtAFactureAvoir.SelectCommand.CommandType		= CommandType.StoredProcedure;
 			DtAFactureAvoir.SelectCommand.CommandText		= "Ps_GetFactureAvoir";
@@ -540,7 +530,6 @@ namespace AccesDBWeldefen
 			DtAFactureAvoir.SelectCommand.Parameters.Add("@IdAvoir",SqlDbType.Int,4);//int
 
 			DtAFactureAvoir.InsertCommand = new SqlCommand();
-			DtAFactureAvoir.InsertCommand.Connection = new SqlConnection();
 			DtAFactureAvoir.InsertCommand.Connection		= Connect;
 			DtAFactureAvoir.InsertCommand.CommandType		= CommandType.StoredProcedure;
 			DtAFactureAvoir.InsertCommand.CommandText		= "Ps_AddFactureAvoir";		
@@ -548,7 +537,6 @@ namespace AccesDBWeldefen
 			DtAFactureAvoir.InsertCommand.Parameters.Add("@IdAvoir", SqlDbType.Int, 4, "IdAvoir");
 			
 			DtAFactureAvoir.DeleteCommand = new SqlCommand();
-			DtAFactureAvoir.DeleteCommand.Connection = new SqlConnection();
 			DtAFactureAvoir.DeleteCommand.Connection		= Connect;
 			DtAFactureAvoir.DeleteCommand.CommandType		= CommandType.StoredProcedure;
 			DtAFactureAvoir.DeleteCommand.CommandText		= "Ps_SuppFactureAvoir";		
@@ -636,7 +624,6 @@ namespace AccesDBWeldefen
 			DtAFactureSuivie=new SqlDataAdapter();
 			
 			DtAFactureSuivie.SelectCommand = new SqlCommand();
-			DtAFactureSuivie.SelectCommand.Connection = new SqlConnection();
 			DtAFactureSuivie.SelectCommand.Connection		= Connect;
 			DtAFactureSuivie.SelectCommand.CommandType		= CommandType.StoredProcedure;
 			DtAFactureSuivie.SelectCommand.CommandText		= "Ps_GetFactureSuivie";

@@ -69,9 +69,7 @@ namespace AccesDBWeldefen
 		{
 			DtAFactureNonReglee = new SqlDataAdapter();
 			DtAFactureNonReglee.SelectCommand = new SqlCommand();
-			DtAFactureNonReglee.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
-			// The command uses the shared connection Connect, which replaces the connection
-			// created on the line above.
+			// The command uses the shared connection Connect.
 			DtAFactureNonReglee.SelectCommand.Connection = Connect;
 			DtAFactureNonReglee.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAFactureNonReglee.SelectCommand.CommandText = "Ps_GetFactureNonReglee";
@@ -129,7 +127,6 @@ namespace AccesDBWeldefen
 		{
 			DtAFactureSansAvoir = new SqlDataAdapter();
 			DtAFactureSansAvoir.SelectCommand = new SqlCommand();
-			DtAFactureSansAvoir.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAFactureSansAvoir.SelectCommand.Connection = Connect;
 			DtAFactureSansAvoir.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAFactureSansAvoir.SelectCommand.CommandText = "Ps_GetFactureSansAvoir";
@@ -218,13 +215,11 @@ namespace AccesDBWeldefen
 		{
 			DtAFactureDetail = new SqlDataAdapter();
 			DtAFactureDetail.SelectCommand = new SqlCommand();
-			DtAFactureDetail.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAFactureDetail.SelectCommand.Connection = Connect;
 			DtAFactureDetail.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAFactureDetail.SelectCommand.CommandText = "Ps_GetFactureDetail";
 			DtAFactureDetail.SelectCommand.Parameters.Add("@IdFacture", System.Data.SqlDbType.Int,4);
 			DtAFactureDetail.InsertCommand = new SqlCommand();
-			DtAFactureDetail.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAFactureDetail.InsertCommand.Connection = Connect;
 			DtAFactureDetail.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAFactureDetail.InsertCommand.CommandText = "Ps_AddFactureDetail";
@@ -251,7 +246,6 @@ namespace AccesDBWeldefen
 			DtAFactureDetail.InsertCommand.Parameters.Add("@LgCommentaire", System.Data.SqlDbType.Bit,1,"LgCommentaire");			
 			DtAFactureDetail.InsertCommand.Parameters.Add("@NumLigne", System.Data.SqlDbType.Int,4,"NumLigne");			
 			DtAFactureDetail.UpdateCommand = new SqlCommand();
-			DtAFactureDetail.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAFactureDetail.UpdateCommand.Connection = Connect;
 			DtAFactureDetail.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAFactureDetail.UpdateCommand.CommandText = "Ps_ModifFactureDetail";
@@ -275,7 +269,6 @@ namespace AccesDBWeldefen
 			DtAFactureDetail.UpdateCommand.Parameters.Add("@LgCommentaire", System.Data.SqlDbType.Bit,1,"LgCommentaire");			
 			DtAFactureDetail.UpdateCommand.Parameters.Add("@NumLigne", System.Data.SqlDbType.Int,4,"NumLigne");			
 			DtAFactureDetail.DeleteCommand = new SqlCommand();
-			DtAFactureDetail.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAFactureDetail.DeleteCommand.Connection = Connect;
 			DtAFactureDetail.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			// Deletion passes only IdFactureDetail.
@@ -374,7 +367,6 @@ namespace AccesDBWeldefen
 		{
 			DtAFormeJuridique = new SqlDataAdapter();
 			DtAFormeJuridique.SelectCommand = new SqlCommand();
-			DtAFormeJuridique.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAFormeJuridique.SelectCommand.Connection = Connect;
 			DtAFormeJuridique.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAFormeJuridique.SelectCommand.CommandText = "Ps_GetFormeJuridique";
@@ -410,7 +402,6 @@ namespace AccesDBWeldefen
 		{
             DtAFonction = new SqlDataAdapter();
             DtAFonction.SelectCommand = new SqlCommand();
-            DtAFonction.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
             DtAFonction.SelectCommand.Connection = Connect;
             DtAFonction.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtAFonction.SelectCommand.CommandText = "Ps_GetFonction";
@@ -451,25 +442,21 @@ namespace AccesDBWeldefen
 		{
 			DtAGenreVehicule = new SqlDataAdapter();
 			DtAGenreVehicule.SelectCommand = new SqlCommand();
-			DtAGenreVehicule.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAGenreVehicule.SelectCommand.Connection = Connect;
 			DtAGenreVehicule.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAGenreVehicule.SelectCommand.CommandText = "Ps_GetGenreVehicule";
 			DtAGenreVehicule.InsertCommand = new SqlCommand();
-			DtAGenreVehicule.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAGenreVehicule.InsertCommand.Connection = Connect;
 			DtAGenreVehicule.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAGenreVehicule.InsertCommand.CommandText = "Ps_AddGenreVehicule";
 			DtAGenreVehicule.InsertCommand.Parameters.Add("@Libelle", System.Data.SqlDbType.VarChar,50,"Libelle");			
 			DtAGenreVehicule.UpdateCommand = new SqlCommand();
-			DtAGenreVehicule.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAGenreVehicule.UpdateCommand.Connection = Connect;
 			DtAGenreVehicule.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAGenreVehicule.UpdateCommand.CommandText = "Ps_ModifGenreVehicule";
 			DtAGenreVehicule.UpdateCommand.Parameters.Add("@IdGenreVehicule", System.Data.SqlDbType.Int,4,"IdGenreVehicule");			
 			DtAGenreVehicule.UpdateCommand.Parameters.Add("@Libelle", System.Data.SqlDbType.VarChar,50,"Libelle");			
 			DtAGenreVehicule.DeleteCommand = new SqlCommand();
-			DtAGenreVehicule.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAGenreVehicule.DeleteCommand.Connection = Connect;
 			DtAGenreVehicule.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAGenreVehicule.DeleteCommand.CommandText = "Ps_SuppGenreVehicule";
@@ -578,7 +565,6 @@ namespace AccesDBWeldefen
 		{
 			DtAGenreConteneur = new SqlDataAdapter();
 			DtAGenreConteneur.SelectCommand = new SqlCommand();
-			DtAGenreConteneur.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAGenreConteneur.SelectCommand.Connection = Connect;
 			DtAGenreConteneur.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAGenreConteneur.SelectCommand.CommandText = "Ps_GetGenreConteneur";
@@ -619,7 +605,6 @@ namespace AccesDBWeldefen
 		{
 			DtAHistBigBag = new SqlDataAdapter();
 			DtAHistBigBag.SelectCommand = new SqlCommand();
-			DtAHistBigBag.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAHistBigBag.SelectCommand.Connection = Connect;
 			DtAHistBigBag.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAHistBigBag.SelectCommand.CommandText = "Ps_GetHistoriqueBigBag";
@@ -631,7 +616,6 @@ namespace AccesDBWeldefen
 			DtAHistBigBag.SelectCommand.Parameters.Add("@DateDeb", System.Data.SqlDbType.DateTime,8);
 			DtAHistBigBag.SelectCommand.Parameters.Add("@DateFin", System.Data.SqlDbType.DateTime,8);
 			DtAHistBigBag.InsertCommand = new SqlCommand();
-			DtAHistBigBag.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAHistBigBag.InsertCommand.Connection = Connect;
 			DtAHistBigBag.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAHistBigBag.InsertCommand.CommandText = "Ps_AddHistoriqueBigBag";

@@ -13,7 +13,6 @@ namespace AccesDBWeldefen
 		{
 			DtAHistOT = new System.Data.SqlClient.SqlDataAdapter();
 			DtAHistOT.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			DtAHistOT.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			// Every command uses the shared Connect connection. Fill and Update open it when it is
 			// closed and restore its state afterwards, so callers never have to open it here.
 			DtAHistOT.SelectCommand.Connection = Connect;
@@ -27,7 +26,6 @@ namespace AccesDBWeldefen
 			// copied into the inserted DataRow. That is the only way a server-generated id could
 			// reach the table.
 			DtAHistOT.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			DtAHistOT.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAHistOT.InsertCommand.Connection = Connect;
 			DtAHistOT.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAHistOT.InsertCommand.CommandText = "Ps_AddHistoriqueOrdreTransport";
@@ -126,7 +124,6 @@ namespace AccesDBWeldefen
 		{
 			DtAInventaire = new System.Data.SqlClient.SqlDataAdapter();
 			DtAInventaire.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			DtAInventaire.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAInventaire.SelectCommand.Connection = Connect;
 			DtAInventaire.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAInventaire.SelectCommand.CommandText = "Ps_GetInventaire";
@@ -135,7 +132,6 @@ namespace AccesDBWeldefen
 			DtAInventaire.SelectCommand.Parameters.Add("@IdInventaire", System.Data.SqlDbType.Int, 4);
 
 			DtAInventaire.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			DtAInventaire.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAInventaire.InsertCommand.Connection = Connect;
 			DtAInventaire.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAInventaire.InsertCommand.CommandText = "Ps_AddInventaire";
@@ -146,7 +142,6 @@ namespace AccesDBWeldefen
 			DtAInventaire.InsertCommand.Parameters.Add("@Commentaire", System.Data.SqlDbType.VarChar, 300, "Commentaire");
 
 			DtAInventaire.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			DtAInventaire.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAInventaire.UpdateCommand.Connection = Connect;
 			DtAInventaire.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAInventaire.UpdateCommand.CommandText = "Ps_ModifInventaire";
@@ -155,7 +150,6 @@ namespace AccesDBWeldefen
 			DtAInventaire.UpdateCommand.Parameters.Add("@Commentaire", System.Data.SqlDbType.VarChar, 300, "Commentaire");
 
 			DtAInventaire.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			DtAInventaire.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAInventaire.DeleteCommand.Connection = Connect;
 			DtAInventaire.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAInventaire.DeleteCommand.CommandText = "Ps_SuppInventaire";
@@ -247,7 +241,6 @@ namespace AccesDBWeldefen
 		{
 			DtAInventaireRech = new System.Data.SqlClient.SqlDataAdapter();
 			DtAInventaireRech.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			DtAInventaireRech.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAInventaireRech.SelectCommand.Connection = Connect;
 			DtAInventaireRech.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAInventaireRech.SelectCommand.CommandText = "Ps_GetInventaireRech";
@@ -308,7 +301,6 @@ namespace AccesDBWeldefen
 		{
 			DtAInventaireDetail = new System.Data.SqlClient.SqlDataAdapter();
 			DtAInventaireDetail.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			DtAInventaireDetail.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAInventaireDetail.SelectCommand.Connection = Connect;
 			DtAInventaireDetail.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAInventaireDetail.SelectCommand.CommandText = "Ps_GetInventaireDetail";
@@ -316,7 +308,6 @@ namespace AccesDBWeldefen
 			DtAInventaireDetail.SelectCommand.Parameters.Add("@IdInventaireDetail", System.Data.SqlDbType.Int, 4);
 
 			DtAInventaireDetail.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			DtAInventaireDetail.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAInventaireDetail.InsertCommand.Connection = Connect;
 			DtAInventaireDetail.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAInventaireDetail.InsertCommand.CommandText = "Ps_AddInventaireDetail";
@@ -330,7 +321,6 @@ namespace AccesDBWeldefen
 			DtAInventaireDetail.InsertCommand.Parameters.Add("@StockTheorique", System.Data.SqlDbType.Decimal, 8, "StockTheorique");
 
 			DtAInventaireDetail.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			DtAInventaireDetail.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAInventaireDetail.UpdateCommand.Connection = Connect;
 			DtAInventaireDetail.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAInventaireDetail.UpdateCommand.CommandText = "Ps_ModifInventaireDetail";
@@ -345,7 +335,6 @@ namespace AccesDBWeldefen
 
 
 			DtAInventaireDetail.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			DtAInventaireDetail.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtAInventaireDetail.DeleteCommand.Connection = Connect;
 			DtAInventaireDetail.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtAInventaireDetail.DeleteCommand.CommandText = "Ps_SuppInventaireDetail";
@@ -450,7 +439,6 @@ namespace AccesDBWeldefen
 		{
 			DtALivrePolice = new System.Data.SqlClient.SqlDataAdapter();
 			DtALivrePolice.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			DtALivrePolice.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtALivrePolice.SelectCommand.Connection = Connect;
 			DtALivrePolice.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtALivrePolice.SelectCommand.CommandText = "Ps_GetLivrePolice";
@@ -505,7 +493,6 @@ namespace AccesDBWeldefen
 		{
 			DtALivraison = new System.Data.SqlClient.SqlDataAdapter();
 			DtALivraison.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			DtALivraison.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtALivraison.SelectCommand.Connection = Connect;
 			DtALivraison.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtALivraison.SelectCommand.CommandText = "Ps_GetLivraison";
@@ -516,7 +503,6 @@ namespace AccesDBWeldefen
 
 
 			DtALivraison.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			DtALivraison.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtALivraison.InsertCommand.Connection = Connect;
 			DtALivraison.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtALivraison.InsertCommand.CommandText = "Ps_AddLivraison";
@@ -543,7 +529,6 @@ namespace AccesDBWeldefen
 			DtALivraison.InsertCommand.Parameters.Add("@DateLivraison", System.Data.SqlDbType.SmallDateTime, 4, "DateLivraison");
 
 			DtALivraison.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			DtALivraison.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtALivraison.UpdateCommand.Connection = Connect;
 			DtALivraison.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtALivraison.UpdateCommand.CommandText = "Ps_ModifLivraison";
@@ -572,7 +557,6 @@ namespace AccesDBWeldefen
 			DtALivraison.UpdateCommand.Parameters.Add("@SaisiePourcentage", System.Data.SqlDbType.Bit, 1, "SaisiePourcentage");
 
 			DtALivraison.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			DtALivraison.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
 			DtALivraison.DeleteCommand.Connection = Connect;
 			DtALivraison.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			DtALivraison.DeleteCommand.CommandText = "Ps_SuppLivraison";

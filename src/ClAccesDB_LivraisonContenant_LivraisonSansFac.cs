@@ -24,7 +24,6 @@ namespace AccesDBWeldefen
 			DtALivraisonContenant = new SqlDataAdapter();
 			///**** On crÃ©Ã© l objet Select ****
 			DtALivraisonContenant.SelectCommand = new SqlCommand();
-			DtALivraisonContenant.SelectCommand.Connection = new SqlConnection();
 			///**** On affecte la connexion en cours Ã  l'objet Select ****
 			DtALivraisonContenant.SelectCommand.Connection = Connect;
 			///**** On indique a l'objet de type procÃ©dure stockÃ© ****
@@ -40,7 +39,6 @@ namespace AccesDBWeldefen
 
 			///*** On crÃ©Ã© l'objet InsertCommand ***
 			DtALivraisonContenant.InsertCommand = new SqlCommand();
-			DtALivraisonContenant.InsertCommand.Connection = new SqlConnection();
 			///**** On affecte la connexion en cours Ã  l'objet Insert ****
 			DtALivraisonContenant.InsertCommand.Connection = Connect;
 			///**** On indique a l'objet de type procÃ©dure stockÃ© ****
@@ -54,7 +52,6 @@ namespace AccesDBWeldefen
 		
 			///*** On crÃ©Ã© l'objet DeleteCommand ***
 			DtALivraisonContenant.DeleteCommand = new SqlCommand();
-			DtALivraisonContenant.DeleteCommand.Connection = new SqlConnection();
 			///**** On affecte la connexion en cours Ã  l'objet Delete ****
 			DtALivraisonContenant.DeleteCommand.Connection = Connect;
 			///**** On indique a l'objet de type procÃ©dure stockÃ© ****
@@ -222,7 +219,6 @@ namespace AccesDBWeldefen
 			DtALivraisonEnSortie = new SqlDataAdapter();
 			///**** On crÃ©Ã© l objet Select ****
 			DtALivraisonEnSortie.SelectCommand = new SqlCommand();
-			DtALivraisonEnSortie.SelectCommand.Connection = new SqlConnection();
 			///**** On affecte la connexion en cours Ã  l'objet Select ****
 			DtALivraisonEnSortie.SelectCommand.Connection = Connect;
 			///**** On indique a l'objet de type procÃ©dure stockÃ© ****
@@ -307,7 +303,6 @@ namespace AccesDBWeldefen
 			DtALivraisonRech = new SqlDataAdapter();
 			///**** On crÃ©Ã© l objet Select ****
 			DtALivraisonRech.SelectCommand = new SqlCommand();
-			DtALivraisonRech.SelectCommand.Connection = new SqlConnection();
 			///**** On affecte la connexion en cours Ã  l'objet Select ****
 			DtALivraisonRech.SelectCommand.Connection = Connect;
 			///**** On indique a l'objet de type procÃ©dure stockÃ© ****
@@ -532,7 +527,6 @@ namespace AccesDBWeldefen
 			DtALivraisonExp = new SqlDataAdapter();
 			///**** On crÃ©Ã© l objet Select ****
 			DtALivraisonExp.SelectCommand = new SqlCommand();
-			DtALivraisonExp.SelectCommand.Connection = new SqlConnection();
 			///**** On affecte la connexion en cours Ã  l'objet Select ****
 			DtALivraisonExp.SelectCommand.Connection = Connect;
 			///**** On indique a l'objet de type procÃ©dure stockÃ© ****
@@ -621,7 +615,6 @@ namespace AccesDBWeldefen
 			DtALivraisonSansFac = new SqlDataAdapter();
 			///**** On crÃ©Ã© l objet Select ****
 			DtALivraisonSansFac.SelectCommand = new SqlCommand();
-			DtALivraisonSansFac.SelectCommand.Connection = new SqlConnection();
 			///**** On affecte la connexion en cours Ã  l'objet Select ****
 			DtALivraisonSansFac.SelectCommand.Connection = Connect;
 			///**** On indique a l'objet de type procÃ©dure stockÃ© ****

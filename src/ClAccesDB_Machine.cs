@@ -18,7 +18,6 @@ namespace AccesDBWeldefen
             // Sélection
             // ----------
             DtAMachine.SelectCommand = new SqlCommand();
-            DtAMachine.SelectCommand.Connection = new SqlConnection();
             DtAMachine.SelectCommand.Connection = Connect;
             DtAMachine.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtAMachine.SelectCommand.CommandText = "Ps_GetMachine";
@@ -31,7 +30,6 @@ namespace AccesDBWeldefen
             // Création
             // ----------
             DtAMachine.InsertCommand = new SqlCommand();
-            DtAMachine.InsertCommand.Connection = new SqlConnection();
             DtAMachine.InsertCommand.Connection = Connect;
             DtAMachine.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtAMachine.InsertCommand.CommandText = "Ps_AddMachine";
@@ -45,7 +43,6 @@ namespace AccesDBWeldefen
             // Modification
             // ------------
             DtAMachine.UpdateCommand = new SqlCommand();
-            DtAMachine.UpdateCommand.Connection = new SqlConnection();
             DtAMachine.UpdateCommand.Connection = Connect;
             DtAMachine.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtAMachine.UpdateCommand.CommandText = "Ps_ModifMachine";
@@ -58,7 +55,6 @@ namespace AccesDBWeldefen
             // Suppression
             // ------------
             DtAMachine.DeleteCommand = new SqlCommand();
-            DtAMachine.DeleteCommand.Connection = new SqlConnection();
             DtAMachine.DeleteCommand.Connection = Connect;
             DtAMachine.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtAMachine.DeleteCommand.CommandText = "Ps_SuppMachine";

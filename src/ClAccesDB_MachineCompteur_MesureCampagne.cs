@@ -24,9 +24,8 @@ namespace AccesDBWeldefen {
 			// MachineCompteurSelectCommand
 			// 
 			this.DtAMachineCompteur.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMachineCompteur.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
-			// The connection set on the line above is replaced here by the shared one, so all
-			// adapters open and close the same connection.
+			// The command uses the shared connection, so all adapters open and close the same
+			// connection.
 			this.DtAMachineCompteur.SelectCommand.Connection = Connect;
 			this.DtAMachineCompteur.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMachineCompteur.SelectCommand.CommandText = "Ps_GetMachineCompteur";
@@ -38,7 +37,6 @@ namespace AccesDBWeldefen {
 			// AddMachineCompteur
 			// 
 			this.DtAMachineCompteur.InsertCommand = new System.Data.SqlClient.SqlCommand();
-            this.DtAMachineCompteur.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMachineCompteur.InsertCommand.Connection = Connect;
 			this.DtAMachineCompteur.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMachineCompteur.InsertCommand.CommandText = "Ps_AddMachineCompteur";
@@ -54,7 +52,6 @@ namespace AccesDBWeldefen {
             // ModifMachineCompteur
             // 
             this.DtAMachineCompteur.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-            this.DtAMachineCompteur.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMachineCompteur.UpdateCommand.Connection = Connect;
 			this.DtAMachineCompteur.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMachineCompteur.UpdateCommand.CommandText = "Ps_ModifMachineCompteur";
@@ -68,7 +65,6 @@ namespace AccesDBWeldefen {
 			// SuppMachineCompteur
 			// 
 			this.DtAMachineCompteur.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMachineCompteur.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMachineCompteur.DeleteCommand.Connection = Connect;
 			this.DtAMachineCompteur.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMachineCompteur.DeleteCommand.CommandText = "Ps_SuppMachineCompteur";            
@@ -308,7 +304,6 @@ namespace AccesDBWeldefen {
 			// MachineMesureSelectCommand
 			// 
 			this.DtAMachineMesure.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMachineMesure.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMachineMesure.SelectCommand.Connection = Connect;
 			this.DtAMachineMesure.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMachineMesure.SelectCommand.CommandText = "Ps_GetMachineMesure";
@@ -320,7 +315,6 @@ namespace AccesDBWeldefen {
 			// AddMachineMesure
 			// 
 			this.DtAMachineMesure.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMachineMesure.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMachineMesure.InsertCommand.Connection = Connect;
 			this.DtAMachineMesure.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMachineMesure.InsertCommand.CommandText = "Ps_AddMachineMesure";
@@ -330,7 +324,6 @@ namespace AccesDBWeldefen {
 			// SuppMachineMesure
 			// 
 			this.DtAMachineMesure.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMachineMesure.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMachineMesure.DeleteCommand.Connection = Connect;
 			this.DtAMachineMesure.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMachineMesure.DeleteCommand.CommandText = "Ps_SuppMachineMesure";
@@ -484,7 +477,6 @@ namespace AccesDBWeldefen {
 			// MatiereCampagneSelectCommand
 			// 
 			this.DtAMatiereCampagne.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMatiereCampagne.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMatiereCampagne.SelectCommand.Connection = Connect;
 			this.DtAMatiereCampagne.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMatiereCampagne.SelectCommand.CommandText = "Ps_GetMatiereCampagne";
@@ -494,7 +486,6 @@ namespace AccesDBWeldefen {
 			// AddMatiereCampagne
 			// 
 			this.DtAMatiereCampagne.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMatiereCampagne.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMatiereCampagne.InsertCommand.Connection = Connect;
 			this.DtAMatiereCampagne.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMatiereCampagne.InsertCommand.CommandText = "Ps_AddMatiereCampagne";
@@ -508,7 +499,6 @@ namespace AccesDBWeldefen {
 			// ModifMatiereCampagne
 			// 
 			this.DtAMatiereCampagne.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMatiereCampagne.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMatiereCampagne.UpdateCommand.Connection = Connect;
 			this.DtAMatiereCampagne.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMatiereCampagne.UpdateCommand.CommandText = "Ps_ModifMatiereCampagne";
@@ -520,7 +510,6 @@ namespace AccesDBWeldefen {
 			// SuppMatiereCampagne
 			// 
 			this.DtAMatiereCampagne.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMatiereCampagne.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMatiereCampagne.DeleteCommand.Connection = Connect;
 			this.DtAMatiereCampagne.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMatiereCampagne.DeleteCommand.CommandText = "Ps_SuppMatiereCampagne";
@@ -684,7 +673,6 @@ namespace AccesDBWeldefen {
 			// MesureSelectCommand
 			// 
 			this.DtAMesure.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMesure.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMesure.SelectCommand.Connection = Connect;
 			this.DtAMesure.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMesure.SelectCommand.CommandText = "Ps_GetMesure";
@@ -692,7 +680,6 @@ namespace AccesDBWeldefen {
 			// AddMesure
 			// 
 			this.DtAMesure.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMesure.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMesure.InsertCommand.Connection = Connect;
 			this.DtAMesure.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMesure.InsertCommand.CommandText = "Ps_AddMesure";
@@ -706,7 +693,6 @@ namespace AccesDBWeldefen {
 			// ModifMesure
 			// 
 			this.DtAMesure.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMesure.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();            
             this.DtAMesure.UpdateCommand.Connection = Connect;
 			this.DtAMesure.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMesure.UpdateCommand.CommandText = "Ps_ModifMesure";
@@ -720,7 +706,6 @@ namespace AccesDBWeldefen {
 			// SuppMesure
 			// 
 			this.DtAMesure.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMesure.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMesure.DeleteCommand.Connection = Connect;
 			this.DtAMesure.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMesure.DeleteCommand.CommandText = "Ps_SuppMesure";
@@ -859,7 +844,6 @@ namespace AccesDBWeldefen {
 			// MesureCampagneSelectCommand
 			// 
 			this.DtAMesureCampagne.SelectCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMesureCampagne.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMesureCampagne.SelectCommand.Connection = Connect;
 			this.DtAMesureCampagne.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMesureCampagne.SelectCommand.CommandText = "Ps_GetMesureCampagne";
@@ -873,7 +857,6 @@ namespace AccesDBWeldefen {
 			// AddMesureCampagne
 			// 
 			this.DtAMesureCampagne.InsertCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMesureCampagne.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMesureCampagne.InsertCommand.Connection = Connect;
 			this.DtAMesureCampagne.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMesureCampagne.InsertCommand.CommandText = "Ps_AddMesureCampagne";
@@ -888,7 +871,6 @@ namespace AccesDBWeldefen {
 			// ModifMesureCampagne
 			// 
 			this.DtAMesureCampagne.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMesureCampagne.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();            
 			this.DtAMesureCampagne.UpdateCommand.Connection = Connect;
 			this.DtAMesureCampagne.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMesureCampagne.UpdateCommand.CommandText = "Ps_ModifMesureCampagne";			
@@ -903,7 +885,6 @@ namespace AccesDBWeldefen {
 			// SuppMesureCampagne
 			// 
 			this.DtAMesureCampagne.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-			this.DtAMesureCampagne.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAMesureCampagne.DeleteCommand.Connection = Connect;
 			this.DtAMesureCampagne.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
 			this.DtAMesureCampagne.DeleteCommand.CommandText = "Ps_SuppMesureCampagne";

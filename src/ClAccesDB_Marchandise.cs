@@ -15,7 +15,6 @@ namespace AccesDBWeldefen
             // Sélection
             // ----------
             DtAMarchandise.SelectCommand = new SqlCommand();
-            DtAMarchandise.SelectCommand.Connection = new SqlConnection();
             DtAMarchandise.SelectCommand.Connection = Connect;
             DtAMarchandise.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtAMarchandise.SelectCommand.CommandText = "Ps_GetMarchandise";
@@ -26,7 +25,6 @@ namespace AccesDBWeldefen
             // Création
             // ----------
             DtAMarchandise.InsertCommand = new SqlCommand();
-            DtAMarchandise.InsertCommand.Connection = new SqlConnection();
             DtAMarchandise.InsertCommand.Connection = Connect;
             DtAMarchandise.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtAMarchandise.InsertCommand.CommandText = "Ps_AddMarchandise";
@@ -35,7 +33,6 @@ namespace AccesDBWeldefen
             // Modification
             // ------------
             DtAMarchandise.UpdateCommand = new SqlCommand();
-            DtAMarchandise.UpdateCommand.Connection = new SqlConnection();
             DtAMarchandise.UpdateCommand.Connection = Connect;
             DtAMarchandise.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtAMarchandise.UpdateCommand.CommandText = "Ps_ModifMarchandise";
@@ -45,7 +42,6 @@ namespace AccesDBWeldefen
             // Suppression
             // ------------
             DtAMarchandise.DeleteCommand = new SqlCommand();
-            DtAMarchandise.DeleteCommand.Connection = new SqlConnection();
             DtAMarchandise.DeleteCommand.Connection = Connect;
             DtAMarchandise.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtAMarchandise.DeleteCommand.CommandText = "Ps_SuppMarchandise";

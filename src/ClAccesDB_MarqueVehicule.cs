@@ -20,9 +20,7 @@ namespace AccesDBWeldefen
             // Sélection
             // ----------
             DtAMarqueVehicule.SelectCommand = new SqlCommand();
-            // This new connection is replaced straight away by Connect on the next line, so all
-            // four commands share one connection.
-            DtAMarqueVehicule.SelectCommand.Connection = new SqlConnection();
+            // All four commands share one connection, Connect.
             DtAMarqueVehicule.SelectCommand.Connection = Connect;
             DtAMarqueVehicule.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtAMarqueVehicule.SelectCommand.CommandText = "Ps_GetMarqueVehicule";
@@ -30,7 +28,6 @@ namespace AccesDBWeldefen
             // Création
             // ----------
             DtAMarqueVehicule.InsertCommand = new SqlCommand();
-            DtAMarqueVehicule.InsertCommand.Connection = new SqlConnection();
             DtAMarqueVehicule.InsertCommand.Connection = Connect;
             DtAMarqueVehicule.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtAMarqueVehicule.InsertCommand.CommandText = "Ps_AddMarqueVehicule";
@@ -40,7 +37,6 @@ namespace AccesDBWeldefen
             // Modification
             // ------------
             DtAMarqueVehicule.UpdateCommand = new SqlCommand();
-            DtAMarqueVehicule.UpdateCommand.Connection = new SqlConnection();
             DtAMarqueVehicule.UpdateCommand.Connection = Connect;
             DtAMarqueVehicule.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtAMarqueVehicule.UpdateCommand.CommandText = "Ps_ModifMarqueVehicule";
@@ -52,7 +48,6 @@ namespace AccesDBWeldefen
             // Suppression
             // ------------
             DtAMarqueVehicule.DeleteCommand = new SqlCommand();
-            DtAMarqueVehicule.DeleteCommand.Connection = new SqlConnection();
             DtAMarqueVehicule.DeleteCommand.Connection = Connect;
             DtAMarqueVehicule.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtAMarqueVehicule.DeleteCommand.CommandText = "Ps_SuppMarqueVehicule";

@@ -19,7 +19,6 @@ namespace AccesDBWeldefen
             // Sélection
             // ----------
             DtAMatiere.SelectCommand = new SqlCommand();
-            DtAMatiere.SelectCommand.Connection = new SqlConnection();
             DtAMatiere.SelectCommand.Connection = Connect;
             DtAMatiere.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtAMatiere.SelectCommand.CommandText = "Ps_GetMatiere";

@@ -19,7 +19,6 @@ namespace AccesDBWeldefen
             // Sélection
             // ----------
             DtAMatiereComposition.SelectCommand = new SqlCommand();
-            DtAMatiereComposition.SelectCommand.Connection = new SqlConnection();
             DtAMatiereComposition.SelectCommand.Connection = Connect;
             DtAMatiereComposition.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtAMatiereComposition.SelectCommand.CommandText = "Ps_GetMatiereComposition";
@@ -31,7 +30,6 @@ namespace AccesDBWeldefen
             // Création
             // ----------
             DtAMatiereComposition.InsertCommand = new SqlCommand();
-            DtAMatiereComposition.InsertCommand.Connection = new SqlConnection();
             DtAMatiereComposition.InsertCommand.Connection = Connect;
             DtAMatiereComposition.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtAMatiereComposition.InsertCommand.CommandText = "Ps_AddMatiereComposition";
@@ -44,7 +42,6 @@ namespace AccesDBWeldefen
             // Modification
             // ------------
             DtAMatiereComposition.UpdateCommand = new SqlCommand();
-            DtAMatiereComposition.UpdateCommand.Connection = new SqlConnection();
             DtAMatiereComposition.UpdateCommand.Connection = Connect;
             DtAMatiereComposition.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtAMatiereComposition.UpdateCommand.CommandText = "Ps_ModifMatiereComposition";
@@ -55,7 +52,6 @@ namespace AccesDBWeldefen
             // Suppression
             // ------------
             DtAMatiereComposition.DeleteCommand = new SqlCommand();
-            DtAMatiereComposition.DeleteCommand.Connection = new SqlConnection();
             DtAMatiereComposition.DeleteCommand.Connection = Connect;
             DtAMatiereComposition.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtAMatiereComposition.DeleteCommand.CommandText = "Ps_SuppMatiereComposition";

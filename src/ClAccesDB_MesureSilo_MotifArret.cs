@@ -151,7 +151,6 @@ namespace AccesDBWeldefen
 		{
 			DtAMesureSilo = new SqlDataAdapter();
 			DtAMesureSilo.SelectCommand = new SqlCommand();
-			DtAMesureSilo.SelectCommand.Connection = new SqlConnection();
 			DtAMesureSilo.SelectCommand.Connection = Connect;
 			DtAMesureSilo.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAMesureSilo.SelectCommand.CommandText = "Ps_GetMesureSilo";
@@ -159,7 +158,6 @@ namespace AccesDBWeldefen
 			DtAMesureSilo.SelectCommand.Parameters.Add("@IdCampagne", SqlDbType.Int, 4);
 
 			DtAMesureSilo.InsertCommand = new SqlCommand();
-			DtAMesureSilo.InsertCommand.Connection = new SqlConnection();
 			DtAMesureSilo.InsertCommand.Connection = Connect;
 			DtAMesureSilo.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAMesureSilo.InsertCommand.CommandText = "Ps_AddMesureSilo";
@@ -170,7 +168,6 @@ namespace AccesDBWeldefen
 			DtAMesureSilo.InsertCommand.Parameters.Add("@DateMesure", SqlDbType.DateTime, 8, "DateMesure");
 			DtAMesureSilo.InsertCommand.Parameters.Add("@Valeur", SqlDbType.Float, 8, "Valeur");
 			DtAMesureSilo.UpdateCommand = new SqlCommand();
-			DtAMesureSilo.UpdateCommand.Connection = new SqlConnection();
 			DtAMesureSilo.UpdateCommand.Connection = Connect;
 			DtAMesureSilo.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAMesureSilo.UpdateCommand.CommandText = "Ps_ModifMesureSilo";
@@ -178,7 +175,6 @@ namespace AccesDBWeldefen
 			DtAMesureSilo.UpdateCommand.Parameters.Add("@DateMesure", SqlDbType.DateTime, 8, "DateMesure");
 			DtAMesureSilo.UpdateCommand.Parameters.Add("@Valeur", SqlDbType.Float, 8, "Valeur");
 			DtAMesureSilo.DeleteCommand = new SqlCommand();
-			DtAMesureSilo.DeleteCommand.Connection = new SqlConnection();
 			DtAMesureSilo.DeleteCommand.Connection = Connect;
 			DtAMesureSilo.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAMesureSilo.DeleteCommand.CommandText = "Ps_SuppMesureSilo";
@@ -339,14 +335,12 @@ namespace AccesDBWeldefen
 		{
 			DtAModeReglement = new SqlDataAdapter();
 			DtAModeReglement.SelectCommand = new SqlCommand();
-			DtAModeReglement.SelectCommand.Connection = new SqlConnection();
 			DtAModeReglement.SelectCommand.Connection = Connect;
 			DtAModeReglement.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAModeReglement.SelectCommand.CommandText = "Ps_GetModeReglement";
 			DtAModeReglement.SelectCommand.Parameters.Add("@IdSociete", SqlDbType.Int, 4);
 			DtAModeReglement.SelectCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1);
 			DtAModeReglement.InsertCommand = new SqlCommand();
-			DtAModeReglement.InsertCommand.Connection = new SqlConnection();
 			DtAModeReglement.InsertCommand.Connection = Connect;
 			DtAModeReglement.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAModeReglement.InsertCommand.CommandText = "Ps_AddModeReglement";
@@ -357,7 +351,6 @@ namespace AccesDBWeldefen
 			DtAModeReglement.InsertCommand.Parameters.Add("@Systeme", SqlDbType.Bit, 1, "Systeme");
 			DtAModeReglement.InsertCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1, "Actif");
 			DtAModeReglement.UpdateCommand = new SqlCommand();
-			DtAModeReglement.UpdateCommand.Connection = new SqlConnection();
 			DtAModeReglement.UpdateCommand.Connection = Connect;
 			DtAModeReglement.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAModeReglement.UpdateCommand.CommandText = "Ps_ModifModeReglement";
@@ -369,7 +362,6 @@ namespace AccesDBWeldefen
 			DtAModeReglement.UpdateCommand.Parameters.Add("@Systeme", SqlDbType.Bit, 1, "Systeme");
 			DtAModeReglement.UpdateCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1, "Actif");
 			DtAModeReglement.DeleteCommand = new SqlCommand();
-			DtAModeReglement.DeleteCommand.Connection = new SqlConnection();
 			DtAModeReglement.DeleteCommand.Connection = Connect;
 			DtAModeReglement.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAModeReglement.DeleteCommand.CommandText = "Ps_SuppModeReglement";
@@ -547,7 +539,6 @@ namespace AccesDBWeldefen
 		{
 			DtAModeleDoc = new SqlDataAdapter();
 			DtAModeleDoc.SelectCommand = new SqlCommand();
-			DtAModeleDoc.SelectCommand.Connection = new SqlConnection();
 			DtAModeleDoc.SelectCommand.Connection = Connect;
 			DtAModeleDoc.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAModeleDoc.SelectCommand.CommandText = "Ps_GetModeleDocument";
@@ -558,7 +549,6 @@ namespace AccesDBWeldefen
 			DtAModeleDoc.SelectCommand.Parameters.Add("@Actif", SqlDbType.Bit);
 			DtAModeleDoc.SelectCommand.Parameters.Add("@IdSociete", SqlDbType.Int);
 			DtAModeleDoc.InsertCommand = new SqlCommand();
-			DtAModeleDoc.InsertCommand.Connection = new SqlConnection();
 			DtAModeleDoc.InsertCommand.Connection = Connect;
 			DtAModeleDoc.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAModeleDoc.InsertCommand.CommandText = "Ps_AddModeleDocument";
@@ -571,7 +561,6 @@ namespace AccesDBWeldefen
 			DtAModeleDoc.InsertCommand.Parameters.Add("@ModeleDoc", SqlDbType.Image);
 			DtAModeleDoc.InsertCommand.Parameters["@ModeleDoc"].SourceColumn = "ModeleDoc";
 			DtAModeleDoc.UpdateCommand = new SqlCommand();
-			DtAModeleDoc.UpdateCommand.Connection = new SqlConnection();
 			DtAModeleDoc.UpdateCommand.Connection = Connect;
 			DtAModeleDoc.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAModeleDoc.UpdateCommand.CommandText = "Ps_ModifModeleDocument";
@@ -583,7 +572,6 @@ namespace AccesDBWeldefen
 			DtAModeleDoc.UpdateCommand.Parameters.Add("@ModeleDoc", SqlDbType.Image);
 			DtAModeleDoc.UpdateCommand.Parameters["@ModeleDoc"].SourceColumn = "ModeleDoc";
 			DtAModeleDoc.DeleteCommand = new SqlCommand();
-			DtAModeleDoc.DeleteCommand.Connection = new SqlConnection();
 			DtAModeleDoc.DeleteCommand.Connection = Connect;
 			DtAModeleDoc.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAModeleDoc.DeleteCommand.CommandText = "Ps_SuppModeleDoc";
@@ -734,7 +722,6 @@ namespace AccesDBWeldefen
 		{
 			DtAModeTransport = new SqlDataAdapter();
 			DtAModeTransport.SelectCommand = new SqlCommand();
-			DtAModeTransport.SelectCommand.Connection = new SqlConnection();
 			DtAModeTransport.SelectCommand.Connection = Connect;
 			DtAModeTransport.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAModeTransport.SelectCommand.CommandText = "Ps_GetModeTransport";
@@ -805,19 +792,16 @@ namespace AccesDBWeldefen
 		{
 			DtAMotifArret = new SqlDataAdapter();
 			DtAMotifArret.SelectCommand = new SqlCommand();
-			DtAMotifArret.SelectCommand.Connection = new SqlConnection();
 			DtAMotifArret.SelectCommand.Connection = Connect;
 			DtAMotifArret.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAMotifArret.SelectCommand.CommandText = "Ps_GetMotifArret";
 			DtAMotifArret.InsertCommand = new SqlCommand();
-			DtAMotifArret.InsertCommand.Connection = new SqlConnection();
 			DtAMotifArret.InsertCommand.Connection = Connect;
 			DtAMotifArret.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAMotifArret.InsertCommand.CommandText = "Ps_AddMotifArret";
 			DtAMotifArret.InsertCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "Libelle");
 			DtAMotifArret.InsertCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 255, "Commentaire");
 			DtAMotifArret.UpdateCommand = new SqlCommand();
-			DtAMotifArret.UpdateCommand.Connection = new SqlConnection();
 			DtAMotifArret.UpdateCommand.Connection = Connect;
 			DtAMotifArret.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAMotifArret.UpdateCommand.CommandText = "Ps_ModifMotifArret";
@@ -826,7 +810,6 @@ namespace AccesDBWeldefen
 			DtAMotifArret.UpdateCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 255, "Commentaire");
 			DtAMotifArret.UpdateCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1, "Actif");
 			DtAMotifArret.DeleteCommand = new SqlCommand();
-			DtAMotifArret.DeleteCommand.Connection = new SqlConnection();
 			DtAMotifArret.DeleteCommand.Connection = Connect;
 			DtAMotifArret.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAMotifArret.DeleteCommand.CommandText = "Ps_SuppMotifArret";

@@ -22,9 +22,7 @@ namespace AccesDBWeldefen {
             // Cration de l'objet SelectCommand
             //
             DtANavire.SelectCommand = new SqlCommand();
-            // A new SqlConnection is created and then replaced right away. Every Navire command
-            // ends up on the shared this.Connect.
-            DtANavire.SelectCommand.Connection = new SqlConnection();
+            // Every Navire command runs on the shared this.Connect.
             DtANavire.SelectCommand.Connection = this.Connect;
             DtANavire.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtANavire.SelectCommand.CommandText = "Ps_GetNavire";
@@ -35,7 +33,6 @@ namespace AccesDBWeldefen {
             // Cration de l'objet InsertCommand
             //
             DtANavire.InsertCommand = new SqlCommand();
-            DtANavire.InsertCommand.Connection = new SqlConnection();
             DtANavire.InsertCommand.Connection = this.Connect;
             DtANavire.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtANavire.InsertCommand.CommandText = "Ps_AddNavire";
@@ -46,7 +43,6 @@ namespace AccesDBWeldefen {
             // Cration de l'objet UpdateCommand
             //
             DtANavire.UpdateCommand = new SqlCommand();
-            DtANavire.UpdateCommand.Connection = new SqlConnection();
             DtANavire.UpdateCommand.Connection = this.Connect;
             DtANavire.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtANavire.UpdateCommand.CommandText = "Ps_ModifNavire";
@@ -60,7 +56,6 @@ namespace AccesDBWeldefen {
             // Cration de l'objet DeleteCommand
             //
             DtANavire.DeleteCommand = new SqlCommand();
-            DtANavire.DeleteCommand.Connection = new SqlConnection();
             DtANavire.DeleteCommand.Connection = this.Connect;
             DtANavire.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtANavire.DeleteCommand.CommandText = "Ps_SuppNavire";
@@ -326,7 +321,6 @@ namespace AccesDBWeldefen {
             // Cration de l'objet SelectCommand
             //
             DtAOperation.SelectCommand = new SqlCommand();
-            DtAOperation.SelectCommand.Connection = new SqlConnection();
             DtAOperation.SelectCommand.Connection = this.Connect;
             DtAOperation.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtAOperation.SelectCommand.CommandText = "Ps_GetOperation";
@@ -341,7 +335,6 @@ namespace AccesDBWeldefen {
             // Cration de l'objet InsertCommand
             //
             DtAOperation.InsertCommand = new SqlCommand();
-            DtAOperation.InsertCommand.Connection = new SqlConnection();
             DtAOperation.InsertCommand.Connection = this.Connect;
             DtAOperation.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtAOperation.InsertCommand.CommandText = "Ps_AddOperation";
@@ -372,7 +365,6 @@ namespace AccesDBWeldefen {
             // Cration de l'objet UpdateCommand
             //
             DtAOperation.UpdateCommand = new SqlCommand();
-            DtAOperation.UpdateCommand.Connection = new SqlConnection();
             DtAOperation.UpdateCommand.Connection = this.Connect;
             DtAOperation.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtAOperation.UpdateCommand.CommandText = "Ps_ModifOperation";
@@ -394,7 +386,6 @@ namespace AccesDBWeldefen {
             // Cration de l'objet DeleteCommand
             //
             DtAOperation.DeleteCommand = new SqlCommand();
-            DtAOperation.DeleteCommand.Connection = new SqlConnection();
             DtAOperation.DeleteCommand.Connection = this.Connect;
             DtAOperation.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtAOperation.DeleteCommand.CommandText = "Ps_SuppOperation";
@@ -553,7 +544,6 @@ namespace AccesDBWeldefen {
             // Cration de l'objet SelectCommand
             //
             DtAOperationARel.SelectCommand = new SqlCommand();
-            DtAOperationARel.SelectCommand.Connection = new SqlConnection();
             DtAOperationARel.SelectCommand.Connection = this.Connect;
             DtAOperationARel.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtAOperationARel.SelectCommand.CommandText = "Ps_GetOperationARelancer";
@@ -630,7 +620,6 @@ namespace AccesDBWeldefen {
             // Cration de l'objet SelectCommand
             //
             DtAOpeExportSage.SelectCommand = new SqlCommand();
-            DtAOpeExportSage.SelectCommand.Connection = new SqlConnection();
             DtAOpeExportSage.SelectCommand.Connection = this.Connect;
             DtAOpeExportSage.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtAOpeExportSage.SelectCommand.CommandText = "Ps_GetOperationExportSage";
@@ -643,7 +632,6 @@ namespace AccesDBWeldefen {
             // Cration de l'objet InsertCommand
             //
             DtAOpeExportSage.InsertCommand = new SqlCommand();
-            DtAOpeExportSage.InsertCommand.Connection = new SqlConnection();
             DtAOpeExportSage.InsertCommand.Connection = this.Connect;
             DtAOpeExportSage.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtAOpeExportSage.InsertCommand.CommandText = "Ps_AddOperationExportSage";
@@ -654,7 +642,6 @@ namespace AccesDBWeldefen {
             // Cration de l'objet DeleteCommand
             //
             DtAOpeExportSage.DeleteCommand = new SqlCommand();
-            DtAOpeExportSage.DeleteCommand.Connection = new SqlConnection();
             DtAOpeExportSage.DeleteCommand.Connection = this.Connect;
             DtAOpeExportSage.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtAOpeExportSage.DeleteCommand.CommandText = "Ps_SuppOperationExportSage";

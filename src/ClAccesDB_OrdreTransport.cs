@@ -20,7 +20,6 @@ namespace AccesDBWeldefen
             // DtAOrdreTransport.SelectCommand
             // 
             this.DtAOrdreTransport.SelectCommand = new System.Data.SqlClient.SqlCommand();
-            this.DtAOrdreTransport.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAOrdreTransport.SelectCommand.Connection = Connect;
             this.DtAOrdreTransport.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAOrdreTransport.SelectCommand.CommandText = "Ps_GetOrdreTransport";
@@ -33,7 +32,6 @@ namespace AccesDBWeldefen
             // DtAOrdreTransport.InsertCommand
             // 
             this.DtAOrdreTransport.InsertCommand = new System.Data.SqlClient.SqlCommand();
-            this.DtAOrdreTransport.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAOrdreTransport.InsertCommand.Connection = Connect;
             this.DtAOrdreTransport.InsertCommand.CommandType = CommandType.StoredProcedure;
             this.DtAOrdreTransport.InsertCommand.CommandText = "Ps_AddOrdreTransport";
@@ -59,7 +57,6 @@ namespace AccesDBWeldefen
             // DtAOrdreTransport.UpdateCommand
             // 
             this.DtAOrdreTransport.UpdateCommand = new System.Data.SqlClient.SqlCommand();
-            this.DtAOrdreTransport.UpdateCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAOrdreTransport.UpdateCommand.Connection = Connect;
             this.DtAOrdreTransport.UpdateCommand.CommandType = CommandType.StoredProcedure;
             this.DtAOrdreTransport.UpdateCommand.CommandText = "Ps_ModifOrdreTransport";
@@ -77,7 +74,6 @@ namespace AccesDBWeldefen
             // DtAOrdreTransport.DeleteCommand
             // 
             this.DtAOrdreTransport.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-            this.DtAOrdreTransport.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAOrdreTransport.DeleteCommand.Connection = Connect;
             this.DtAOrdreTransport.DeleteCommand.CommandType = CommandType.StoredProcedure;
             this.DtAOrdreTransport.DeleteCommand.CommandText = "Ps_SuppOrdreTransport";
@@ -98,7 +94,6 @@ namespace AccesDBWeldefen
             // DtAOrdreTransportDemTT.SelectCommand
             // 
             this.DtAOrdreTransportDemTT.SelectCommand = new System.Data.SqlClient.SqlCommand();
-            this.DtAOrdreTransportDemTT.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAOrdreTransportDemTT.SelectCommand.Connection = Connect;
             this.DtAOrdreTransportDemTT.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAOrdreTransportDemTT.SelectCommand.CommandText = "Ps_GetOrdreTransportDemandeTransTraitement";
@@ -108,7 +103,6 @@ namespace AccesDBWeldefen
             // DtAOrdreTransportDemTT.InsertCommand
             // 
             this.DtAOrdreTransportDemTT.InsertCommand = new System.Data.SqlClient.SqlCommand();
-            this.DtAOrdreTransportDemTT.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAOrdreTransportDemTT.InsertCommand.Connection = Connect;
             this.DtAOrdreTransportDemTT.InsertCommand.CommandType = CommandType.StoredProcedure;
             this.DtAOrdreTransportDemTT.InsertCommand.CommandText = "Ps_AddOrdreTransportDemandeTransTraitement";
@@ -118,7 +112,6 @@ namespace AccesDBWeldefen
             // DtAOrdreTransportDemTT.DeleteCommand
             // 
             this.DtAOrdreTransportDemTT.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-            this.DtAOrdreTransportDemTT.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAOrdreTransportDemTT.DeleteCommand.Connection = Connect;
             this.DtAOrdreTransportDemTT.DeleteCommand.CommandType = CommandType.StoredProcedure;
             this.DtAOrdreTransportDemTT.DeleteCommand.CommandText = "Ps_SuppOrdreTransportDemandeTransTraitement";
@@ -141,7 +134,6 @@ namespace AccesDBWeldefen
             // DtAOrdreTransportRech.SelectCommand
             // 
             this.DtAOrdreTransportRech.SelectCommand = new System.Data.SqlClient.SqlCommand();
-            this.DtAOrdreTransportRech.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAOrdreTransportRech.SelectCommand.Connection = Connect;
             this.DtAOrdreTransportRech.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAOrdreTransportRech.SelectCommand.CommandText = "Ps_GetOrdreTransportRech";
@@ -167,7 +159,6 @@ namespace AccesDBWeldefen
             // DtAOrdreTransportPrDem.SelectCommand
             // 
             this.DtAOrdreTransportPrDem.SelectCommand = new System.Data.SqlClient.SqlCommand();
-            this.DtAOrdreTransportPrDem.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAOrdreTransportPrDem.SelectCommand.Connection = Connect;
             this.DtAOrdreTransportPrDem.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAOrdreTransportPrDem.SelectCommand.CommandText = "Ps_GetOrdreTransportPrDem";
@@ -186,7 +177,6 @@ namespace AccesDBWeldefen
             // DtAOrdreTransportPrTrans.SelectCommand
             // 
             this.DtAOrdreTransportPrTrans.SelectCommand = new System.Data.SqlClient.SqlCommand();
-            this.DtAOrdreTransportPrTrans.SelectCommand.Connection = new System.Data.SqlClient.SqlConnection();
             this.DtAOrdreTransportPrTrans.SelectCommand.Connection = Connect;
             this.DtAOrdreTransportPrTrans.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAOrdreTransportPrTrans.SelectCommand.CommandText = "Ps_GetOrdreTransportPrTrans";

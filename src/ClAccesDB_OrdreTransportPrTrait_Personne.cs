@@ -74,7 +74,6 @@ namespace AccesDBWeldefen
                 #region SelectCommand
 
                 this.DtAOrdreTransportPrTrait.SelectCommand = new SqlCommand();
-                this.DtAOrdreTransportPrTrait.SelectCommand.Connection = new SqlConnection();
                 // The command runs on the shared Connect connection. The adapter opens and closes
                 // that connection around Fill only when it finds it closed.
                 this.DtAOrdreTransportPrTrait.SelectCommand.Connection = Connect;
@@ -157,7 +156,6 @@ namespace AccesDBWeldefen
             #region SelectCommand
 
             this.DtAOTPieceCiv.SelectCommand = new SqlCommand();
-            this.DtAOTPieceCiv.SelectCommand.Connection = new SqlConnection();
             this.DtAOTPieceCiv.SelectCommand.Connection = Connect;
             this.DtAOTPieceCiv.SelectCommand.CommandType = CommandType.StoredProcedure;
 
@@ -172,7 +170,6 @@ namespace AccesDBWeldefen
             #region InsertCommand
 
             this.DtAOTPieceCiv.InsertCommand = new SqlCommand();
-            this.DtAOTPieceCiv.InsertCommand.Connection = new SqlConnection();
             this.DtAOTPieceCiv.InsertCommand.Connection = Connect;
             this.DtAOTPieceCiv.InsertCommand.CommandType = CommandType.StoredProcedure;
 
@@ -187,7 +184,6 @@ namespace AccesDBWeldefen
             #region DeleteCommand
 
             this.DtAOTPieceCiv.DeleteCommand = new SqlCommand();
-            this.DtAOTPieceCiv.DeleteCommand.Connection = new SqlConnection();
             this.DtAOTPieceCiv.DeleteCommand.Connection = Connect;
             this.DtAOTPieceCiv.DeleteCommand.CommandType = CommandType.StoredProcedure;
 
@@ -293,7 +289,6 @@ namespace AccesDBWeldefen
             #region SelectCommand
 
             this.DtAOrigineStock.SelectCommand = new SqlCommand();
-            this.DtAOrigineStock.SelectCommand.Connection = new SqlConnection();
             this.DtAOrigineStock.SelectCommand.Connection = Connect;
             this.DtAOrigineStock.SelectCommand.CommandType = CommandType.StoredProcedure;
 
@@ -334,7 +329,6 @@ namespace AccesDBWeldefen
             #region SelectCommand
 
             this.DtAPays.SelectCommand = new SqlCommand();
-            this.DtAPays.SelectCommand.Connection = new SqlConnection();
             this.DtAPays.SelectCommand.Connection = Connect;
             this.DtAPays.SelectCommand.CommandType = CommandType.StoredProcedure;
 
@@ -347,7 +341,6 @@ namespace AccesDBWeldefen
             #region InsertCommand
 
             this.DtAPays.InsertCommand = new SqlCommand();
-            this.DtAPays.InsertCommand.Connection = new SqlConnection();
             this.DtAPays.InsertCommand.Connection = Connect;
             this.DtAPays.InsertCommand.CommandType = CommandType.StoredProcedure;
 
@@ -362,7 +355,6 @@ namespace AccesDBWeldefen
             #region UpdateCommand
 
             this.DtAPays.UpdateCommand = new SqlCommand();
-            this.DtAPays.UpdateCommand.Connection = new SqlConnection();
             this.DtAPays.UpdateCommand.Connection = Connect;
             this.DtAPays.UpdateCommand.CommandType = CommandType.StoredProcedure;
 
@@ -378,7 +370,6 @@ namespace AccesDBWeldefen
             #region DeleteCommand
 
             this.DtAPays.DeleteCommand = new SqlCommand();
-            this.DtAPays.DeleteCommand.Connection = new SqlConnection();
             this.DtAPays.DeleteCommand.Connection = Connect;
             this.DtAPays.DeleteCommand.CommandType = CommandType.StoredProcedure;
 
@@ -490,7 +481,6 @@ namespace AccesDBWeldefen
             #region SelectCommand
 
             this.DtAPersonne.SelectCommand = new SqlCommand();
-            this.DtAPersonne.SelectCommand.Connection = new SqlConnection();
             this.DtAPersonne.SelectCommand.Connection = Connect;
             this.DtAPersonne.SelectCommand.CommandType = CommandType.StoredProcedure;
 
@@ -503,7 +493,6 @@ namespace AccesDBWeldefen
             #region InsertCommand
 
             this.DtAPersonne.InsertCommand = new SqlCommand();
-            this.DtAPersonne.InsertCommand.Connection = new SqlConnection();
             this.DtAPersonne.InsertCommand.Connection = Connect;
             this.DtAPersonne.InsertCommand.CommandType = CommandType.StoredProcedure;
 
@@ -533,7 +522,6 @@ namespace AccesDBWeldefen
             #region UpdateCommand
 
             this.DtAPersonne.UpdateCommand = new SqlCommand();
-            this.DtAPersonne.UpdateCommand.Connection = new SqlConnection();
             this.DtAPersonne.UpdateCommand.Connection = Connect;
             this.DtAPersonne.UpdateCommand.CommandType = CommandType.StoredProcedure;
 
@@ -560,7 +548,6 @@ namespace AccesDBWeldefen
             #region DeleteCommand
 
             this.DtAPersonne.DeleteCommand = new SqlCommand();
-            this.DtAPersonne.DeleteCommand.Connection = new SqlConnection();
             this.DtAPersonne.DeleteCommand.Connection = Connect;
             this.DtAPersonne.DeleteCommand.CommandType = CommandType.StoredProcedure;
 

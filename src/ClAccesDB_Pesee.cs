@@ -18,9 +18,7 @@ namespace AccesDBWeldefen
 
 			// Create Command SELECT
 			DtAPesee.SelectCommand = new SqlCommand();
-			DtAPesee.SelectCommand.Connection = new SqlConnection();
-			// This replaces the connection created on the line above. Only Connect is ever used by
-			// this command.
+			// Only Connect is ever used by this command.
 			DtAPesee.SelectCommand.Connection = Connect;
 			DtAPesee.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAPesee.SelectCommand.CommandText = "Ps_GetPesee";
@@ -31,7 +29,6 @@ namespace AccesDBWeldefen
 
 			// Create Command INSERT
 			DtAPesee.InsertCommand = new SqlCommand();
-			DtAPesee.InsertCommand.Connection = new SqlConnection();
 			DtAPesee.InsertCommand.Connection = Connect;
 			DtAPesee.InsertCommand.CommandType = CommandType.StoredProcedure;
 
@@ -123,7 +120,6 @@ namespace AccesDBWeldefen
 
 			// Create Command UPDATE
 			DtAPesee.UpdateCommand = new SqlCommand();
-			DtAPesee.UpdateCommand.Connection = new SqlConnection();
 			DtAPesee.UpdateCommand.Connection = Connect;
 			DtAPesee.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			// The parameter list must match Ps_ModifPesee by name. Unlike insert, it carries
@@ -204,7 +200,6 @@ namespace AccesDBWeldefen
 
 			// Create Command DELETE
 			DtAPesee.DeleteCommand = new SqlCommand();
-			DtAPesee.DeleteCommand.Connection = new SqlConnection();
 			DtAPesee.DeleteCommand.Connection = Connect;
 			DtAPesee.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			// Only the key is needed to delete. A deleted row still supplies IdPesee from its last
@@ -338,7 +333,6 @@ namespace AccesDBWeldefen
 
 			// Create Command SELECT
 			DtAPeseeClient.SelectCommand = new SqlCommand();
-			DtAPeseeClient.SelectCommand.Connection = new SqlConnection();
 			DtAPeseeClient.SelectCommand.Connection = Connect;
 			DtAPeseeClient.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeClient.SelectCommand.CommandText = "Ps_GetPeseeClient";
@@ -349,7 +343,6 @@ namespace AccesDBWeldefen
 
 			// Create Command INSERT
 			DtAPeseeClient.InsertCommand = new SqlCommand();
-			DtAPeseeClient.InsertCommand.Connection = new SqlConnection();
 			DtAPeseeClient.InsertCommand.Connection = Connect;
 			DtAPeseeClient.InsertCommand.CommandType = CommandType.StoredProcedure;
 
@@ -365,7 +358,6 @@ namespace AccesDBWeldefen
 
 			// Create Command UPDATE
 			DtAPeseeClient.UpdateCommand = new SqlCommand();
-			DtAPeseeClient.UpdateCommand.Connection = new SqlConnection();
 			DtAPeseeClient.UpdateCommand.Connection = Connect;
 			DtAPeseeClient.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeClient.UpdateCommand.CommandText = "Ps_ModifPeseeClient";
@@ -380,7 +372,6 @@ namespace AccesDBWeldefen
 
 			// Create Command DELETE
 			DtAPeseeClient.DeleteCommand = new SqlCommand();
-			DtAPeseeClient.DeleteCommand.Connection = new SqlConnection();
 			DtAPeseeClient.DeleteCommand.Connection = Connect;
 			DtAPeseeClient.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeClient.DeleteCommand.CommandText = "Ps_SuppPeseeClient";

@@ -16,9 +16,7 @@ namespace AccesDBWeldefen
 			// SELECTCOMMAND
 			DtAPeseeCont = new SqlDataAdapter();
 			DtAPeseeCont.SelectCommand = new SqlCommand();
-			// The new SqlConnection is replaced at once by the shared Connect, so every command of
-			// this adapter runs on the one class-wide connection.
-			DtAPeseeCont.SelectCommand.Connection = new SqlConnection();
+			// Every command of this adapter runs on the one class-wide connection.
 			DtAPeseeCont.SelectCommand.Connection = Connect;
 			DtAPeseeCont.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeCont.SelectCommand.CommandText = "Ps_GetPeseeContenant";
@@ -29,7 +27,6 @@ namespace AccesDBWeldefen
 			DtAPeseeCont.SelectCommand.Parameters.Add("@IdTypeContenant", SqlDbType.Int, 4);
 			// INSERTCOMMAND
 			DtAPeseeCont.InsertCommand = new SqlCommand();
-			DtAPeseeCont.InsertCommand.Connection = new SqlConnection();
 			DtAPeseeCont.InsertCommand.Connection = Connect;
 			DtAPeseeCont.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeCont.InsertCommand.CommandText = "Ps_AddPeseeContenant";
@@ -41,7 +38,6 @@ namespace AccesDBWeldefen
 			DtAPeseeCont.InsertCommand.Parameters.Add("@Poids", SqlDbType.Decimal, 8, "Poids");
 			// UPDATECOMMAND
 			DtAPeseeCont.UpdateCommand = new SqlCommand();
-			DtAPeseeCont.UpdateCommand.Connection = new SqlConnection();
 			DtAPeseeCont.UpdateCommand.Connection = Connect;
 			DtAPeseeCont.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeCont.UpdateCommand.CommandText = "Ps_ModifPeseeContenant";
@@ -53,7 +49,6 @@ namespace AccesDBWeldefen
 			DtAPeseeCont.UpdateCommand.Parameters.Add("@Poids", SqlDbType.Decimal, 8, "Poids");
 			// DELETECOMMAND
 			DtAPeseeCont.DeleteCommand = new SqlCommand();
-			DtAPeseeCont.DeleteCommand.Connection = new SqlConnection();
 			DtAPeseeCont.DeleteCommand.Connection = Connect;
 			DtAPeseeCont.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeCont.DeleteCommand.CommandText = "Ps_SuppPeseeContenant";
@@ -151,7 +146,6 @@ namespace AccesDBWeldefen
 			// SELECTCOMMAND
 			DtAPeseeEnAttente = new SqlDataAdapter();
 			DtAPeseeEnAttente.SelectCommand = new SqlCommand();
-			DtAPeseeEnAttente.SelectCommand.Connection = new SqlConnection();
 			DtAPeseeEnAttente.SelectCommand.Connection = Connect;
 			DtAPeseeEnAttente.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeEnAttente.SelectCommand.CommandText = "Ps_GetPeseeEnAttente";
@@ -214,7 +208,6 @@ namespace AccesDBWeldefen
 			// SELECTCOMMAND
 			DtAPeseeEnSortie = new SqlDataAdapter();
 			DtAPeseeEnSortie.SelectCommand = new SqlCommand();
-			DtAPeseeEnSortie.SelectCommand.Connection = new SqlConnection();
 			DtAPeseeEnSortie.SelectCommand.Connection = Connect;
 			DtAPeseeEnSortie.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeEnSortie.SelectCommand.CommandText = "Ps_GetPeseeEnSortie";
@@ -273,7 +266,6 @@ namespace AccesDBWeldefen
 			// SELECTCOMMAND
 			DtAPeseeOrdreTransport = new SqlDataAdapter();
 			DtAPeseeOrdreTransport.SelectCommand = new SqlCommand();
-			DtAPeseeOrdreTransport.SelectCommand.Connection = new SqlConnection();
 			DtAPeseeOrdreTransport.SelectCommand.Connection = Connect;
 			DtAPeseeOrdreTransport.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeOrdreTransport.SelectCommand.CommandText = "Ps_GetPeseeOrdreTransport";
@@ -281,7 +273,6 @@ namespace AccesDBWeldefen
 			DtAPeseeOrdreTransport.SelectCommand.Parameters.Add("@IdOT", SqlDbType.Int, 4);
 			// INSERTCOMMAND
 			DtAPeseeOrdreTransport.InsertCommand = new SqlCommand();
-			DtAPeseeOrdreTransport.InsertCommand.Connection = new SqlConnection();
 			DtAPeseeOrdreTransport.InsertCommand.Connection = Connect;
 			DtAPeseeOrdreTransport.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeOrdreTransport.InsertCommand.CommandText = "Ps_AddPeseeOrdreTransport";
@@ -289,7 +280,6 @@ namespace AccesDBWeldefen
 			DtAPeseeOrdreTransport.InsertCommand.Parameters.Add("@IdOT", SqlDbType.Int, 4, "IdOT");
 			// DELETECOMMAND
 			DtAPeseeOrdreTransport.DeleteCommand = new SqlCommand();
-			DtAPeseeOrdreTransport.DeleteCommand.Connection = new SqlConnection();
 			DtAPeseeOrdreTransport.DeleteCommand.Connection = Connect;
 			DtAPeseeOrdreTransport.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeOrdreTransport.DeleteCommand.CommandText = "Ps_SuppPeseeOrdreTransport";
@@ -363,7 +353,6 @@ namespace AccesDBWeldefen
 			// SELECTCOMMAND
 			DtAPeseeRech = new SqlDataAdapter();
 			DtAPeseeRech.SelectCommand = new SqlCommand();
-			DtAPeseeRech.SelectCommand.Connection = new SqlConnection();
 			DtAPeseeRech.SelectCommand.Connection = Connect;
 			DtAPeseeRech.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeRech.SelectCommand.CommandText = "Ps_GetPeseeRech";
@@ -563,7 +552,6 @@ namespace AccesDBWeldefen
 			// SELECTCOMMAND
 			DtAPeseeOrigine = new SqlDataAdapter();
 			DtAPeseeOrigine.SelectCommand = new SqlCommand();
-			DtAPeseeOrigine.SelectCommand.Connection = new SqlConnection();
 			DtAPeseeOrigine.SelectCommand.Connection = Connect;
 			DtAPeseeOrigine.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeOrigine.SelectCommand.CommandText = "Ps_GetPeseeOrigine";
@@ -571,7 +559,6 @@ namespace AccesDBWeldefen
 			DtAPeseeOrigine.SelectCommand.Parameters.Add("@IdVille", SqlDbType.Int, 4);
 			// INSERTCOMMAND
 			DtAPeseeOrigine.InsertCommand = new SqlCommand();
-			DtAPeseeOrigine.InsertCommand.Connection = new SqlConnection();
 			DtAPeseeOrigine.InsertCommand.Connection = Connect;
 			DtAPeseeOrigine.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeOrigine.InsertCommand.CommandText = "Ps_AddPeseeOrigine";
@@ -579,7 +566,6 @@ namespace AccesDBWeldefen
 			DtAPeseeOrigine.InsertCommand.Parameters.Add("@IdVille", SqlDbType.Int, 4, "IdVille");
 			// DELETECOMMAND
 			DtAPeseeOrigine.DeleteCommand = new SqlCommand();
-			DtAPeseeOrigine.DeleteCommand.Connection = new SqlConnection();
 			DtAPeseeOrigine.DeleteCommand.Connection = Connect;
 			DtAPeseeOrigine.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAPeseeOrigine.DeleteCommand.CommandText = "Ps_SuppPeseeOrigine";

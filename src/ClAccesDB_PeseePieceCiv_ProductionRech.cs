@@ -17,9 +17,7 @@ namespace AccesDBWeldefen
 
       // Select pour PeseePieceCiv
       DtAPeseePieceCiv.SelectCommand = new SqlCommand();
-      DtAPeseePieceCiv.SelectCommand.Connection = new SqlConnection();
-      // The SqlConnection created on the line above is replaced at once by the shared connection
-      // Connect, so every command of this class runs on that one connection.
+      // Every command of this class runs on that one connection.
       DtAPeseePieceCiv.SelectCommand.Connection = Connect;
       DtAPeseePieceCiv.SelectCommand.CommandType = CommandType.StoredProcedure;
       DtAPeseePieceCiv.SelectCommand.CommandText = "Ps_GetPeseePieceCivile";
@@ -28,7 +26,6 @@ namespace AccesDBWeldefen
 
       // Insert pour PeseePieceCiv
       DtAPeseePieceCiv.InsertCommand = new SqlCommand();
-      DtAPeseePieceCiv.InsertCommand.Connection = new SqlConnection();
       DtAPeseePieceCiv.InsertCommand.Connection = Connect;
       DtAPeseePieceCiv.InsertCommand.CommandType = CommandType.StoredProcedure;
       DtAPeseePieceCiv.InsertCommand.CommandText = "Ps_AddPeseePieceCivile";
@@ -40,7 +37,6 @@ namespace AccesDBWeldefen
   
       // Delete pour PeseePieceCiv
       DtAPeseePieceCiv.DeleteCommand = new SqlCommand();
-      DtAPeseePieceCiv.DeleteCommand.Connection = new SqlConnection();
       DtAPeseePieceCiv.DeleteCommand.Connection = Connect;
       DtAPeseePieceCiv.DeleteCommand.CommandType = CommandType.StoredProcedure;
       DtAPeseePieceCiv.DeleteCommand.CommandText = "Ps_SuppPeseePieceCivile";
@@ -143,7 +139,6 @@ namespace AccesDBWeldefen
 
       // Select pour PieceCivile
       DtAPieceCivile.SelectCommand = new SqlCommand();
-      DtAPieceCivile.SelectCommand.Connection = new SqlConnection();
       DtAPieceCivile.SelectCommand.Connection = Connect;
       DtAPieceCivile.SelectCommand.CommandType = CommandType.StoredProcedure;
       DtAPieceCivile.SelectCommand.CommandText = "Ps_GetPieceCivile";
@@ -152,7 +147,6 @@ namespace AccesDBWeldefen
 
       // Insert pour PieceCivile
       DtAPieceCivile.InsertCommand = new SqlCommand();
-      DtAPieceCivile.InsertCommand.Connection = new SqlConnection();
       DtAPieceCivile.InsertCommand.Connection = Connect;
       DtAPieceCivile.InsertCommand.CommandType = CommandType.StoredProcedure;
       DtAPieceCivile.InsertCommand.CommandText = "Ps_AddPieceCivile";
@@ -170,7 +164,6 @@ namespace AccesDBWeldefen
 
       // Update pour PieceCivile
       DtAPieceCivile.UpdateCommand = new SqlCommand();
-      DtAPieceCivile.UpdateCommand.Connection = new SqlConnection();
       DtAPieceCivile.UpdateCommand.Connection = Connect;
       DtAPieceCivile.UpdateCommand.CommandType = CommandType.StoredProcedure;
       DtAPieceCivile.UpdateCommand.CommandText = "Ps_ModifPieceCivile";
@@ -187,7 +180,6 @@ namespace AccesDBWeldefen
 
       // Delete pour PieceCivile
       DtAPieceCivile.DeleteCommand = new SqlCommand();
-      DtAPieceCivile.DeleteCommand.Connection = new SqlConnection();
       DtAPieceCivile.DeleteCommand.Connection = Connect;
       DtAPieceCivile.DeleteCommand.CommandType = CommandType.StoredProcedure;
       DtAPieceCivile.DeleteCommand.CommandText = "Ps_SuppPieceCivile";
@@ -294,7 +286,6 @@ namespace AccesDBWeldefen
 
       // Select pour Port
       DtAPort.SelectCommand = new SqlCommand();
-      DtAPort.SelectCommand.Connection = new SqlConnection();
       DtAPort.SelectCommand.Connection = Connect;
       DtAPort.SelectCommand.CommandType = CommandType.StoredProcedure;
       DtAPort.SelectCommand.CommandText = "Ps_GetPort";
@@ -302,7 +293,6 @@ namespace AccesDBWeldefen
 
       // Insert pour Port
       DtAPort.InsertCommand = new SqlCommand();
-      DtAPort.InsertCommand.Connection = new SqlConnection();
       DtAPort.InsertCommand.Connection = Connect;
       DtAPort.InsertCommand.CommandType = CommandType.StoredProcedure;
       DtAPort.InsertCommand.CommandText = "Ps_AddPort";
@@ -313,7 +303,6 @@ namespace AccesDBWeldefen
 
       // Update pour Port
       DtAPort.UpdateCommand = new SqlCommand();
-      DtAPort.UpdateCommand.Connection = new SqlConnection();
       DtAPort.UpdateCommand.Connection = Connect;
       DtAPort.UpdateCommand.CommandType = CommandType.StoredProcedure;
       DtAPort.UpdateCommand.CommandText = "Ps_ModifPort";
@@ -327,7 +316,6 @@ namespace AccesDBWeldefen
 
       // Delete pour Port
       DtAPort.DeleteCommand = new SqlCommand();
-      DtAPort.DeleteCommand.Connection = new SqlConnection();
       DtAPort.DeleteCommand.Connection = Connect;
       DtAPort.DeleteCommand.CommandType = CommandType.StoredProcedure;
       DtAPort.DeleteCommand.CommandText = "Ps_SuppPort";
@@ -468,7 +456,6 @@ namespace AccesDBWeldefen
 
       // Select pour Produit
       DtAProduit.SelectCommand = new SqlCommand();
-      DtAProduit.SelectCommand.Connection = new SqlConnection();
       DtAProduit.SelectCommand.Connection = Connect;
       DtAProduit.SelectCommand.CommandType = CommandType.StoredProcedure;
       DtAProduit.SelectCommand.CommandText = "Ps_GetProduit";
@@ -558,7 +545,6 @@ namespace AccesDBWeldefen
 
       // Select pour Production
       DtAProd.SelectCommand = new SqlCommand();
-      DtAProd.SelectCommand.Connection = new SqlConnection();
       DtAProd.SelectCommand.Connection = Connect;
       DtAProd.SelectCommand.CommandType = CommandType.StoredProcedure;
       DtAProd.SelectCommand.CommandText = "Ps_GetProduction";
@@ -567,7 +553,6 @@ namespace AccesDBWeldefen
 
       // Insert pour Production
       DtAProd.InsertCommand = new SqlCommand();
-      DtAProd.InsertCommand.Connection = new SqlConnection();
       DtAProd.InsertCommand.Connection = Connect;
       DtAProd.InsertCommand.CommandType = CommandType.StoredProcedure;
       DtAProd.InsertCommand.CommandText = "Ps_AddProduction";
@@ -585,7 +570,6 @@ namespace AccesDBWeldefen
 
       // Update pour Production
       DtAProd.UpdateCommand = new SqlCommand();
-      DtAProd.UpdateCommand.Connection = new SqlConnection();
       DtAProd.UpdateCommand.Connection = Connect;
       DtAProd.UpdateCommand.CommandType = CommandType.StoredProcedure;
       DtAProd.UpdateCommand.CommandText = "Ps_ModifProduction";
@@ -599,7 +583,6 @@ namespace AccesDBWeldefen
 
       // Delete pour Production
       DtAProd.DeleteCommand = new SqlCommand();
-      DtAProd.DeleteCommand.Connection = new SqlConnection();
       DtAProd.DeleteCommand.Connection = Connect;
       DtAProd.DeleteCommand.CommandType = CommandType.StoredProcedure;
       DtAProd.DeleteCommand.CommandText = "Ps_SuppProduction";
@@ -737,7 +720,6 @@ namespace AccesDBWeldefen
       
       // Select pour Production
       DtAProdRech.SelectCommand = new SqlCommand();
-      DtAProdRech.SelectCommand.Connection = new SqlConnection();
       DtAProdRech.SelectCommand.Connection = Connect;
       DtAProdRech.SelectCommand.CommandType = CommandType.StoredProcedure;
       DtAProdRech.SelectCommand.CommandText = "Ps_GetProductionRech";

@@ -104,7 +104,6 @@ namespace AccesDBWeldefen
         {
             DtAProdDetail = new SqlDataAdapter();
             DtAProdDetail.SelectCommand = new SqlCommand();
-            DtAProdDetail.SelectCommand.Connection = new SqlConnection();
             DtAProdDetail.SelectCommand.Connection = Connect;
             DtAProdDetail.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtAProdDetail.SelectCommand.CommandText = "Ps_GetProductionDetail";
@@ -114,7 +113,6 @@ namespace AccesDBWeldefen
             DtAProdDetail.SelectCommand.Parameters.Add("@IdProductionDetail", SqlDbType.Int, 4);
 
             DtAProdDetail.InsertCommand = new SqlCommand();
-            DtAProdDetail.InsertCommand.Connection = new SqlConnection();
             DtAProdDetail.InsertCommand.Connection = Connect;
             DtAProdDetail.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtAProdDetail.InsertCommand.CommandText = "Ps_AddProductionDetail";
@@ -134,7 +132,6 @@ namespace AccesDBWeldefen
             DtAProdDetail.InsertCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 300, "Commentaire");
 
             DtAProdDetail.UpdateCommand = new SqlCommand();
-            DtAProdDetail.UpdateCommand.Connection = new SqlConnection();
             DtAProdDetail.UpdateCommand.Connection = Connect;
             DtAProdDetail.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtAProdDetail.UpdateCommand.CommandText = "Ps_ModifProductionDetail";
@@ -151,7 +148,6 @@ namespace AccesDBWeldefen
             DtAProdDetail.UpdateCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 300, "Commentaire");
 
             DtAProdDetail.DeleteCommand = new SqlCommand();
-            DtAProdDetail.DeleteCommand.Connection = new SqlConnection();
             DtAProdDetail.DeleteCommand.Connection = Connect;
             DtAProdDetail.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtAProdDetail.DeleteCommand.CommandText = "Ps_SuppProductionDetail";
@@ -302,7 +298,6 @@ namespace AccesDBWeldefen
         {
             DtAProdDetailAEmpo = new SqlDataAdapter();
             DtAProdDetailAEmpo.SelectCommand = new SqlCommand();
-            DtAProdDetailAEmpo.SelectCommand.Connection = new SqlConnection();
             DtAProdDetailAEmpo.SelectCommand.Connection = Connect;
             DtAProdDetailAEmpo.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtAProdDetailAEmpo.SelectCommand.CommandText = "Ps_GetProductionDetailAEmpoter";
@@ -362,7 +357,6 @@ namespace AccesDBWeldefen
         {
             DtAProdDetailRech = new SqlDataAdapter();
             DtAProdDetailRech.SelectCommand = new SqlCommand();
-            DtAProdDetailRech.SelectCommand.Connection = new SqlConnection();
             DtAProdDetailRech.SelectCommand.Connection = Connect;
             DtAProdDetailRech.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtAProdDetailRech.SelectCommand.CommandText = "Ps_GetProductionDetailRech";
@@ -529,7 +523,6 @@ namespace AccesDBWeldefen
         {
             DtAProdEntrant = new SqlDataAdapter();
             DtAProdEntrant.SelectCommand = new SqlCommand();
-            DtAProdEntrant.SelectCommand.Connection = new SqlConnection();
             DtAProdEntrant.SelectCommand.Connection = Connect;
             DtAProdEntrant.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtAProdEntrant.SelectCommand.CommandText = "Ps_GetProductionEntrant";
@@ -537,7 +530,6 @@ namespace AccesDBWeldefen
             DtAProdEntrant.SelectCommand.Parameters.Add("@IdProdEntrant", SqlDbType.Int, 4);
 
             DtAProdEntrant.InsertCommand = new SqlCommand();
-            DtAProdEntrant.InsertCommand.Connection = new SqlConnection();
             DtAProdEntrant.InsertCommand.Connection = Connect;
             DtAProdEntrant.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtAProdEntrant.InsertCommand.CommandText = "Ps_AddProductionEntrant";
@@ -549,7 +541,6 @@ namespace AccesDBWeldefen
             DtAProdEntrant.InsertCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 300, "Commentaire");
 
             DtAProdEntrant.UpdateCommand = new SqlCommand();
-            DtAProdEntrant.UpdateCommand.Connection = new SqlConnection();
             DtAProdEntrant.UpdateCommand.Connection = Connect;
             DtAProdEntrant.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtAProdEntrant.UpdateCommand.CommandText = "Ps_ModifProductionEntrant";
@@ -562,7 +553,6 @@ namespace AccesDBWeldefen
             DtAProdEntrant.UpdateCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 300, "Commentaire");
 
             DtAProdEntrant.DeleteCommand = new SqlCommand();
-            DtAProdEntrant.DeleteCommand.Connection = new SqlConnection();
             DtAProdEntrant.DeleteCommand.Connection = Connect;
             DtAProdEntrant.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtAProdEntrant.DeleteCommand.CommandText = "Ps_SuppProductionEntrant";

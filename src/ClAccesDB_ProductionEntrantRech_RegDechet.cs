@@ -23,9 +23,7 @@ namespace AccesDBWeldefen
 			DtAProdEntrantRech = new SqlDataAdapter();
 
 			DtAProdEntrantRech.SelectCommand = new SqlCommand();
-			DtAProdEntrantRech.SelectCommand.Connection = new SqlConnection();
-			// The SqlConnection created just above is replaced at once by the shared Connect, so
-			// every command in this class runs on that one connection.
+			// Every command in this class runs on that one connection.
 			DtAProdEntrantRech.SelectCommand.Connection = Connect;
 			DtAProdEntrantRech.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAProdEntrantRech.SelectCommand.CommandText = "Ps_GetProductionEntrantRech";
@@ -173,7 +171,6 @@ namespace AccesDBWeldefen
 			DtAProdEquipe = new SqlDataAdapter() ;
                                                                 
 			DtAProdEquipe.SelectCommand = new SqlCommand();
-			DtAProdEquipe.SelectCommand.Connection = new SqlConnection();
 			DtAProdEquipe.SelectCommand.Connection = Connect;
 			DtAProdEquipe.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAProdEquipe.SelectCommand.CommandText = "Ps_GetProductionEquipe";
@@ -183,7 +180,6 @@ namespace AccesDBWeldefen
 			DtAProdEquipe.SelectCommand.Parameters.Add( "@IdUtilisateur" ,  SqlDbType.Int , 4 );
 			
 			DtAProdEquipe.InsertCommand = new SqlCommand();
-			DtAProdEquipe.InsertCommand.Connection = new SqlConnection();
 			DtAProdEquipe.InsertCommand.Connection = Connect;
 			DtAProdEquipe.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAProdEquipe.InsertCommand.CommandText = "Ps_AddProductionEquipe";
@@ -196,7 +192,6 @@ namespace AccesDBWeldefen
 			DtAProdEquipe.InsertCommand.Parameters.Add( "@IdFonction" , SqlDbType.Int , 4 , "IdFonction" );
 			
 			DtAProdEquipe.DeleteCommand = new SqlCommand();
-			DtAProdEquipe.DeleteCommand.Connection = new SqlConnection();
 			DtAProdEquipe.DeleteCommand.Connection = Connect;
 			DtAProdEquipe.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAProdEquipe.DeleteCommand.CommandText = "Ps_SuppProductionEquipe";
@@ -310,7 +305,6 @@ namespace AccesDBWeldefen
 			DtAQualification = new SqlDataAdapter() ;
                                                                 
 			DtAQualification.SelectCommand = new SqlCommand();
-			DtAQualification.SelectCommand.Connection = new SqlConnection();
 			DtAQualification.SelectCommand.Connection = Connect;
 			DtAQualification.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAQualification.SelectCommand.CommandText = "Ps_GetQualification";
@@ -319,7 +313,6 @@ namespace AccesDBWeldefen
             DtAQualification.SelectCommand.Parameters.Add("@IdOT", SqlDbType.Int, 4);
 
 			DtAQualification.InsertCommand = new SqlCommand();
-			DtAQualification.InsertCommand.Connection = new SqlConnection();
 			DtAQualification.InsertCommand.Connection = Connect;
 			DtAQualification.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAQualification.InsertCommand.CommandText = "Ps_AddQualification";
@@ -335,7 +328,6 @@ namespace AccesDBWeldefen
             DtAQualification.InsertCommand.Parameters.Add( "@IdStock" , SqlDbType.Int , 4 , "IdStock" );
 			
 			DtAQualification.UpdateCommand = new SqlCommand();
-			DtAQualification.UpdateCommand.Connection = new SqlConnection();
 			DtAQualification.UpdateCommand.Connection = Connect;
 			DtAQualification.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAQualification.UpdateCommand.CommandText = "Ps_ModifQualification";
@@ -352,7 +344,6 @@ namespace AccesDBWeldefen
 			
 			
 			DtAQualification.DeleteCommand = new SqlCommand();
-			DtAQualification.DeleteCommand.Connection = new SqlConnection();
 			DtAQualification.DeleteCommand.Connection = Connect;
 			DtAQualification.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAQualification.DeleteCommand.CommandText = "Ps_SuppQualification";
@@ -456,14 +447,12 @@ namespace AccesDBWeldefen
 			DtAQuart = new SqlDataAdapter() ;
                                                                 
 			DtAQuart.SelectCommand = new SqlCommand();
-			DtAQuart.SelectCommand.Connection = new SqlConnection();
 			DtAQuart.SelectCommand.Connection = Connect;
 			DtAQuart.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAQuart.SelectCommand.CommandText = "Ps_GetQuart";
 			DtAQuart.SelectCommand.Parameters.Add( "@IdQuart" ,  SqlDbType.Int , 4 );
             
 			DtAQuart.InsertCommand = new SqlCommand();
-			DtAQuart.InsertCommand.Connection = new SqlConnection();
 			DtAQuart.InsertCommand.Connection = Connect;
 			DtAQuart.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAQuart.InsertCommand.CommandText = "Ps_AddQuart";
@@ -473,7 +462,6 @@ namespace AccesDBWeldefen
 			DtAQuart.InsertCommand.Parameters.Add( "@HeureFin" , SqlDbType.Time , 7 , "HeureFin" ); 
 			
 			DtAQuart.UpdateCommand = new SqlCommand();
-			DtAQuart.UpdateCommand.Connection = new SqlConnection();
 			DtAQuart.UpdateCommand.Connection = Connect;
 			DtAQuart.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAQuart.UpdateCommand.CommandText = "Ps_ModifQuart";
@@ -485,7 +473,6 @@ namespace AccesDBWeldefen
 			
 			
 			DtAQuart.DeleteCommand = new SqlCommand();
-			DtAQuart.DeleteCommand.Connection = new SqlConnection();
 			DtAQuart.DeleteCommand.Connection = Connect;
 			DtAQuart.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAQuart.DeleteCommand.CommandText = "Ps_SuppQuart";
@@ -552,7 +539,6 @@ namespace AccesDBWeldefen
 			DtAQualifEnSortie = new SqlDataAdapter() ;
                                                                 
 			DtAQualifEnSortie.SelectCommand = new SqlCommand();
-			DtAQualifEnSortie.SelectCommand.Connection = new SqlConnection();
 			DtAQualifEnSortie.SelectCommand.Connection = Connect;
 			DtAQualifEnSortie.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAQualifEnSortie.SelectCommand.CommandText = "Ps_GetQualificationEnSortie";
@@ -604,7 +590,6 @@ namespace AccesDBWeldefen
 			DtARegDechet = new SqlDataAdapter() ;
                                                                 
 			DtARegDechet.SelectCommand = new SqlCommand();
-			DtARegDechet.SelectCommand.Connection = new SqlConnection();
 			DtARegDechet.SelectCommand.Connection = Connect;
 			DtARegDechet.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtARegDechet.SelectCommand.CommandText = "Ps_GetRegistreDechet";

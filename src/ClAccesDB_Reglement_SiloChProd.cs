@@ -14,7 +14,6 @@ namespace AccesDBWeldefen
 			// it again afterwards.
 			DtAReglement = new SqlDataAdapter();
 			DtAReglement.SelectCommand = new SqlCommand();
-			DtAReglement.SelectCommand.Connection = new SqlConnection();
 			DtAReglement.SelectCommand.Connection = Connect;
 			DtAReglement.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAReglement.SelectCommand.CommandText = "Ps_GetReglement";
@@ -22,7 +21,6 @@ namespace AccesDBWeldefen
 			// Fill, never read from a row.
 			DtAReglement.SelectCommand.Parameters.Add("@IdReglement", SqlDbType.Int, 4);
 			DtAReglement.InsertCommand = new SqlCommand();
-			DtAReglement.InsertCommand.Connection = new SqlConnection();
 			DtAReglement.InsertCommand.Connection = Connect;
 			DtAReglement.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAReglement.InsertCommand.CommandText = "Ps_AddReglement";
@@ -33,14 +31,12 @@ namespace AccesDBWeldefen
 			// SqlClient to infer from the value.
 			DtAReglement.InsertCommand.Parameters.Add("@MntHT", SqlDbType.Decimal, 8, "MntHT");
 			DtAReglement.UpdateCommand = new SqlCommand();
-			DtAReglement.UpdateCommand.Connection = new SqlConnection();
 			DtAReglement.UpdateCommand.Connection = Connect;
 			DtAReglement.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAReglement.UpdateCommand.CommandText = "Ps_ModifReglement";
 			DtAReglement.UpdateCommand.Parameters.Add("@IdReglement", SqlDbType.Int, 4, "IdReglement");
 			DtAReglement.UpdateCommand.Parameters.Add("@MntHT", SqlDbType.Decimal, 8, "MntHT");
 			DtAReglement.DeleteCommand = new SqlCommand();
-			DtAReglement.DeleteCommand.Connection = new SqlConnection();
 			DtAReglement.DeleteCommand.Connection = Connect;
 			DtAReglement.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAReglement.DeleteCommand.CommandText = "Ps_SuppReglement";
@@ -140,7 +136,6 @@ namespace AccesDBWeldefen
 		{
 			DtAReglementDetail = new SqlDataAdapter();
 			DtAReglementDetail.SelectCommand = new SqlCommand();
-			DtAReglementDetail.SelectCommand.Connection = new SqlConnection();
 			DtAReglementDetail.SelectCommand.Connection = Connect;
 			DtAReglementDetail.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAReglementDetail.SelectCommand.CommandText = "Ps_GetReglementDetail";
@@ -149,7 +144,6 @@ namespace AccesDBWeldefen
 			DtAReglementDetail.SelectCommand.Parameters.Add("@IdReglement", SqlDbType.Int, 4);
 			DtAReglementDetail.SelectCommand.Parameters.Add("@IdReglDetail", SqlDbType.Int, 4);
 			DtAReglementDetail.InsertCommand = new SqlCommand();
-			DtAReglementDetail.InsertCommand.Connection = new SqlConnection();
 			DtAReglementDetail.InsertCommand.Connection = Connect;
 			DtAReglementDetail.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAReglementDetail.InsertCommand.CommandText = "Ps_AddReglementDetail";
@@ -157,14 +151,12 @@ namespace AccesDBWeldefen
 			DtAReglementDetail.InsertCommand.Parameters.Add("@IdOperation", SqlDbType.Int, 4, "IdOperation");
 			DtAReglementDetail.InsertCommand.Parameters.Add("@MontantRegle", SqlDbType.Decimal, 8, "MontantRegle");
 			DtAReglementDetail.UpdateCommand = new SqlCommand();
-			DtAReglementDetail.UpdateCommand.Connection = new SqlConnection();
 			DtAReglementDetail.UpdateCommand.Connection = Connect;
 			DtAReglementDetail.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAReglementDetail.UpdateCommand.CommandText = "Ps_ModifReglementDetail";
 			DtAReglementDetail.UpdateCommand.Parameters.Add("@IdReglDetail", SqlDbType.Int, 4, "IdReglDetail");
 			DtAReglementDetail.UpdateCommand.Parameters.Add("@MontantRegle", SqlDbType.Decimal, 8, "MontantRegle");
 			DtAReglementDetail.DeleteCommand = new SqlCommand();
-			DtAReglementDetail.DeleteCommand.Connection = new SqlConnection();
 			DtAReglementDetail.DeleteCommand.Connection = Connect;
 			DtAReglementDetail.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAReglementDetail.DeleteCommand.CommandText = "Ps_SuppReglementDetail";
@@ -261,14 +253,12 @@ namespace AccesDBWeldefen
 			// for update and delete, so that pair has to stay unique within the table.
 			DtAReglementTVA = new SqlDataAdapter();
 			DtAReglementTVA.SelectCommand = new SqlCommand();
-			DtAReglementTVA.SelectCommand.Connection = new SqlConnection();
 			DtAReglementTVA.SelectCommand.Connection = Connect;
 			DtAReglementTVA.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAReglementTVA.SelectCommand.CommandText = "Ps_GetReglementTVA";
 			DtAReglementTVA.SelectCommand.Parameters.Add("@IdReglement", SqlDbType.Int, 4);
 			DtAReglementTVA.SelectCommand.Parameters.Add("@IdReglDetail", SqlDbType.Int, 4);
 			DtAReglementTVA.InsertCommand = new SqlCommand();
-			DtAReglementTVA.InsertCommand.Connection = new SqlConnection();
 			DtAReglementTVA.InsertCommand.Connection = Connect;
 			DtAReglementTVA.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAReglementTVA.InsertCommand.CommandText = "Ps_AddReglementTVA";
@@ -277,7 +267,6 @@ namespace AccesDBWeldefen
 			// Each tax line stores its amount per tax id for a detail line.
 			DtAReglementTVA.InsertCommand.Parameters.Add("@MntTVA", SqlDbType.Decimal, 8, "MntTVA");
 			DtAReglementTVA.UpdateCommand = new SqlCommand();
-			DtAReglementTVA.UpdateCommand.Connection = new SqlConnection();
 			DtAReglementTVA.UpdateCommand.Connection = Connect;
 			DtAReglementTVA.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAReglementTVA.UpdateCommand.CommandText = "Ps_ModifReglementTVA";
@@ -285,7 +274,6 @@ namespace AccesDBWeldefen
 			DtAReglementTVA.UpdateCommand.Parameters.Add("@IdTVA", SqlDbType.Int, 4, "IdTVA");
 			DtAReglementTVA.UpdateCommand.Parameters.Add("@MntTVA", SqlDbType.Decimal, 8, "MntTVA");
 			DtAReglementTVA.DeleteCommand = new SqlCommand();
-			DtAReglementTVA.DeleteCommand.Connection = new SqlConnection();
 			DtAReglementTVA.DeleteCommand.Connection = Connect;
 			DtAReglementTVA.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAReglementTVA.DeleteCommand.CommandText = "Ps_SuppReglementTVA";
@@ -377,12 +365,10 @@ namespace AccesDBWeldefen
 			// The select takes no parameters, so every category is read each time.
 			DtARubDechet = new SqlDataAdapter();
 			DtARubDechet.SelectCommand = new SqlCommand();
-			DtARubDechet.SelectCommand.Connection = new SqlConnection();
 			DtARubDechet.SelectCommand.Connection = Connect;
 			DtARubDechet.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtARubDechet.SelectCommand.CommandText = "Ps_GetRubriqueDechet";
 			DtARubDechet.InsertCommand = new SqlCommand();
-			DtARubDechet.InsertCommand.Connection = new SqlConnection();
 			DtARubDechet.InsertCommand.Connection = Connect;
 			DtARubDechet.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtARubDechet.InsertCommand.CommandText = "Ps_AddRubriqueDechet";
@@ -395,7 +381,6 @@ namespace AccesDBWeldefen
 			DtARubDechet.InsertCommand.Parameters.Add("@NumOrdreRubDechet", SqlDbType.Int, 4, "NumOrdreRubDechet");
 			DtARubDechet.InsertCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 255, "Commentaire");
 			DtARubDechet.UpdateCommand = new SqlCommand();
-			DtARubDechet.UpdateCommand.Connection = new SqlConnection();
 			DtARubDechet.UpdateCommand.Connection = Connect;
 			DtARubDechet.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtARubDechet.UpdateCommand.CommandText = "Ps_ModifRubriqueDechet";
@@ -404,7 +389,6 @@ namespace AccesDBWeldefen
 			DtARubDechet.UpdateCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 255, "Commentaire");
 			DtARubDechet.UpdateCommand.Parameters.Add("@NumOrdreRubDechet", SqlDbType.Int, 4, "NumOrdreRubDechet");
 			DtARubDechet.DeleteCommand = new SqlCommand();
-			DtARubDechet.DeleteCommand.Connection = new SqlConnection();
 			DtARubDechet.DeleteCommand.Connection = Connect;
 			DtARubDechet.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtARubDechet.DeleteCommand.CommandText = "Ps_SuppRubriqueDechet";
@@ -474,12 +458,10 @@ namespace AccesDBWeldefen
 		{
 			DtAServerMAJ = new SqlDataAdapter();
 			DtAServerMAJ.SelectCommand = new SqlCommand();
-			DtAServerMAJ.SelectCommand.Connection = new SqlConnection();
 			DtAServerMAJ.SelectCommand.Connection = Connect;
 			DtAServerMAJ.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtAServerMAJ.SelectCommand.CommandText = "Ps_GetServerMAJ";
 			DtAServerMAJ.InsertCommand = new SqlCommand();
-			DtAServerMAJ.InsertCommand.Connection = new SqlConnection();
 			DtAServerMAJ.InsertCommand.Connection = Connect;
 			DtAServerMAJ.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtAServerMAJ.InsertCommand.CommandText = "Ps_AddServerMAJ";
@@ -488,14 +470,12 @@ namespace AccesDBWeldefen
 			DtAServerMAJ.InsertCommand.Parameters.Add("@IdServerMAJ", SqlDbType.Int, 4, "IdSrvMAJ");
 			DtAServerMAJ.InsertCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "NomSrvMAJ");
 			DtAServerMAJ.UpdateCommand = new SqlCommand();
-			DtAServerMAJ.UpdateCommand.Connection = new SqlConnection();
 			DtAServerMAJ.UpdateCommand.Connection = Connect;
 			DtAServerMAJ.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtAServerMAJ.UpdateCommand.CommandText = "Ps_ModifServerMAJ";
 			DtAServerMAJ.UpdateCommand.Parameters.Add("@IdServerMAJ", SqlDbType.Int, 4, "IdSrvMAJ");
 			DtAServerMAJ.UpdateCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "NomSrvMAJ");
 			DtAServerMAJ.DeleteCommand = new SqlCommand();
-			DtAServerMAJ.DeleteCommand.Connection = new SqlConnection();
 			DtAServerMAJ.DeleteCommand.Connection = Connect;
 			DtAServerMAJ.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtAServerMAJ.DeleteCommand.CommandText = "Ps_SuppServerMAJ";
@@ -566,7 +546,6 @@ namespace AccesDBWeldefen
 			// and have no MAJ method.
 			DtASensPesee = new SqlDataAdapter();
 			DtASensPesee.SelectCommand = new SqlCommand();
-			DtASensPesee.SelectCommand.Connection = new SqlConnection();
 			DtASensPesee.SelectCommand.Connection = Connect;
 			DtASensPesee.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtASensPesee.SelectCommand.CommandText = "Ps_GetSensPesee";
@@ -607,7 +586,6 @@ namespace AccesDBWeldefen
 		{
 			DtASilo = new SqlDataAdapter();
 			DtASilo.SelectCommand = new SqlCommand();
-			DtASilo.SelectCommand.Connection = new SqlConnection();
 			DtASilo.SelectCommand.Connection = Connect;
 			DtASilo.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtASilo.SelectCommand.CommandText = "Ps_GetSilo";
@@ -616,7 +594,6 @@ namespace AccesDBWeldefen
 			DtASilo.SelectCommand.Parameters.Add("@IdSilo", SqlDbType.Int, 4);
 			DtASilo.SelectCommand.Parameters.Add("@IdChaineProd", SqlDbType.Int, 4);
 			DtASilo.InsertCommand = new SqlCommand();
-			DtASilo.InsertCommand.Connection = new SqlConnection();
 			DtASilo.InsertCommand.Connection = Connect;
 			DtASilo.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtASilo.InsertCommand.CommandText = "Ps_AddSilo";
@@ -624,14 +601,12 @@ namespace AccesDBWeldefen
 			DtASilo.InsertCommand.Parameters.Add("@IdSilo", SqlDbType.Int, 4, "IdSilo");
 			DtASilo.InsertCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "Libelle");
 			DtASilo.UpdateCommand = new SqlCommand();
-			DtASilo.UpdateCommand.Connection = new SqlConnection();
 			DtASilo.UpdateCommand.Connection = Connect;
 			DtASilo.UpdateCommand.CommandType = CommandType.StoredProcedure;
 			DtASilo.UpdateCommand.CommandText = "Ps_ModifSilo";
 			DtASilo.UpdateCommand.Parameters.Add("@IdSilo", SqlDbType.Int, 4, "IdSilo");
 			DtASilo.UpdateCommand.Parameters.Add("@Libelle", SqlDbType.VarChar, 50, "Libelle");
 			DtASilo.DeleteCommand = new SqlCommand();
-			DtASilo.DeleteCommand.Connection = new SqlConnection();
 			DtASilo.DeleteCommand.Connection = Connect;
 			DtASilo.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtASilo.DeleteCommand.CommandText = "Ps_SuppSilo";
@@ -739,7 +714,6 @@ namespace AccesDBWeldefen
 			// row makes Update fail.
 			DtASiloChProd = new SqlDataAdapter();
 			DtASiloChProd.SelectCommand = new SqlCommand();
-			DtASiloChProd.SelectCommand.Connection = new SqlConnection();
 			DtASiloChProd.SelectCommand.Connection = Connect;
 			DtASiloChProd.SelectCommand.CommandType = CommandType.StoredProcedure;
 			DtASiloChProd.SelectCommand.CommandText = "Ps_GetSiloChaineProduction";
@@ -747,14 +721,12 @@ namespace AccesDBWeldefen
 			DtASiloChProd.SelectCommand.Parameters.Add("@IdSilo", SqlDbType.Int, 4);
 			DtASiloChProd.SelectCommand.Parameters.Add("@IdChaineProd", SqlDbType.Int, 4);
 			DtASiloChProd.InsertCommand = new SqlCommand();
-			DtASiloChProd.InsertCommand.Connection = new SqlConnection();
 			DtASiloChProd.InsertCommand.Connection = Connect;
 			DtASiloChProd.InsertCommand.CommandType = CommandType.StoredProcedure;
 			DtASiloChProd.InsertCommand.CommandText = "Ps_AddSiloChaineProduction";
 			DtASiloChProd.InsertCommand.Parameters.Add("@IdSilo", SqlDbType.Int, 4, "IdSilo");
 			DtASiloChProd.InsertCommand.Parameters.Add("@IdChaineProd", SqlDbType.Int, 4, "IdChaineProd");
 			DtASiloChProd.DeleteCommand = new SqlCommand();
-			DtASiloChProd.DeleteCommand.Connection = new SqlConnection();
 			DtASiloChProd.DeleteCommand.Connection = Connect;
 			DtASiloChProd.DeleteCommand.CommandType = CommandType.StoredProcedure;
 			DtASiloChProd.DeleteCommand.CommandText = "Ps_SuppSiloChaineProduction";

@@ -17,7 +17,6 @@ namespace AccesDBWeldefen
         {
             DtAStatArticleFactureVrac = new SqlDataAdapter();
             DtAStatArticleFactureVrac.SelectCommand = new SqlCommand();
-            DtAStatArticleFactureVrac.SelectCommand.Connection = new SqlConnection();
             // The command runs on the shared Connect connection, so all statistics queries share
             // its state.
             DtAStatArticleFactureVrac.SelectCommand.Connection = Connect;
@@ -145,7 +144,6 @@ namespace AccesDBWeldefen
         {
             DtAStatArticleSemaine = new SqlDataAdapter();
             DtAStatArticleSemaine.SelectCommand = new SqlCommand();
-            DtAStatArticleSemaine.SelectCommand.Connection = new SqlConnection();
             DtAStatArticleSemaine.SelectCommand.Connection = Connect;
 
             DtAStatArticleSemaine.SelectCommand.CommandType = CommandType.StoredProcedure;
@@ -250,7 +248,6 @@ namespace AccesDBWeldefen
         {
             DtAStatArticleMois = new SqlDataAdapter();
             DtAStatArticleMois.SelectCommand = new SqlCommand();
-            DtAStatArticleMois.SelectCommand.Connection = new SqlConnection();
             DtAStatArticleMois.SelectCommand.Connection = Connect;
 
             DtAStatArticleMois.SelectCommand.CommandType = CommandType.StoredProcedure;
@@ -344,7 +341,6 @@ namespace AccesDBWeldefen
         {
             DtAStatCollecteJour = new SqlDataAdapter();
             DtAStatCollecteJour.SelectCommand = new SqlCommand();
-            DtAStatCollecteJour.SelectCommand.Connection = new SqlConnection();
             DtAStatCollecteJour.SelectCommand.Connection = Connect;
 
             DtAStatCollecteJour.SelectCommand.CommandType = CommandType.StoredProcedure;
@@ -478,7 +474,6 @@ namespace AccesDBWeldefen
         {
             DtAStatCollecteSemaine = new SqlDataAdapter();
             DtAStatCollecteSemaine.SelectCommand = new SqlCommand();
-            DtAStatCollecteSemaine.SelectCommand.Connection = new SqlConnection();
             DtAStatCollecteSemaine.SelectCommand.Connection = Connect;
 
             DtAStatCollecteSemaine.SelectCommand.CommandType = CommandType.StoredProcedure;
@@ -583,7 +578,6 @@ namespace AccesDBWeldefen
         {
             DtAStatCollecteMois = new SqlDataAdapter();
             DtAStatCollecteMois.SelectCommand = new SqlCommand();
-            DtAStatCollecteMois.SelectCommand.Connection = new SqlConnection();
             DtAStatCollecteMois.SelectCommand.Connection = Connect;
 
             DtAStatCollecteMois.SelectCommand.CommandType = CommandType.StoredProcedure;

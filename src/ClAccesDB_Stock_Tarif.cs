@@ -12,11 +12,9 @@ namespace AccesDBWeldefen
 			DtAStock					= new SqlDataAdapter();
 
 			DtAStock.SelectCommand				= new SqlCommand();
-			DtAStock.SelectCommand.Connection	= new SqlConnection();
 
-			// The fresh SqlConnection assigned just before is replaced here by the shared Connect,
-			// so every command of this adapter runs on the same connection object; Connect must be
-			// set before the first call that triggers InitStock.
+			// Every command of this adapter runs on the shared Connect; Connect must be set before
+			// the first call that triggers InitStock.
 			DtAStock.SelectCommand.Connection	= Connect;
 			DtAStock.SelectCommand.CommandType	= CommandType.StoredProcedure;
 			DtAStock.SelectCommand.CommandText	= "Ps_GetStock";
@@ -25,7 +23,6 @@ namespace AccesDBWeldefen
 
 
 			DtAStock.InsertCommand				= new SqlCommand();
-			DtAStock.InsertCommand.Connection	= new SqlConnection();
 
 			DtAStock.InsertCommand.Connection	= Connect;
 			DtAStock.InsertCommand.CommandType	= CommandType.StoredProcedure;
@@ -42,7 +39,6 @@ namespace AccesDBWeldefen
 
 
 			DtAStock.UpdateCommand				= new SqlCommand();
-			DtAStock.UpdateCommand.Connection	= new SqlConnection();
 
 			DtAStock.UpdateCommand.Connection	= Connect;
 			DtAStock.UpdateCommand.CommandType	= CommandType.StoredProcedure;
@@ -60,7 +56,6 @@ namespace AccesDBWeldefen
 
 
 			DtAStock.DeleteCommand				= new SqlCommand();
-			DtAStock.DeleteCommand.Connection	= new SqlConnection();
 
 			DtAStock.DeleteCommand.Connection	= Connect;
 			DtAStock.DeleteCommand.CommandType	= CommandType.StoredProcedure;
@@ -180,7 +175,6 @@ namespace AccesDBWeldefen
 			DtAStockValeur					= new SqlDataAdapter();
 
 			DtAStockValeur.SelectCommand				= new SqlCommand();
-			DtAStockValeur.SelectCommand.Connection		= new SqlConnection();
 
 			DtAStockValeur.SelectCommand.Connection		= Connect;
 			DtAStockValeur.SelectCommand.CommandType	= CommandType.StoredProcedure;
@@ -285,7 +279,6 @@ namespace AccesDBWeldefen
 			DtAStockPrLiv					= new SqlDataAdapter();
 
 			DtAStockPrLiv.SelectCommand					= new SqlCommand();
-			DtAStockPrLiv.SelectCommand.Connection		= new SqlConnection();
 
 			DtAStockPrLiv.SelectCommand.Connection		= Connect;
 			DtAStockPrLiv.SelectCommand.CommandType		= CommandType.StoredProcedure;
@@ -360,7 +353,6 @@ namespace AccesDBWeldefen
 			DtAStockPrInv					= new SqlDataAdapter();
 
 			DtAStockPrInv.SelectCommand					= new SqlCommand();
-			DtAStockPrInv.SelectCommand.Connection		= new SqlConnection();
 
 			DtAStockPrInv.SelectCommand.Connection		= Connect;
 			DtAStockPrInv.SelectCommand.CommandType		= CommandType.StoredProcedure;
@@ -425,7 +417,6 @@ namespace AccesDBWeldefen
 			DtAStockPrProd					= new SqlDataAdapter();
 
 			DtAStockPrProd.SelectCommand					= new SqlCommand();
-			DtAStockPrProd.SelectCommand.Connection		= new SqlConnection();
 
 			DtAStockPrProd.SelectCommand.Connection		= Connect;
 			DtAStockPrProd.SelectCommand.CommandType		= CommandType.StoredProcedure;
@@ -496,7 +487,6 @@ namespace AccesDBWeldefen
 			DtAStockAvCont					= new SqlDataAdapter();
 
 			DtAStockAvCont.SelectCommand				= new SqlCommand();
-			DtAStockAvCont.SelectCommand.Connection		= new SqlConnection();
 
 			DtAStockAvCont.SelectCommand.Connection		= Connect;
 			DtAStockAvCont.SelectCommand.CommandType	= CommandType.StoredProcedure;
@@ -564,7 +554,6 @@ namespace AccesDBWeldefen
 			DtAStockRech					= new SqlDataAdapter();
 
 			DtAStockRech.SelectCommand					= new SqlCommand();
-			DtAStockRech.SelectCommand.Connection		= new SqlConnection();
 
 			DtAStockRech.SelectCommand.Connection		= Connect;
 			DtAStockRech.SelectCommand.CommandType		= CommandType.StoredProcedure;
@@ -667,7 +656,6 @@ namespace AccesDBWeldefen
 			DtASourceInfo										= new SqlDataAdapter();
 
 			DtASourceInfo.SelectCommand							= new SqlCommand();
-			DtASourceInfo.SelectCommand.Connection				= new SqlConnection();
 
 			DtASourceInfo.SelectCommand.Connection				= Connect;
 			DtASourceInfo.SelectCommand.CommandType				= CommandType.StoredProcedure;
@@ -731,7 +719,6 @@ namespace AccesDBWeldefen
 			DtATarif										= new SqlDataAdapter();
 
 			DtATarif.SelectCommand							= new SqlCommand();
-			DtATarif.SelectCommand.Connection				= new SqlConnection();
 
 			DtATarif.SelectCommand.Connection				= Connect;
 			DtATarif.SelectCommand.CommandType				= CommandType.StoredProcedure;
@@ -742,7 +729,6 @@ namespace AccesDBWeldefen
 
 
 			DtATarif.InsertCommand							= new SqlCommand();
-			DtATarif.InsertCommand.Connection				= new SqlConnection();
 
 			DtATarif.InsertCommand.Connection				= Connect;
 			DtATarif.InsertCommand.CommandType				= CommandType.StoredProcedure;
@@ -761,7 +747,6 @@ namespace AccesDBWeldefen
 			DtATarif.InsertCommand.Parameters.Add("@Commentaire",				SqlDbType.VarChar,255,"Commentaire"			);
 
 			DtATarif.UpdateCommand							= new SqlCommand();
-			DtATarif.UpdateCommand.Connection				= new SqlConnection();
 
 			DtATarif.UpdateCommand.Connection				= Connect;
 			DtATarif.UpdateCommand.CommandType				= CommandType.StoredProcedure;
@@ -779,7 +764,6 @@ namespace AccesDBWeldefen
 			DtATarif.UpdateCommand.Parameters.Add("@Commentaire",				SqlDbType.VarChar,255,"Commentaire"			);
 
 			DtATarif.DeleteCommand							= new SqlCommand();
-			DtATarif.DeleteCommand.Connection				= new SqlConnection();
 
 			DtATarif.DeleteCommand.Connection				= Connect;
 			DtATarif.DeleteCommand.CommandType				= CommandType.StoredProcedure;

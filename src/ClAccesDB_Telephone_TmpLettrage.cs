@@ -21,10 +21,8 @@ namespace AccesDBWeldefen
             DtATelephone = new SqlDataAdapter();
 
             DtATelephone.SelectCommand = new SqlCommand();
-            DtATelephone.SelectCommand.Connection = new SqlConnection();
-            // The SqlConnection created on the line above is discarded at once; every command
-            // shares this.Connect, so opening, closing or replacing Connect affects all four
-            // telephone commands.
+            // Every command shares this.Connect, so opening, closing or replacing Connect affects all
+            // four telephone commands.
             DtATelephone.SelectCommand.Connection = this.Connect;
             DtATelephone.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtATelephone.SelectCommand.CommandText = "Ps_GetTelephone";
@@ -32,7 +30,6 @@ namespace AccesDBWeldefen
             DtATelephone.SelectCommand.Parameters.Add("@IdPersonne", SqlDbType.Int, 4);
 
             DtATelephone.InsertCommand = new SqlCommand();
-            DtATelephone.InsertCommand.Connection = new SqlConnection();
             DtATelephone.InsertCommand.Connection = this.Connect;
             DtATelephone.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtATelephone.InsertCommand.CommandText = "Ps_AddTelephone";
@@ -43,7 +40,6 @@ namespace AccesDBWeldefen
             DtATelephone.InsertCommand.Parameters.Add("@NumTel", SqlDbType.VarChar, 50, "NumTel");
 
             DtATelephone.UpdateCommand = new SqlCommand();
-            DtATelephone.UpdateCommand.Connection = new SqlConnection();
             DtATelephone.UpdateCommand.Connection = this.Connect;
             DtATelephone.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtATelephone.UpdateCommand.CommandText = "Ps_ModifTelephone";
@@ -56,7 +52,6 @@ namespace AccesDBWeldefen
             DtATelephone.UpdateCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1, "Actif");
 
             DtATelephone.DeleteCommand = new SqlCommand();
-            DtATelephone.DeleteCommand.Connection = new SqlConnection();
             DtATelephone.DeleteCommand.Connection = this.Connect;
             DtATelephone.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtATelephone.DeleteCommand.CommandText = "Ps_SuppTelephone";
@@ -195,7 +190,6 @@ namespace AccesDBWeldefen
             DtATitre = new SqlDataAdapter();
 
             DtATitre.SelectCommand = new SqlCommand();
-            DtATitre.SelectCommand.Connection = new SqlConnection();
             DtATitre.SelectCommand.Connection = this.Connect;
             DtATitre.SelectCommand.CommandType = CommandType.StoredProcedure;
             // Ps_GetTitre takes no parameters, so both GetTitre overloads always load the full
@@ -270,7 +264,6 @@ namespace AccesDBWeldefen
             DtATmpLettrage = new SqlDataAdapter();
 
             DtATmpLettrage.InsertCommand = new SqlCommand();
-            DtATmpLettrage.InsertCommand.Connection = new SqlConnection();
             DtATmpLettrage.InsertCommand.Connection = this.Connect;
             DtATmpLettrage.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtATmpLettrage.InsertCommand.CommandText = "Ps_AddTmpLettrage";
@@ -280,7 +273,6 @@ namespace AccesDBWeldefen
             DtATmpLettrage.InsertCommand.Parameters.Add("@Identifiant", SqlDbType.UniqueIdentifier, 16, "Identifiant");
 
             DtATmpLettrage.DeleteCommand = new SqlCommand();
-            DtATmpLettrage.DeleteCommand.Connection = new SqlConnection();
             DtATmpLettrage.DeleteCommand.Connection = this.Connect;
             DtATmpLettrage.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtATmpLettrage.DeleteCommand.CommandText = "Ps_SuppTmpLettrage";

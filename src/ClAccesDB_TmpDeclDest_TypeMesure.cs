@@ -18,7 +18,6 @@ namespace AccesDBWeldefen
             DtATmpDeclDest = new SqlDataAdapter();
 
             DtATmpDeclDest.InsertCommand = new SqlCommand();
-            DtATmpDeclDest.InsertCommand.Connection = new SqlConnection();
             // All commands use the shared Connect connection. A DataAdapter opens a closed
             // connection for Fill or Update and closes it afterwards, but leaves an already open
             // one open.
@@ -61,7 +60,6 @@ namespace AccesDBWeldefen
             DtATmpDeclDest.InsertCommand.Parameters.Add("@Fonction", SqlDbType.VarChar, 50, "Fonction");
 
             DtATmpDeclDest.DeleteCommand = new SqlCommand();
-            DtATmpDeclDest.DeleteCommand.Connection = new SqlConnection();
             DtATmpDeclDest.DeleteCommand.Connection = Connect;
             DtATmpDeclDest.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtATmpDeclDest.DeleteCommand.CommandText = "Ps_SuppTmpModeleDeclarationDestruction";
@@ -121,7 +119,6 @@ namespace AccesDBWeldefen
             DtATVA = new SqlDataAdapter();
 
             DtATVA.SelectCommand = new SqlCommand();
-            DtATVA.SelectCommand.Connection = new SqlConnection();
             DtATVA.SelectCommand.Connection = Connect;
             DtATVA.SelectCommand.CommandType = CommandType.StoredProcedure;
             DtATVA.SelectCommand.CommandText = "Ps_GetTVA";
@@ -130,7 +127,6 @@ namespace AccesDBWeldefen
             DtATVA.SelectCommand.Parameters.Add("@IdSociete", SqlDbType.Int, 4);
 
             DtATVA.InsertCommand = new SqlCommand();
-            DtATVA.InsertCommand.Connection = new SqlConnection();
             DtATVA.InsertCommand.Connection = Connect;
             DtATVA.InsertCommand.CommandType = CommandType.StoredProcedure;
             DtATVA.InsertCommand.CommandText = "Ps_AddTVA";
@@ -143,7 +139,6 @@ namespace AccesDBWeldefen
             DtATVA.InsertCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 250, "Commentaire");
 
             DtATVA.UpdateCommand = new SqlCommand();
-            DtATVA.UpdateCommand.Connection = new SqlConnection();
             DtATVA.UpdateCommand.Connection = Connect;
             DtATVA.UpdateCommand.CommandType = CommandType.StoredProcedure;
             DtATVA.UpdateCommand.CommandText = "Ps_ModifTVA";
@@ -156,7 +151,6 @@ namespace AccesDBWeldefen
             DtATVA.UpdateCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 250, "Commentaire");
 
             DtATVA.DeleteCommand = new SqlCommand();
-            DtATVA.DeleteCommand.Connection = new SqlConnection();
             DtATVA.DeleteCommand.Connection = Connect;
             DtATVA.DeleteCommand.CommandType = CommandType.StoredProcedure;
             DtATVA.DeleteCommand.CommandText = "Ps_SuppTVA";
@@ -312,7 +306,6 @@ namespace AccesDBWeldefen
             DtATypeArticle = new SqlDataAdapter();
 
             DtATypeArticle.SelectCommand = new SqlCommand();
-            DtATypeArticle.SelectCommand.Connection = new SqlConnection();
             DtATypeArticle.SelectCommand.Connection = Connect;
             DtATypeArticle.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeArticle.SelectCommand.CommandText = "Ps_GetTypeArticle";
@@ -356,7 +349,6 @@ namespace AccesDBWeldefen
             DtATypeAdresse = new SqlDataAdapter();
 
             DtATypeAdresse.SelectCommand = new SqlCommand();
-            DtATypeAdresse.SelectCommand.Connection = new SqlConnection();
             DtATypeAdresse.SelectCommand.Connection = Connect;
             DtATypeAdresse.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeAdresse.SelectCommand.CommandText = "Ps_GetTypeAdresse";
@@ -395,7 +387,6 @@ namespace AccesDBWeldefen
             DtATypeBSD = new SqlDataAdapter();
 
             DtATypeBSD.SelectCommand = new SqlCommand();
-            DtATypeBSD.SelectCommand.Connection = new SqlConnection();
             DtATypeBSD.SelectCommand.Connection = Connect;
             DtATypeBSD.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeBSD.SelectCommand.CommandText = "Ps_GetTypeBSD";
@@ -436,7 +427,6 @@ namespace AccesDBWeldefen
             DtATypeBonCommande = new SqlDataAdapter();
 
             DtATypeBonCommande.SelectCommand = new SqlCommand();
-            DtATypeBonCommande.SelectCommand.Connection = new SqlConnection();
             DtATypeBonCommande.SelectCommand.Connection = Connect;
             DtATypeBonCommande.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeBonCommande.SelectCommand.CommandText = "Ps_GetTypeBonCommande";
@@ -473,7 +463,6 @@ namespace AccesDBWeldefen
             DtATypeConditionnement = new SqlDataAdapter();
 
             DtATypeConditionnement.SelectCommand = new SqlCommand();
-            DtATypeConditionnement.SelectCommand.Connection = new SqlConnection();
             DtATypeConditionnement.SelectCommand.Connection = Connect;
             DtATypeConditionnement.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeConditionnement.SelectCommand.CommandText = "Ps_GetTypeConditionnement";
@@ -514,7 +503,6 @@ namespace AccesDBWeldefen
             DtATypeConsistance = new SqlDataAdapter();
 
             DtATypeConsistance.SelectCommand = new SqlCommand();
-            DtATypeConsistance.SelectCommand.Connection = new SqlConnection();
             DtATypeConsistance.SelectCommand.Connection = Connect;
             DtATypeConsistance.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeConsistance.SelectCommand.CommandText = "Ps_GetTypeConsistance";
@@ -555,7 +543,6 @@ namespace AccesDBWeldefen
             DtATypeConteneur = new SqlDataAdapter();
 
             DtATypeConteneur.SelectCommand = new SqlCommand();
-            DtATypeConteneur.SelectCommand.Connection = new SqlConnection();
             DtATypeConteneur.SelectCommand.Connection = Connect;
             DtATypeConteneur.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeConteneur.SelectCommand.CommandText = "Ps_GetTypeConteneur";
@@ -600,7 +587,6 @@ namespace AccesDBWeldefen
             DtATypeContenant = new SqlDataAdapter();
 
             DtATypeContenant.SelectCommand = new SqlCommand();
-            DtATypeContenant.SelectCommand.Connection = new SqlConnection();
             DtATypeContenant.SelectCommand.Connection = Connect;
             DtATypeContenant.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeContenant.SelectCommand.CommandText = "Ps_GetTypeContenant";                        
@@ -612,7 +598,6 @@ namespace AccesDBWeldefen
             DtATypeContenant.SelectCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1);
 
             DtATypeContenant.InsertCommand = new SqlCommand();
-            DtATypeContenant.InsertCommand.Connection = new SqlConnection();
             DtATypeContenant.InsertCommand.Connection = Connect;
             DtATypeContenant.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeContenant.InsertCommand.CommandText = "Ps_AddTypeContenant";
@@ -625,7 +610,6 @@ namespace AccesDBWeldefen
             DtATypeContenant.InsertCommand.Parameters.Add("@Commentaire", SqlDbType.VarChar, 250, "Commentaire");
 
             DtATypeContenant.UpdateCommand = new SqlCommand();
-            DtATypeContenant.UpdateCommand.Connection = new SqlConnection();
             DtATypeContenant.UpdateCommand.Connection = Connect;
             DtATypeContenant.UpdateCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeContenant.UpdateCommand.CommandText = "Ps_ModifTypeContenant";
@@ -639,7 +623,6 @@ namespace AccesDBWeldefen
             DtATypeContenant.UpdateCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1, "Actif");            
 
             DtATypeContenant.DeleteCommand = new SqlCommand();
-            DtATypeContenant.DeleteCommand.Connection = new SqlConnection();
             DtATypeContenant.DeleteCommand.Connection = Connect;
             DtATypeContenant.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeContenant.DeleteCommand.CommandText = "Ps_SuppTypeContenant";
@@ -772,7 +755,6 @@ namespace AccesDBWeldefen
             DtATypeTelephone = new SqlDataAdapter();
 
             DtATypeTelephone.SelectCommand = new SqlCommand();
-            DtATypeTelephone.SelectCommand.Connection = new SqlConnection();
             DtATypeTelephone.SelectCommand.Connection = Connect;
             DtATypeTelephone.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeTelephone.SelectCommand.CommandText = "Ps_GetTypeTelephone";
@@ -813,7 +795,6 @@ namespace AccesDBWeldefen
             DtATypeAssFacture = new SqlDataAdapter();
 
             DtATypeAssFacture.SelectCommand = new SqlCommand();
-            DtATypeAssFacture.SelectCommand.Connection = new SqlConnection();
             DtATypeAssFacture.SelectCommand.Connection = Connect;
             DtATypeAssFacture.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeAssFacture.SelectCommand.CommandText = "Ps_GetTypeAssociationFacture";
@@ -850,7 +831,6 @@ namespace AccesDBWeldefen
             DtATypeExportSage = new SqlDataAdapter();
 
             DtATypeExportSage.SelectCommand = new SqlCommand();
-            DtATypeExportSage.SelectCommand.Connection = new SqlConnection();
             DtATypeExportSage.SelectCommand.Connection = Connect;
             DtATypeExportSage.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeExportSage.SelectCommand.CommandText = "Ps_GetTypeExportSage";
@@ -894,7 +874,6 @@ namespace AccesDBWeldefen
             DtATypeMesure = new SqlDataAdapter();
 
             DtATypeMesure.SelectCommand = new SqlCommand();
-            DtATypeMesure.SelectCommand.Connection = new SqlConnection();
             DtATypeMesure.SelectCommand.Connection = Connect;
             DtATypeMesure.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             DtATypeMesure.SelectCommand.CommandText = "Ps_GetTypeMesure";

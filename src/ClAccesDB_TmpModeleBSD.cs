@@ -21,9 +21,7 @@ namespace AccesDBWeldefen
         // DtATmpModeleBSD_InsertCommand
         // 
         this.DtATmpModeleBSD.InsertCommand = new System.Data.SqlClient.SqlCommand();
-        this.DtATmpModeleBSD.InsertCommand.Connection = new System.Data.SqlClient.SqlConnection();
-        // Both commands share the Connect connection. This line replaces the SqlConnection object
-        // created on the line above, so only Connect is used.
+        // Both commands share the Connect connection.
         this.DtATmpModeleBSD.InsertCommand.Connection = Connect;
         this.DtATmpModeleBSD.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
         this.DtATmpModeleBSD.InsertCommand.CommandText = "Ps_AddTmpModeleBSD";
@@ -224,9 +222,7 @@ namespace AccesDBWeldefen
         // DtATmpModeleBSD_DeleteCmd
         // 
         this.DtATmpModeleBSD.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-        this.DtATmpModeleBSD.DeleteCommand.Connection = new System.Data.SqlClient.SqlConnection();
-        // This line likewise replaces the new SqlConnection created on the line above with the
-        // shared Connect connection.
+        // This command likewise uses the shared Connect connection.
         this.DtATmpModeleBSD.DeleteCommand.Connection = Connect;
         this.DtATmpModeleBSD.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
         this.DtATmpModeleBSD.DeleteCommand.CommandText = "Ps_SuppTmpModeleBSD";

@@ -73,7 +73,6 @@ namespace AccesDBWeldefen
 			// The adapter is select-only, so this list cannot be saved back through it.
 			DtATypeMatiere=new SqlDataAdapter();
 			DtATypeMatiere.SelectCommand=new SqlCommand();
-			DtATypeMatiere.SelectCommand.Connection=new SqlConnection();
 			DtATypeMatiere.SelectCommand.Connection=Connect;
 			DtATypeMatiere.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtATypeMatiere.SelectCommand.CommandText="Ps_GetTypeMatiere";
@@ -113,7 +112,6 @@ namespace AccesDBWeldefen
 		{
 			DtATypeMarchandise=new SqlDataAdapter();
 			DtATypeMarchandise.SelectCommand=new SqlCommand();
-			DtATypeMarchandise.SelectCommand.Connection=new SqlConnection();
 			DtATypeMarchandise.SelectCommand.Connection=Connect;
 			DtATypeMarchandise.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtATypeMarchandise.SelectCommand.CommandText="Ps_GetTypeMarchandise";
@@ -156,13 +154,11 @@ namespace AccesDBWeldefen
 		{
 			DtATypeModeleDoc=new SqlDataAdapter();
 			DtATypeModeleDoc.SelectCommand=new SqlCommand();
-			DtATypeModeleDoc.SelectCommand.Connection=new SqlConnection();
 			DtATypeModeleDoc.SelectCommand.Connection=Connect;
 			DtATypeModeleDoc.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtATypeModeleDoc.SelectCommand.CommandText="Ps_GetTypeModeleDocument";
 
 			DtATypeModeleDoc.InsertCommand=new SqlCommand();
-			DtATypeModeleDoc.InsertCommand.Connection=new SqlConnection();
 			DtATypeModeleDoc.InsertCommand.Connection=Connect;
 			DtATypeModeleDoc.InsertCommand.CommandType=CommandType.StoredProcedure;
 			DtATypeModeleDoc.InsertCommand.CommandText="Ps_AddTypeModeleDocument";
@@ -176,7 +172,6 @@ namespace AccesDBWeldefen
 			DtATypeModeleDoc.InsertCommand.Parameters["@ModeleDoc"].SourceColumn="TypeModeleDoc";
 
 			DtATypeModeleDoc.UpdateCommand=new SqlCommand();
-			DtATypeModeleDoc.UpdateCommand.Connection=new SqlConnection();
 			DtATypeModeleDoc.UpdateCommand.Connection=Connect;
 			DtATypeModeleDoc.UpdateCommand.CommandType=CommandType.StoredProcedure;
 			DtATypeModeleDoc.UpdateCommand.CommandText="Ps_ModifTypeModeleDocument";
@@ -187,7 +182,6 @@ namespace AccesDBWeldefen
 			DtATypeModeleDoc.UpdateCommand.Parameters["@ModeleDoc"].SourceColumn="TypeModeleDoc";
 
 			DtATypeModeleDoc.DeleteCommand=new SqlCommand();
-			DtATypeModeleDoc.DeleteCommand.Connection=new SqlConnection();
 			DtATypeModeleDoc.DeleteCommand.Connection=Connect;
 			DtATypeModeleDoc.DeleteCommand.CommandType=CommandType.StoredProcedure;
 			DtATypeModeleDoc.DeleteCommand.CommandText="Ps_SuppTypeModeleDoc";
@@ -259,7 +253,6 @@ namespace AccesDBWeldefen
 		{
 			DtATypeReglement=new SqlDataAdapter();
 			DtATypeReglement.SelectCommand=new SqlCommand();
-			DtATypeReglement.SelectCommand.Connection=new SqlConnection();
 			DtATypeReglement.SelectCommand.Connection=Connect;
 			DtATypeReglement.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtATypeReglement.SelectCommand.CommandText="Ps_GetTypeReglement";
@@ -301,13 +294,11 @@ namespace AccesDBWeldefen
 		{
 			DtATypeEcriture=new SqlDataAdapter();
 			DtATypeEcriture.SelectCommand=new SqlCommand();
-			DtATypeEcriture.SelectCommand.Connection=new SqlConnection();
 			DtATypeEcriture.SelectCommand.Connection=Connect;
 			DtATypeEcriture.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtATypeEcriture.SelectCommand.CommandText="Ps_GetTypeEcriture";
 
 			DtATypeEcriture.UpdateCommand=new SqlCommand();
-			DtATypeEcriture.UpdateCommand.Connection=new SqlConnection();
 			DtATypeEcriture.UpdateCommand.Connection=Connect;
 			DtATypeEcriture.UpdateCommand.CommandType=CommandType.StoredProcedure;
 			DtATypeEcriture.UpdateCommand.CommandText="Ps_ModifTypeEcriture";
@@ -375,7 +366,6 @@ namespace AccesDBWeldefen
 		{
 			DtATypePesee=new SqlDataAdapter();
 			DtATypePesee.SelectCommand=new SqlCommand();
-			DtATypePesee.SelectCommand.Connection=new SqlConnection();
 			DtATypePesee.SelectCommand.Connection=Connect;
 			DtATypePesee.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtATypePesee.SelectCommand.CommandText="Ps_GetTypePesee";
@@ -414,7 +404,6 @@ namespace AccesDBWeldefen
 		{
 			DtATypePieceCivile=new SqlDataAdapter();
 			DtATypePieceCivile.SelectCommand=new SqlCommand();
-			DtATypePieceCivile.SelectCommand.Connection=new SqlConnection();
 			DtATypePieceCivile.SelectCommand.Connection=Connect;
 			DtATypePieceCivile.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtATypePieceCivile.SelectCommand.CommandText="Ps_GetTypePieceCivile";
@@ -452,7 +441,6 @@ namespace AccesDBWeldefen
 		{
 			DtATypePrix=new SqlDataAdapter();
 			DtATypePrix.SelectCommand=new SqlCommand();
-			DtATypePrix.SelectCommand.Connection=new SqlConnection();
 			DtATypePrix.SelectCommand.Connection=Connect;
 			DtATypePrix.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtATypePrix.SelectCommand.CommandText="Ps_GetTypePrix";
@@ -494,7 +482,6 @@ namespace AccesDBWeldefen
 		{
 			DtAUtilisateur=new SqlDataAdapter();
 			DtAUtilisateur.SelectCommand=new SqlCommand();
-			DtAUtilisateur.SelectCommand.Connection=new SqlConnection();
 			DtAUtilisateur.SelectCommand.Connection=Connect;
 			DtAUtilisateur.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtAUtilisateur.SelectCommand.CommandText="Ps_GetUtilisateur";
@@ -502,7 +489,6 @@ namespace AccesDBWeldefen
 			DtAUtilisateur.SelectCommand.Parameters.Add("@IdUtilisateur",SqlDbType.Int,4);
 
 			DtAUtilisateur.InsertCommand=new SqlCommand();
-			DtAUtilisateur.InsertCommand.Connection=new SqlConnection();
 			DtAUtilisateur.InsertCommand.Connection=Connect;
 			DtAUtilisateur.InsertCommand.CommandType=CommandType.StoredProcedure;
 			DtAUtilisateur.InsertCommand.CommandText="Ps_AddUtilisateur";
@@ -515,7 +501,6 @@ namespace AccesDBWeldefen
 			DtAUtilisateur.InsertCommand.Parameters.Add("@SecuAD",SqlDbType.Bit,1,"SecuAD");
 
 			DtAUtilisateur.UpdateCommand=new SqlCommand();
-			DtAUtilisateur.UpdateCommand.Connection=new SqlConnection();
 			DtAUtilisateur.UpdateCommand.Connection=Connect;
 			DtAUtilisateur.UpdateCommand.CommandType=CommandType.StoredProcedure;
 			DtAUtilisateur.UpdateCommand.CommandText="Ps_ModifUtilisateur";
@@ -527,7 +512,6 @@ namespace AccesDBWeldefen
 			DtAUtilisateur.UpdateCommand.Parameters.Add("@Actif",SqlDbType.Bit,1,"Actif");
 
 			DtAUtilisateur.DeleteCommand=new SqlCommand();
-			DtAUtilisateur.DeleteCommand.Connection=new SqlConnection();
 			DtAUtilisateur.DeleteCommand.Connection=Connect;
 			DtAUtilisateur.DeleteCommand.CommandType=CommandType.StoredProcedure;
 			DtAUtilisateur.DeleteCommand.CommandText="Ps_SuppUtilisateur";
@@ -642,7 +626,6 @@ namespace AccesDBWeldefen
 		{
 			DtAUtilisateurChProd=new SqlDataAdapter();
 			DtAUtilisateurChProd.SelectCommand=new SqlCommand();
-			DtAUtilisateurChProd.SelectCommand.Connection=new SqlConnection();
 			DtAUtilisateurChProd.SelectCommand.Connection=Connect;
 			DtAUtilisateurChProd.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtAUtilisateurChProd.SelectCommand.CommandText="Ps_GetUtilisateurChaineProduction";
@@ -653,7 +636,6 @@ namespace AccesDBWeldefen
 			DtAUtilisateurChProd.SelectCommand.Parameters.Add("@IdFonction",SqlDbType.Int,4);
 
 			DtAUtilisateurChProd.InsertCommand=new SqlCommand();
-			DtAUtilisateurChProd.InsertCommand.Connection=new SqlConnection();
 			DtAUtilisateurChProd.InsertCommand.Connection=Connect;
 			DtAUtilisateurChProd.InsertCommand.CommandType=CommandType.StoredProcedure;
 			DtAUtilisateurChProd.InsertCommand.CommandText="Ps_AddUtilisateurChaineProduction";
@@ -661,7 +643,6 @@ namespace AccesDBWeldefen
 			DtAUtilisateurChProd.InsertCommand.Parameters.Add("@IdChaineProd",SqlDbType.Int,4,"IdChaineProd");
 
 			DtAUtilisateurChProd.DeleteCommand=new SqlCommand();
-			DtAUtilisateurChProd.DeleteCommand.Connection=new SqlConnection();
 			DtAUtilisateurChProd.DeleteCommand.Connection=Connect;
 			DtAUtilisateurChProd.DeleteCommand.CommandType=CommandType.StoredProcedure;
 			DtAUtilisateurChProd.DeleteCommand.CommandText="Ps_SuppUtilisateurChaineProduction";
@@ -784,7 +765,6 @@ namespace AccesDBWeldefen
 		{
 			DtAUtilisateurChProdFct=new SqlDataAdapter();
 			DtAUtilisateurChProdFct.SelectCommand=new SqlCommand();
-			DtAUtilisateurChProdFct.SelectCommand.Connection=new SqlConnection();
 			DtAUtilisateurChProdFct.SelectCommand.Connection=Connect;
 			DtAUtilisateurChProdFct.SelectCommand.CommandType=CommandType.StoredProcedure;
 			DtAUtilisateurChProdFct.SelectCommand.CommandText="Ps_GetUtilisateurChProdFct";

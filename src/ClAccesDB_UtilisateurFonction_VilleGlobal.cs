@@ -28,7 +28,6 @@ namespace AccesDBWeldefen
             // 
             this.DtAUtilisateurFonction = new SqlDataAdapter();
             this.DtAUtilisateurFonction.SelectCommand = new SqlCommand();
-            this.DtAUtilisateurFonction.SelectCommand.Connection = new SqlConnection();
             this.DtAUtilisateurFonction.SelectCommand.Connection = this.Connect;
             this.DtAUtilisateurFonction.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAUtilisateurFonction.SelectCommand.CommandText = "Ps_GetUtilisateurFonction";
@@ -38,7 +37,6 @@ namespace AccesDBWeldefen
             // InsertCommand
             // 
             this.DtAUtilisateurFonction.InsertCommand = new SqlCommand();
-            this.DtAUtilisateurFonction.InsertCommand.Connection = new SqlConnection();
             this.DtAUtilisateurFonction.InsertCommand.Connection = this.Connect;
             this.DtAUtilisateurFonction.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
             this.DtAUtilisateurFonction.InsertCommand.CommandText = "Ps_AddUtilisateurFonction";
@@ -51,7 +49,6 @@ namespace AccesDBWeldefen
             // DeleteCommand
             // 
             this.DtAUtilisateurFonction.DeleteCommand = new SqlCommand();
-            this.DtAUtilisateurFonction.DeleteCommand.Connection = new SqlConnection();
             this.DtAUtilisateurFonction.DeleteCommand.Connection = this.Connect;
             this.DtAUtilisateurFonction.DeleteCommand.CommandType = System.Data.CommandType.StoredProcedure;
             this.DtAUtilisateurFonction.DeleteCommand.CommandText = "Ps_SuppUtilisateurFonction";
@@ -171,7 +168,6 @@ namespace AccesDBWeldefen
             // 
             this.DtAUnite = new SqlDataAdapter();
             this.DtAUnite.SelectCommand = new SqlCommand();
-            this.DtAUnite.SelectCommand.Connection = new SqlConnection();
             this.DtAUnite.SelectCommand.Connection = this.Connect;
             this.DtAUnite.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             this.DtAUnite.SelectCommand.CommandText = "Ps_GetUnite";
@@ -246,7 +242,6 @@ namespace AccesDBWeldefen
             // 
             this.DtAVehicule = new SqlDataAdapter();
             this.DtAVehicule.SelectCommand = new SqlCommand();
-            this.DtAVehicule.SelectCommand.Connection = new SqlConnection();
             this.DtAVehicule.SelectCommand.Connection = this.Connect;
             this.DtAVehicule.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAVehicule.SelectCommand.CommandText = "Ps_GetVehicule";
@@ -257,7 +252,6 @@ namespace AccesDBWeldefen
             this.DtAVehicule.SelectCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1);
 
             this.DtAVehicule.InsertCommand = new SqlCommand();
-            this.DtAVehicule.InsertCommand.Connection = new SqlConnection();
             this.DtAVehicule.InsertCommand.Connection = this.Connect;
             this.DtAVehicule.InsertCommand.CommandType = System.Data.CommandType.StoredProcedure;
             // The insert sends IdSociete but not Actif, while the update below sends Actif but not
@@ -278,7 +272,6 @@ namespace AccesDBWeldefen
             this.DtAVehicule.InsertCommand.Parameters.Add("@CarteGrise", SqlDbType.Bit, 1, "CarteGrise");
 
             this.DtAVehicule.UpdateCommand = new SqlCommand();
-            this.DtAVehicule.UpdateCommand.Connection = new SqlConnection();
             this.DtAVehicule.UpdateCommand.Connection = this.Connect;
             this.DtAVehicule.UpdateCommand.CommandType = CommandType.StoredProcedure;
             this.DtAVehicule.UpdateCommand.CommandText = "Ps_ModifVehicule";
@@ -295,7 +288,6 @@ namespace AccesDBWeldefen
             this.DtAVehicule.UpdateCommand.Parameters.Add("@Actif", SqlDbType.Bit, 1, "Actif");
 
             this.DtAVehicule.DeleteCommand = new SqlCommand();
-            this.DtAVehicule.DeleteCommand.Connection = new SqlConnection();
             this.DtAVehicule.DeleteCommand.Connection = this.Connect;
             this.DtAVehicule.DeleteCommand.CommandType = CommandType.StoredProcedure;
             this.DtAVehicule.DeleteCommand.CommandText = "Ps_SuppVehicule";
@@ -409,7 +401,6 @@ namespace AccesDBWeldefen
             // 
             this.DtAVehiculeEnLiv = new SqlDataAdapter();
             this.DtAVehiculeEnLiv.SelectCommand = new SqlCommand();
-            this.DtAVehiculeEnLiv.SelectCommand.Connection = new SqlConnection();
             this.DtAVehiculeEnLiv.SelectCommand.Connection = this.Connect;
             this.DtAVehiculeEnLiv.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAVehiculeEnLiv.SelectCommand.CommandText = "Ps_GetVehiculeEnLivraison";
@@ -481,7 +472,6 @@ namespace AccesDBWeldefen
             // 
             this.DtAVHURech = new SqlDataAdapter();
             this.DtAVHURech.SelectCommand = new SqlCommand();
-            this.DtAVHURech.SelectCommand.Connection = new SqlConnection();
             this.DtAVHURech.SelectCommand.Connection = this.Connect;
             this.DtAVHURech.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAVHURech.SelectCommand.CommandText = "Ps_GetVHURech";
@@ -588,7 +578,6 @@ namespace AccesDBWeldefen
             // 
             this.DtAVille = new SqlDataAdapter();
             this.DtAVille.SelectCommand = new SqlCommand();
-            this.DtAVille.SelectCommand.Connection = new SqlConnection();
             this.DtAVille.SelectCommand.Connection = this.Connect;
             this.DtAVille.SelectCommand.CommandType = CommandType.StoredProcedure;
             this.DtAVille.SelectCommand.CommandText = "Ps_GetVille";
@@ -598,7 +587,6 @@ namespace AccesDBWeldefen
             // DtAVille
             // 
             this.DtAVille.InsertCommand = new SqlCommand();
-            this.DtAVille.InsertCommand.Connection = new SqlConnection();
             this.DtAVille.InsertCommand.Connection = this.Connect;
             this.DtAVille.InsertCommand.CommandType = CommandType.StoredProcedure;
             this.DtAVille.InsertCommand.CommandText = "Ps_AddVille";
@@ -608,7 +596,6 @@ namespace AccesDBWeldefen
             // DtAVille
             // 
             this.DtAVille.UpdateCommand = new SqlCommand();
-            this.DtAVille.UpdateCommand.Connection = new SqlConnection();
             this.DtAVille.UpdateCommand.Connection = this.Connect;
             this.DtAVille.UpdateCommand.CommandType = CommandType.StoredProcedure;
             this.DtAVille.UpdateCommand.CommandText = "Ps_ModifVille";
@@ -619,7 +606,6 @@ namespace AccesDBWeldefen
             // DtAVille
             // 
             this.DtAVille.DeleteCommand = new SqlCommand();
-            this.DtAVille.DeleteCommand.Connection = new SqlConnection();
             this.DtAVille.DeleteCommand.Connection = this.Connect;
             this.DtAVille.DeleteCommand.CommandType = CommandType.StoredProcedure;
             this.DtAVille.DeleteCommand.CommandText = "Ps_SuppVille";
@@ -738,7 +724,6 @@ namespace AccesDBWeldefen
             // 
             this.DtAVilleGlobal = new SqlDataAdapter();
             this.DtAVilleGlobal.SelectCommand = new SqlCommand();
-            this.DtAVilleGlobal.SelectCommand.Connection = new SqlConnection();
             this.DtAVilleGlobal.SelectCommand.Connection = this.Connect;
             this.DtAVilleGlobal.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
             this.DtAVilleGlobal.SelectCommand.CommandText = "Ps_GetVilleGlobal";
