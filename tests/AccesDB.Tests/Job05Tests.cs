@@ -150,8 +150,6 @@ namespace AccesDB.Tests
         public void MatiereProduitComposition_ParChaineEtSociete()
         {
             var Db = Base.Nouvelle();
-            // InitDataSet ne déclare pas IdChaineProd dans Article : la table la reçoit du Get.
-            Assert.True(Db.GetArticle(), Db.TextErreur);
             int IdTVA = TVA(Db, "T1", 20m);
             int IdMatiere = Article(Db, "Cuivre", 5m, IdTVA, "IdTypeMatiere", 2, "IdChaineProd", 1);
             Article(Db, "Granulé", 9m, IdTVA, "IdTypeArticle", 2, "IdChaineProd", 1);
