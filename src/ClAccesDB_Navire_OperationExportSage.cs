@@ -210,7 +210,7 @@ namespace AccesDBWeldefen {
                 bErreurEnCours = true;
                 return 0;
             } finally {
-                sProcedureEnCours = "VerifSuppArticle(int IdArticle)";
+                sProcedureEnCours = "GetNumAvoir(int IdSociete)";
             }
         }
 
@@ -254,7 +254,7 @@ namespace AccesDBWeldefen {
                 bErreurEnCours = true;
                 return 0;
             } finally {
-                sProcedureEnCours = "VerifSuppArticle(int IdArticle)";
+                sProcedureEnCours = "GetNumFacture(int IdSociete)";
             }
         }
         #endregion
@@ -299,7 +299,7 @@ namespace AccesDBWeldefen {
                 bErreurEnCours = true;
                 return 0;
             } finally {
-                sProcedureEnCours = "VerifSuppArticle(int IdArticle)";
+                sProcedureEnCours = "GetNumLettrage(int IdSociete)";
             }
         }
         #endregion
