@@ -20,7 +20,7 @@ namespace AccesDBWeldefen
                 // does not survive a successful check.
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 // Stays 0 when the procedure returns no row, which makes the method return false.
                 int sReponse = 0;
@@ -40,14 +40,14 @@ namespace AccesDBWeldefen
                 // overlap: this Close would cut off another call's reader.
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
+                Lecture = KCommand.ExecuteReader();
                 // Only the first row is read; any further rows or result sets are ignored.
                 // GetInt32 throws if the column is NULL or not an int, and that lands in the
                 // catch.
-                if (OleDBLecture.Read()) { sReponse = OleDBLecture.GetInt32(0); }
+                if (Lecture.Read()) { sReponse = Lecture.GetInt32(0); }
                 // This is skipped when anything above throws; the catch then closes the connection.
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return (sReponse == 1);
@@ -81,7 +81,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 // Returned unchanged when the procedure yields no row; Reponse is then whatever
                 // RpseSQL(false) sets.
@@ -95,11 +95,11 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdBigBag"].Value = IdBigBag;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
+                Lecture = KCommand.ExecuteReader();
                 // Only an exact 1 maps to true; 0, -1, 2 and so on all map to false.
-                if (OleDBLecture.Read()) { sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1); }
+                if (Lecture.Read()) { sReponse.Reponse = (Lecture.GetInt32(0) == 1); }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -129,7 +129,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -141,17 +141,17 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdBonCommande"].Value = IdBonCommande;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read()) { 
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read()) { 
                     // Assigned before the message is read. If reading the message then fails, the
                     // catch returns a new object and this value is lost.
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1); 
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1); 
                     // GetString throws when column 1 is NULL, is not a string, or is absent. Any
                     // of these turns the whole check into an error even though column 0 was read.
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -175,7 +175,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -187,16 +187,16 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdCircuit"].Value = IdCircuit;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read())
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read())
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
                     // A NULL here fails the whole check and sets bErreurEnCours, so the procedure
                     // must always return a non-NULL message.
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -224,7 +224,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -236,14 +236,14 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdCentreTraitement"].Value = IdCentreTraitement;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read())
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read())
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -271,7 +271,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -284,14 +284,14 @@ namespace AccesDBWeldefen
                 KCommand.Connection.Close();
                 // Opened only after the Close above, for the same reason as in VerifSuppArticle.
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read())
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read())
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -315,7 +315,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -327,14 +327,14 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdChauffeur"].Value = IdChauffeur;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read())
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read())
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -362,7 +362,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -374,14 +374,14 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdCodeTraitDEEE"].Value = IdCodeTraitDEEE;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read())
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read())
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -409,7 +409,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -421,10 +421,10 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdComposition"].Value = IdComposition;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read()) { sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1); }
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read()) { sReponse.Reponse = (Lecture.GetInt32(0) == 1); }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -452,7 +452,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -464,10 +464,10 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdContenant"].Value = IdContenant;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read()) { sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1); }
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read()) { sReponse.Reponse = (Lecture.GetInt32(0) == 1); }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -491,7 +491,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -503,16 +503,16 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdConteneur"].Value = IdConteneur;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read()) 
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read()) 
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
                     // Read only when a row exists; with an empty result the message stays as
                     // constructed.
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -539,7 +539,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -551,14 +551,14 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdCompteAnalytique"].Value = IdCompteAnalytique;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read())
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read())
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -585,7 +585,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -597,14 +597,14 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdCompteComptable"].Value = IdCompteComptable;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read())
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read())
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -631,7 +631,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -643,14 +643,14 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdEtatChargement"].Value = IdEtatChargement;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read())
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read())
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -677,7 +677,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -689,14 +689,14 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdLivraison"].Value = IdLivraison;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read())
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read())
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -720,7 +720,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -732,10 +732,10 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdArticle"].Value = IdArticle;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read()) { sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1); }
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read()) { sReponse.Reponse = (Lecture.GetInt32(0) == 1); }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -763,7 +763,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -775,10 +775,10 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdMotifArret"].Value = IdMotifArret;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read()) { sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1); }
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read()) { sReponse.Reponse = (Lecture.GetInt32(0) == 1); }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -805,7 +805,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -817,10 +817,10 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdPesee"].Value = IdPesee;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read()) { sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1); }
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read()) { sReponse.Reponse = (Lecture.GetInt32(0) == 1); }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -844,7 +844,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -856,10 +856,10 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdArticle"].Value = IdArticle;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read()) { sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1); }
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read()) { sReponse.Reponse = (Lecture.GetInt32(0) == 1); }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -883,7 +883,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -895,14 +895,14 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdOT"].Value = IdOT;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read()) 
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read()) 
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -929,7 +929,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -941,14 +941,14 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdOperation"].Value = IdOperation;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read())
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read())
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -972,7 +972,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -986,10 +986,10 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdRubDechet"].Value = IdRubDechet;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read()) { sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1); }
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read()) { sReponse.Reponse = (Lecture.GetInt32(0) == 1); }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -1016,7 +1016,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -1028,14 +1028,14 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdTransporteur"].Value = IdTransporteur;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read())
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read())
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -1059,7 +1059,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -1071,14 +1071,14 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdTVA"].Value = IdTVA;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read())
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read())
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
@@ -1105,7 +1105,7 @@ namespace AccesDBWeldefen
             {
                 bErreurEnCours = false;
 
-                SqlDataReader OleDBLecture;
+                SqlDataReader Lecture;
                 SqlCommand KCommand;
                 RpseSQL sReponse = new RpseSQL(false);
 
@@ -1117,14 +1117,14 @@ namespace AccesDBWeldefen
                 KCommand.Parameters["@IdTypeContenant"].Value = IdTypeContenant;
                 KCommand.Connection.Close();
                 KCommand.Connection.Open();
-                OleDBLecture = KCommand.ExecuteReader();
-                if (OleDBLecture.Read())
+                Lecture = KCommand.ExecuteReader();
+                if (Lecture.Read())
                 {
-                    sReponse.Reponse = (OleDBLecture.GetInt32(0) == 1);
-                    sReponse.Text = OleDBLecture.GetString(1);
+                    sReponse.Reponse = (Lecture.GetInt32(0) == 1);
+                    sReponse.Text = Lecture.GetString(1);
                 }
                 KCommand.Connection.Close();
-                OleDBLecture.Dispose();
+                Lecture.Dispose();
                 KCommand.Dispose();
 
                 return sReponse;
