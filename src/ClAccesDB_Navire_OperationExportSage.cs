@@ -182,7 +182,7 @@ namespace AccesDBWeldefen {
                 bErreurEnCours = false;
                 SqlDataReader oResultat;
                 SqlCommand cmdSel;
-                int nNumFacture = 0;
+                int nNumAvoir = 0;
                 cmdSel = new SqlCommand();
                 cmdSel.Connection = this.Connect;
                 cmdSel.CommandType = CommandType.StoredProcedure;
@@ -195,14 +195,14 @@ namespace AccesDBWeldefen {
                 cmdSel.Connection.Open();
                 oResultat = cmdSel.ExecuteReader();
                 if (oResultat.Read()) {
-                    nNumFacture = oResultat.GetInt32(0);
+                    nNumAvoir = oResultat.GetInt32(0);
                 }
                 // Closing the connection also ends the open reader, so the reader cannot be read
                 // after this line.
                 cmdSel.Connection.Close();
                 oResultat.Dispose();
                 cmdSel.Dispose();
-                return nNumFacture;
+                return nNumAvoir;
             } catch (Exception ex) {
                 if (this.Connect != null)
                     this.Connect.Close();
